@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Chooses how the target of an invoke is looked up.
+/// </summary>
+public enum InvokeObjectType
+{
+	AdventureObject,
+	NetObject,
+	SceneObjectByType
+}

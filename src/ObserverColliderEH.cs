@@ -1,0 +1,4 @@
+using UnityEngine;
+
+public delegate void ObserverColliderFocusEventHandler(ObserverCollider collider);
+public delegate void ObserverColliderTouchEventHandler(ObserverTouch touch);

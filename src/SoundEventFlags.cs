@@ -1,0 +1,28 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+[Flags]
+public enum SoundEventFlags
+{
+	/// <summary>
+	/// Each value is a bit to combine; the values skip 2048.
+	/// </summary>
+	Default = 1,
+	Sequence = 2,
+	Random = 4,
+	DontRepeat = 8,
+	Loop = 16,
+	NonPausable = 32,
+	Preloaded = 64,
+	/// <summary>
+	/// Sileneced equals NonPausable plus Preloaded, so testing it matches both bits.
+	/// </summary>
+	Sileneced = 96,
+	TurnedDown = 128,
+	StopOnLower = 256,
+	SilenceOnLower = 512,
+	TurnDownOnLower = 1024,
+	DontUnload = 4096,
+	Sfx = 8192
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+/// <summary>
+/// Takes no arguments; only signals that walking has started.
+/// </summary>
+public delegate void StartWalkEventHandler();

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public enum SubtitleViewType
+{
+	/// <summary>
+	/// Default is zero, so the view is Default unless set.
+	/// </summary>
+	Default,
+	Ambient
+}

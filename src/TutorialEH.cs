@@ -1,0 +1,6 @@
+using UnityEngine;
+
+/// <summary>
+/// Receives the tutorial's integer id.
+/// </summary>
+public delegate void TutorialEventHandler(int id);

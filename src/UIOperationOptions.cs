@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public enum UIOperationOptions
+{
+	/// <summary>
+	/// NoGUI is zero and is the default option.
+	/// </summary>
+	NoGUI,
+	FullGUI,
+	CloseWhenOpened,
+	UseGUIWhenOpened
+}
