@@ -3,7 +3,6 @@
  * Entering ItemMixed replaces that value with 25. It has no Use handlers, places nothing on entry,
  * and detaches and cleans on leave.
  */
-using Src;
 
 /// <summary>
 /// Aparat na Siedziba

@@ -6,8 +6,6 @@
  * otherwise. Leaving detaches it again.
  */
 using UnityEngine;
-using GraphE22;
-using AnimationEvents;
 
 [AdventureItem(AdventureItemType.BatFarma)]
 public class BatFarma : AdventureItem

@@ -9,7 +9,6 @@
  */
 using System;
 using UnityEngine;
-using GraphE22;
 
 [AdventureItem(AdventureItemType.Bataty)]
 public class Bataty : AdventureItem

@@ -6,10 +6,6 @@
  * other items' states through ManagerScript. KlatkaPiwnica2 reads the contraption's ItemReady
  * state to decide whether the lift can be used.
  */
-using AdventureGame;
-using AdventureGame.Encyclopedia;
-using AdventureGame.GUI.Icons;
-using AdventureGame.GUI.Sequences;
 using MEC;
 using UnityEngine;
 

@@ -7,7 +7,6 @@
  */
 using System;
 using UnityEngine;
-using ObserverUnion;
 
 /// <summary>
 ///  item Cebula

@@ -5,10 +5,6 @@
  * Verb_RowerChomikPiwnica2Mix, which finishes the hamster here, also advances BiezniaPiwnica2's
  * mix count.
  */
-using AdventureGame;
-using AdventureGame.Encyclopedia;
-using AdventureGame.GUI.Icons;
-using AdventureGame.GUI.Sequences;
 using System.Linq;
 using UnityEngine;
 

@@ -5,7 +5,6 @@
  * every location entry whatever the state.
  */
 using UnityEngine;
-using GraphE22;
 
 [AdventureItem(AdventureItemType.EnterFarma)]
 public class EnterFarma : AdventureItem

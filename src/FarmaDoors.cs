@@ -8,7 +8,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using GraphE22;
 
 [AdventureItem(AdventureItemType.DrzwiFarma)]
 public class FarmaDoors : AdventureItem

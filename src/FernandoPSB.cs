@@ -8,7 +8,6 @@
  * with the item, and EnterLocation and LeaveLocation build and tear down its scene object.
  */
 using System;
-using Src;
 
 /// <summary>
 /// Postaďż˝ dostďż˝pna na Siedzibach

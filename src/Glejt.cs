@@ -2,7 +2,6 @@
  * An item that moves from ItemNotSpawnedYet to ItemSpawned at the episode 2 start and has no other
  * transition or Use handler. It builds nothing on entry and detaches and cleans on leave.
  */
-using Src;
 
 /// <summary>
 /// Itemek glejtu na Siedziba

@@ -3,10 +3,6 @@
  * start of episode two and, by the triggers declared here, never leaves ItemSpawned. Its collider
  * is registered on every entry, whatever the state.
  */
-using AdventureGame;
-using AdventureGame.Encyclopedia;
-using AdventureGame.GUI.Icons;
-using AdventureGame.GUI.Sequences;
 using UnityEngine;
 
 [AdventureItem(AdventureItemType.KarabinPiwnica2)]

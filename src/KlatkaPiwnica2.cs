@@ -5,10 +5,6 @@
  * plays one of two refusals. The cached GameObject fields exist only between InitItem and
  * LeaveLocation.
  */
-using AdventureGame;
-using AdventureGame.Encyclopedia;
-using AdventureGame.GUI.Icons;
-using AdventureGame.GUI.Sequences;
 using UnityEngine;
 
 [AdventureItem(AdventureItemType.KlatkaPiwnica2)]

@@ -3,9 +3,6 @@
  * entering the location it checks ItemSpawned but sets up nothing, and leaving only detaches and
  * cleans it.
  */
-using AdventureGame;
-using AdventureGame.Encyclopedia;
-using AdventureGame.GUI.Icons;
 using UnityEngine;
 
 [AdventureItem(AdventureItemType.KoloPiwnica2)]

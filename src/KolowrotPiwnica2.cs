@@ -3,9 +3,6 @@
  * location. With no triggers declared, it never changes state in this code and registers no
  * colliders. Leaving detaches and cleans it.
  */
-using AdventureGame;
-using AdventureGame.Encyclopedia;
-using AdventureGame.GUI.Icons;
 using UnityEngine;
 
 [AdventureItem(AdventureItemType.KolowrotPiwnica2)]

@@ -4,7 +4,6 @@
  * current state. Entering NPCTalk3Finished disables it if the player is on the scene, and InitItem
  * keeps it from being built on later visits.
  */
-using Src;
 
 /// <summary>
 /// Pierwszy kopacz na PSB

@@ -4,7 +4,6 @@
  * episode 3 Use follows the talk states, and reaching NPCTalk3Finished disables it on the scene
  * and stops InitItem from building it or starting its loop sound on later entries.
  */
-using Src;
 
 /// <summary>
 /// Drugi kopacz na PSB

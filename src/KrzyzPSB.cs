@@ -3,7 +3,6 @@
  * one cutscene on Use and refusing every item. In any other state on entry, that collider's object
  * is deactivated, so the episode 3 move to ItemFinished removes it from the scene.
  */
-using Src;
 
 /// <summary>
 /// Przedmiot krzyza na siedzibach w i3

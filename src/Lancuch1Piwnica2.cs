@@ -6,9 +6,6 @@
  * fitted to the bike. InitItem rebuilds the visuals from the state, using trigger status to tell
  * which chain is gone.
  */
-using AdventureGame;
-using AdventureGame.Encyclopedia;
-using AdventureGame.GUI.Icons;
 using UnityEngine;
 
 [AdventureItem(AdventureItemType.Lancuch1Piwnica2)]

@@ -4,9 +4,6 @@
  * and here the joined and finished states only keep this chain hidden. InitItem rebuilds the
  * visuals on entry from the state and trigger status.
  */
-using AdventureGame;
-using AdventureGame.Encyclopedia;
-using AdventureGame.GUI.Icons;
 using UnityEngine;
 
 [AdventureItem(AdventureItemType.Lancuch2Piwnica2)]

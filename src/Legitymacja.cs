@@ -5,7 +5,6 @@
  */
 using System;
 using UnityEngine;
-using ObserverUnion;
 
 /// <summary>
 /// item Lagitymacja

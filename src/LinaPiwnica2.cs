@@ -4,9 +4,6 @@
  * Verb_LinaKlatkaPiwnica2Mix then finishes it, the same trigger that moves KlatkaPiwnica2 from
  * ItemTaken to ItemReady. The collider stays attached until the rope is finished.
  */
-using AdventureGame;
-using AdventureGame.Encyclopedia;
-using AdventureGame.GUI.Icons;
 using UnityEngine;
 
 [AdventureItem(AdventureItemType.LinaPiwnica2)]

@@ -4,7 +4,6 @@
  * state. Any item used on it is refused. At the episode 3 start, an instance that never spawned
  * goes straight to NPCFinished. The scene object is built only while IsActive holds.
  */
-using Src;
 
 /// <summary>
 /// Postaďż˝ pokazuje siďż˝ na Siedzibach

@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System.Text;
 using System;
 using System.IO;
-using EffectsFunctionLibrary;
-using Peltedor;
 
 public class MainMenuScript : MonoBehaviour
 {

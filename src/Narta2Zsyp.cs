@@ -7,8 +7,6 @@
  * cached objects and detaches the item, so the setup has to run again on the next entry.
  */
 using System.Linq;
-using AdventureEngine;
-using ReksioLibrary;
 using UnityEngine;
 
 [AdventureItemAttribute(AdventureItemType.Narta2Zsyp)]

@@ -6,7 +6,6 @@
  */
 using System;
 using UnityEngine;
-using ObserverUnion;
 
 /// <summary>
 /// okienko nr2 Rynek

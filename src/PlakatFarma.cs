@@ -4,7 +4,6 @@
  * Use With is refused.
  */
 using UnityEngine;
-using GraphE22;
 
 [AdventureItem(AdventureItemType.PlakatFarma)]
 public class PlakatFarma : AdventureItem

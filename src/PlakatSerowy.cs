@@ -6,7 +6,6 @@
  */
 using System;
 using UnityEngine;
-using ObserverUnion;
 
 /// <summary>
 /// Plakat serowy

@@ -7,7 +7,6 @@
  * the item. Leaving a location detaches it and cleans it up.
  */
 using UnityEngine;
-using adventure;
 
 [AdventureItem(AdventureItemType.PominkPSB)]
 public class PominkPSB : AdventureItem

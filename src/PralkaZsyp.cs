@@ -6,8 +6,6 @@
  * forgets the cached objects and detaches the item.
  */
 using System.Linq;
-using AdventureEngine;
-using ReksioLibrary;
 using UnityEngine;
 
 [AdventureItemAttribute(AdventureItemType.PralkaZsyp)]

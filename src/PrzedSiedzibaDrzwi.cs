@@ -5,7 +5,6 @@
  * it is spawned. Leaving a location always detaches and cleans it up.
  */
 using UnityEngine;
-using adventure;
 
 [AdventureItem(AdventureItemType.PrzedSiedzibaDrzwi)]
 public class PrzedSiedzibaDrzwi : AdventureItem

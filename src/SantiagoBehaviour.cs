@@ -8,8 +8,6 @@
  */
 using System;
 using UnityEngine;
-using GraphE22;
-using AnimationEvents;
 
 /// <summary>
 /// Obsługa śpiącego na fotelu SantiagoFarma.

@@ -6,8 +6,6 @@
  * clears both cached objects and detaches the item.
  */
 using System.Linq;
-using AdventureEngine;
-using ReksioLibrary;
 using UnityEngine;
 
 [AdventureItemAttribute(AdventureItemType.Sedes1Zsyp)]

@@ -6,8 +6,6 @@
  * item.
  */
 using System.Linq;
-using AdventureEngine;
-using ReksioLibrary;
 using UnityEngine;
 
 [AdventureItemAttribute(AdventureItemType.Sedes2Zsyp)]

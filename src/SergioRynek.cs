@@ -8,7 +8,6 @@
  * attaches. Leaving any location detaches and cleans up.
  */
 using UnityEngine;
-using ObserverUnion;
 
 /// <summary>
 /// Sergio NPC in Rynek

@@ -5,7 +5,6 @@
  * result, Use (the take cutscene) and UseWith are bound only to that window.
  */
 using UnityEngine;
-using adventure;
 
 [AdventureItem(AdventureItemType.Srubokret)]
 public class Srubokret : AdventureItem

@@ -5,7 +5,6 @@
  * on entry when IsActive is false.
  */
 using UnityEngine;
-using adventure;
 
 [AdventureItem(AdventureItemType.StraganPSB)]
 public class StraganPSB : AdventureItem

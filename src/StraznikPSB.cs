@@ -5,7 +5,6 @@
  * start it moves to NPCTalk5Finished, where it has one talk and refuses every item.
  */
 using UnityEngine;
-using Src;
 
 /// <summary>
 /// Postaďż˝ znajduje siďż˝ na Siedzibach

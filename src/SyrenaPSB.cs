@@ -7,7 +7,6 @@
  * according to IsActive.
  */
 using UnityEngine;
-using adventure;
 
 [AdventureItem(AdventureItemType.SyrenaPSB)]
 public class SyrenaPSB : AdventureItem

@@ -1,3 +1,5 @@
+using UnityEngine;
+
 /// <summary>
 /// Controls a secret exit that exists only from episode 5; using it plays the wyjscie_e5 cutscene.
 /// On entry it fetches the tajne_wyjscie collider, the same one WyjscieSiedzibaWnetrze uses in its

@@ -8,7 +8,6 @@
  * three.
  */
 using UnityEngine;
-using adventure;
 
 [AdventureItem(AdventureItemType.TunelPSB)]
 public class TunelPSB : AdventureItem

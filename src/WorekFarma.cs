@@ -5,7 +5,6 @@
  * UI when it chooses a mound cutscene.
  */
 using UnityEngine;
-using GraphE22;
 
 [AdventureItem(AdventureItemType.WorekFarma)]
 public class WorekFarma : AdventureItem

@@ -6,7 +6,6 @@
  * state.
  */
 using UnityEngine;
-using adventure;
 
 [AdventureItem(AdventureItemType.WrotaPSB)]
 public class WrotaPSB : AdventureItem

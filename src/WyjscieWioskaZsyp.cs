@@ -5,7 +5,6 @@
  * detaches it.
  */
 using System.Linq;
-using AdventureEngine;
 
 [AdventureItemAttribute(AdventureItemType.WyjscieZeZsypu)]
 public class WyjscieWioskaZsyp : AdventureItem
@@ -24,12 +23,12 @@ public class WyjscieWioskaZsyp : AdventureItem
         this.HintGizmo = AdventureManager.HintDoors;
     }
 
-    public WyjscieWioskaZsyp(ReksioLibrary.GameBinaryReader reader)
+    public WyjscieWioskaZsyp(GameBinaryReader reader)
         : base(reader)
     {
     }
 
-    public override void Write(ReksioLibrary.GameBinaryWriter writer)
+    public override void Write(GameBinaryWriter writer)
     {
         base.Write(writer);
     }
@@ -47,7 +46,7 @@ public class WyjscieWioskaZsyp : AdventureItem
     }
 
     [Verb(AdventureVerb.EnterLocation, AdventureState.Any)]
-    public void EnterLocation(AdventureEngine.Location location)
+    public void EnterLocation(Location location)
     {
         if (location == ItemLocation)
             InitItem();

@@ -6,7 +6,6 @@
  * stays disabled on later visits.
  */
 using UnityEngine;
-using adventure;
 
 [AdventureItem(AdventureItemType.ZnakPSB)]
 public class ZnakPSB : AdventureItem

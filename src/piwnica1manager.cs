@@ -8,8 +8,6 @@
  * ItemSpawned on Verb_Tutorial3, the same trigger that moves TutorialPiwnica1 from ItemState2 to
  * ItemState3.
  */
-using Assets.Scripts.Managers;
-using Assets.Scripts.Scenes;
 using UnityEngine;
 
 [AdventureItemAttribute(AdventureItemType.Regal2Piwnica1)]
