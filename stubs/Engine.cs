@@ -189,8 +189,12 @@ namespace UnityEngine
 		public static Object Load(string path, Type type)
 		{
 			string full = Path.Combine(Folder, path);
-			string file = File.Exists(full) ? full : Directory.Exists(Path.GetDirectoryName(full) ?? "") ?
-				Directory.GetFiles(Path.GetDirectoryName(full), Path.GetFileName(full) + ".*").FirstOrDefault() : null;
+			string folder = Path.GetDirectoryName(full);
+			string file = File.Exists(full) ? full : null;
+			if (file == null && Directory.Exists(folder))
+			{
+				file = Directory.GetFiles(folder, Path.GetFileName(full) + ".*").FirstOrDefault();
+			}
 			if (file != null && type.IsAssignableFrom(typeof(TextAsset)))
 			{
 				return new TextAsset(File.ReadAllBytes(file)) { name = Path.GetFileNameWithoutExtension(file) };
