@@ -1414,6 +1414,7 @@ public class AdventureManager : MonoBehaviour
                 UnityEngine.Debug.Log("Creating reflection for " + machine.GetType().Name);
             }
             reflection = new StateMachineReflection(machine.GetType());
+            Reflections.Add(machine.GetType(), reflection);
         }
         
         return reflection;

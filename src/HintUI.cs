@@ -129,7 +129,7 @@ public class HintUI : MonoBehaviour {
        
         // Marker a starts growing at 0.025 * a seconds and takes 0.75 s, so with 10 markers the
         // last one is full size at about 0.975 s.
-        EaseFloat easeFunc = Animate.FloatDelegates[(int)Ease.OutBack];
+        EaseFloat easeFunc = Animate.FloatDelegates[(int)Ease.EaseOutBack];
         float step = 0.025f;
         float duration = 0.75f;
 

@@ -1,0 +1,121 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// An item of a location or of the inventory. The scene's colliders bound with
+/// AddGraphicsObjects carry the item as UserData; a touch on one uses the item, or uses the
+/// selected inventory item with it. UIFrames are the frames of its inventory icon.
+/// </summary>
+public class AdventureItem : BaseAdventureItem
+{
+	public int[] UIFrames;
+	public List<ObserverCollider> GraphicsObjects = new List<ObserverCollider>();
+
+	public AdventureItem(Location ItemLocation, AdventureItemType Item, ObjectType Type, AdventureItemFlags Flags, params int[] UIFrames)
+		: base(ItemLocation, Item, Type, Flags)
+	{
+		this.UIFrames = UIFrames;
+	}
+
+	/// <summary>
+	/// Reads the base state, then the icon frames.
+	/// </summary>
+	public AdventureItem(GameBinaryReader reader) : base(reader)
+	{
+		UIFrames = reader.ReadIntArray();
+	}
+
+	public override void Write(GameBinaryWriter writer)
+	{
+		base.Write(writer);
+		writer.Write(UIFrames);
+	}
+
+	public void AddGraphicsObjects(params ObserverCollider[] colliders)
+	{
+		GraphicsObjects.AddRange(colliders);
+	}
+
+	public override void AttachObject()
+	{
+		for (int i = 0; i < GraphicsObjects.Count; i++)
+		{
+			GraphicsObjects[i].UserData = this;
+			GraphicsObjects[i].TouchDown += Collider_TouchDown;
+		}
+	}
+
+	public override void DetachObject()
+	{
+		for (int i = 0; i < GraphicsObjects.Count; i++)
+		{
+			if (GraphicsObjects[i] != null)
+			{
+				GraphicsObjects[i].TouchDown -= Collider_TouchDown;
+				GraphicsObjects[i].UserData = null;
+			}
+		}
+	}
+
+	/// <summary>
+	/// Detaches the handlers before the colliders are forgotten.
+	/// </summary>
+	public void CleanObject()
+	{
+		DetachObject();
+		GraphicsObjects.Clear();
+	}
+
+	private void Collider_TouchDown(ObserverTouch touch)
+	{
+		if (CutsceneScript.CannotBreakCurrent || ManagerScript.IsPaused)
+		{
+			return;
+		}
+		Use(touch.TouchCollider);
+	}
+
+	public override void Use(ObserverCollider collider)
+	{
+		if (ManagerScript.GameUI != null && ManagerScript.GameUI.Selected != null)
+		{
+			AdventureItem hero = ManagerScript.AdventureObjects[(ManagerScript.GameUI.Selected.UserData as UIItem).AdventureItem] as AdventureItem;
+			ManagerScript.UseWith(this, collider, hero);
+			ManagerScript.GameUI.DeselectUI();
+		}
+		else
+		{
+			ManagerScript.Use(this, collider);
+		}
+	}
+
+	public override void SetActive(bool active)
+	{
+		for (int i = 0; i < GraphicsObjects.Count; i++) GraphicsObjects[i].gameObject.SetActiveRecursively(active);
+	}
+
+	public override void SetActive(int itemId, bool active)
+	{
+		GraphicsObjects[itemId].gameObject.SetActiveRecursively(active);
+	}
+
+	public override void SetLayer(int iLayer)
+	{
+		for (int i = 0; i < GraphicsObjects.Count; i++) GraphicsObjects[i].gameObject.layer = iLayer;
+	}
+
+	public override void SetLayer(int itemId, int iLayer)
+	{
+		GraphicsObjects[itemId].gameObject.layer = iLayer;
+	}
+
+	public override void EnableRenderer(bool enable)
+	{
+		for (int i = 0; i < GraphicsObjects.Count; i++) EnableRenderer(i, enable);
+	}
+
+	public override void EnableRenderer(int itemId, bool enable)
+	{
+		if (GraphicsObjects[itemId].renderer != null) GraphicsObjects[itemId].renderer.enabled = enable;
+	}
+}

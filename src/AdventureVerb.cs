@@ -1,0 +1,11 @@
+/*
+ * Verbs that AdventureManager runs on adventure items.
+ */
+public enum AdventureVerb
+{
+	EnterLocation,
+	InventoryUseWith,
+	LeaveLocation,
+	Use,
+	UseWith,
+}
