@@ -1,4 +1,4 @@
-using System.Collections.Generic;
+using System;
 using UnityEngine;
 
 /// <summary>
@@ -9,7 +9,7 @@ using UnityEngine;
 public class AdventureItem : BaseAdventureItem
 {
 	public int[] UIFrames;
-	public List<ObserverCollider> GraphicsObjects = new List<ObserverCollider>();
+	public ObserverCollider[] GraphicsObjects = new ObserverCollider[0];
 
 	public AdventureItem(Location ItemLocation, AdventureItemType Item, ObjectType Type, AdventureItemFlags Flags, params int[] UIFrames)
 		: base(ItemLocation, Item, Type, Flags)
@@ -31,14 +31,24 @@ public class AdventureItem : BaseAdventureItem
 		writer.Write(UIFrames);
 	}
 
+	/// <summary>
+	/// The first bound collider; the item's own graphics.
+	/// </summary>
+	public ObserverCollider MainGrahicsObject
+	{
+		get { return GraphicsObjects.Length > 0 ? GraphicsObjects[0] : null; }
+	}
+
 	public void AddGraphicsObjects(params ObserverCollider[] colliders)
 	{
-		GraphicsObjects.AddRange(colliders);
+		int count = GraphicsObjects.Length;
+		Array.Resize(ref GraphicsObjects, count + colliders.Length);
+		Array.Copy(colliders, 0, GraphicsObjects, count, colliders.Length);
 	}
 
 	public override void AttachObject()
 	{
-		for (int i = 0; i < GraphicsObjects.Count; i++)
+		for (int i = 0; i < GraphicsObjects.Length; i++)
 		{
 			GraphicsObjects[i].UserData = this;
 			GraphicsObjects[i].TouchDown += Collider_TouchDown;
@@ -47,7 +57,7 @@ public class AdventureItem : BaseAdventureItem
 
 	public override void DetachObject()
 	{
-		for (int i = 0; i < GraphicsObjects.Count; i++)
+		for (int i = 0; i < GraphicsObjects.Length; i++)
 		{
 			if (GraphicsObjects[i] != null)
 			{
@@ -63,7 +73,7 @@ public class AdventureItem : BaseAdventureItem
 	public void CleanObject()
 	{
 		DetachObject();
-		GraphicsObjects.Clear();
+		GraphicsObjects = new ObserverCollider[0];
 	}
 
 	private void Collider_TouchDown(ObserverTouch touch)
@@ -91,7 +101,7 @@ public class AdventureItem : BaseAdventureItem
 
 	public override void SetActive(bool active)
 	{
-		for (int i = 0; i < GraphicsObjects.Count; i++) GraphicsObjects[i].gameObject.SetActiveRecursively(active);
+		for (int i = 0; i < GraphicsObjects.Length; i++) GraphicsObjects[i].gameObject.SetActiveRecursively(active);
 	}
 
 	public override void SetActive(int itemId, bool active)
@@ -101,7 +111,7 @@ public class AdventureItem : BaseAdventureItem
 
 	public override void SetLayer(int iLayer)
 	{
-		for (int i = 0; i < GraphicsObjects.Count; i++) GraphicsObjects[i].gameObject.layer = iLayer;
+		for (int i = 0; i < GraphicsObjects.Length; i++) GraphicsObjects[i].gameObject.layer = iLayer;
 	}
 
 	public override void SetLayer(int itemId, int iLayer)
@@ -111,7 +121,7 @@ public class AdventureItem : BaseAdventureItem
 
 	public override void EnableRenderer(bool enable)
 	{
-		for (int i = 0; i < GraphicsObjects.Count; i++) EnableRenderer(i, enable);
+		for (int i = 0; i < GraphicsObjects.Length; i++) EnableRenderer(i, enable);
 	}
 
 	public override void EnableRenderer(int itemId, bool enable)

@@ -28,6 +28,7 @@ namespace UnityEngine
 		private readonly Dictionary<string, Texture> textures = new Dictionary<string, Texture>();
 		public Material() { }
 		public Material(Material source) { color = source.color; mainTexture = source.mainTexture; name = source.name; }
+		public bool HasProperty(string property) { return property == "_Color" || property == "_MainTex" || textures.ContainsKey(property); }
 		public Color color { get; set; } = Color.white;
 		public Texture mainTexture { get; set; }
 		public Shader shader { get; set; }
@@ -94,6 +95,8 @@ namespace UnityEngine
 	public class Mesh : Object
 	{
 		public Vector3[] vertices { get; set; } = new Vector3[0];
+		public Vector3[] normals { get; set; } = new Vector3[0];
+		public void RecalculateNormals() { normals = new Vector3[vertices.Length]; for (int i = 0; i < normals.Length; i++) normals[i] = Vector3.back; }
 		public int[] triangles { get; set; } = new int[0];
 		public Bounds bounds { get; set; }
 	}
@@ -110,6 +113,7 @@ namespace UnityEngine
 	{
 		public string text { get; set; } = "";
 		public Font font { get; set; }
+		public Rect GetScreenRect(Camera cam) { Vector3 p = cam.WorldToScreenPoint(transform.position); return new Rect(p.x, p.y, text.Length * 8, 16); }
 		public int fontSize { get; set; }
 		public Material material { get; set; } = new Material();
 		public Vector2 pixelOffset { get; set; }
@@ -149,10 +153,13 @@ namespace UnityEngine
 
 	public class Rigidbody : Component
 	{
+		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
 		public Vector3 velocity { get; set; }
 		public bool isKinematic { get; set; }
 		public void MovePosition(Vector3 p) { transform.position = p; }
 	}
+
+	public enum CameraClearFlags { Skybox = 1, SolidColor = 2, Depth = 3, Nothing = 4 }
 
 	public class Camera : Behaviour
 	{
@@ -160,6 +167,9 @@ namespace UnityEngine
 		{
 			get { return Host.Objects.Where(g => g.activeInHierarchy && g.tag == "MainCamera").Select(g => g.camera).FirstOrDefault(c => c != null) ?? FindObjectOfType<Camera>(); }
 		}
+		public static Camera mainCamera { get { return main; } }
+		public CameraClearFlags clearFlags { get; set; }
+		public Vector3 ScreenToViewportPoint(Vector3 p) { return new Vector3(p.x / Screen.width, p.y / Screen.height, p.z); }
 		public bool orthographic { get; set; } = true;
 		public float orthographicSize { get; set; } = 384;
 		public float fieldOfView { get; set; } = 60;
@@ -199,6 +209,7 @@ namespace UnityEngine
 	{
 		public Collider collider { get; set; }
 		public Vector3 point { get; set; }
+		public Vector3 normal { get; set; }
 		public float distance { get; set; }
 		public Transform transform { get { return collider == null ? null : collider.transform; } }
 	}
@@ -236,12 +247,22 @@ namespace UnityEngine
 		public Mesh sharedMesh { get; set; }
 	}
 
+	[System.Flags]
+	public enum CollisionFlags { None = 0, Sides = 1, Above = 2, Below = 4, CollidedSides = 1, CollidedAbove = 2, CollidedBelow = 4 }
+
+	public class ControllerColliderHit
+	{
+		public Collider collider;
+		public GameObject gameObject { get { return collider.gameObject; } }
+	}
+
 	public class CharacterController : Collider
 	{
+		public Vector3 center { get; set; }
 		public float radius { get; set; } = 0.5f;
 		public float height { get; set; } = 2;
 		public bool isGrounded { get { return true; } }
-		public void Move(Vector3 motion) { transform.position += motion; }
+		public CollisionFlags Move(Vector3 motion) { transform.position += motion; return CollisionFlags.Below; }
 		public void SimpleMove(Vector3 speed) { transform.position += speed * Time.deltaTime; }
 	}
 
@@ -312,6 +333,8 @@ namespace UnityEngine
 
 	public class AnimationClip : Object
 	{
+		public readonly Dictionary<string, AnimationCurve> curves = new Dictionary<string, AnimationCurve>();
+		public void SetCurve(string path, System.Type type, string property, AnimationCurve curve) { curves[path + "/" + type.Name + "." + property] = curve; }
 		public float length { get; set; } = 1;
 		public float frameRate { get; set; } = 30;
 		public WrapMode wrapMode { get; set; }
@@ -390,6 +413,7 @@ namespace UnityEngine
 		public AnimationState PlayQueued(string name) { Play(name); return this[name]; }
 		public AnimationState PlayQueued(string name, QueueMode mode) { Play(name); return this[name]; }
 		public void Stop() { foreach (AnimationState s in states.Values) { s.enabled = false; s.time = 0; } }
+		public void SyncLayer(int layer) { foreach (AnimationState s in states.Values) if (s.layer == layer) s.time = 0; }
 		public void Stop(string name) { if (states.ContainsKey(name)) { states[name].enabled = false; states[name].time = 0; } }
 		public void Sample() { }
 		public void Rewind(string name) { this[name].time = 0; }
@@ -460,6 +484,7 @@ namespace UnityEngine
 	{
 		public Keyframe[] keys;
 		public AnimationCurve(params Keyframe[] keys) { this.keys = keys; }
+		public int AddKey(float time, float value) { List<Keyframe> list = new List<Keyframe>(keys); list.Add(new Keyframe(time, value)); list.Sort((a, b) => a.time.CompareTo(b.time)); keys = list.ToArray(); return list.FindIndex(k => k.time == time); }
 		public static AnimationCurve EaseInOut(float t0, float v0, float t1, float v1) { return new AnimationCurve(new Keyframe(t0, v0), new Keyframe(t1, v1)); }
 		public float Evaluate(float t)
 		{

@@ -229,6 +229,10 @@ namespace UnityEngine
 		public static T CreateInstance<T>() where T : ScriptableObject, new() { return new T(); }
 	}
 
+	public class GUISkin : ScriptableObject
+	{
+	}
+
 	public static class Debug
 	{
 		internal static LogCallback callback;
@@ -279,7 +283,34 @@ namespace UnityEngine
 
 	public static class GUI
 	{
+		public delegate void WindowFunction(int id);
 		public static Color color { get; set; } = Color.white;
+		public static Rect Window(int id, Rect rect, WindowFunction func, string title) { func(id); return rect; }
+	}
+
+	public class GUILayoutOption
+	{
+	}
+
+	// Immediate-mode debug layout: nothing is drawn and no control is ever pressed.
+	public static class GUILayout
+	{
+		public static GUILayoutOption Width(float width) { return new GUILayoutOption(); }
+		public static void BeginHorizontal(params GUILayoutOption[] options) { }
+		public static void EndHorizontal() { }
+		public static void BeginVertical(params GUILayoutOption[] options) { }
+		public static void EndVertical() { }
+		public static Vector2 BeginScrollView(Vector2 position, params GUILayoutOption[] options) { return position; }
+		public static void EndScrollView() { }
+		public static void Space(float pixels) { }
+		public static void Label(string text, params GUILayoutOption[] options) { }
+		public static bool Button(string text, params GUILayoutOption[] options) { return false; }
+		public static int SelectionGrid(int selected, string[] texts, int columns, params GUILayoutOption[] options) { return selected; }
+	}
+
+	public class UnityException : System.Exception
+	{
+		public UnityException(string message) : base(message) { }
 	}
 
 	public static class Gizmos

@@ -13,6 +13,9 @@ namespace UnityEngine
 		private string objectName;
 
 		public virtual string name { get { return objectName; } set { objectName = value; } }
+		private static int nextInstanceId;
+		private readonly int instanceId = ++nextInstanceId;
+		public int GetInstanceID() { return instanceId; }
 
 		public static void Destroy(Object obj) { if ((object)obj != null) obj.OnDestroyObject(); }
 		public static void Destroy(Object obj, float delay) { Host.After(delay, () => Destroy(obj)); }
@@ -79,6 +82,7 @@ namespace UnityEngine
 		public Animation animation { get { return GetComponent<Animation>(); } }
 		public Collider collider { get { return GetComponent<Collider>(); } }
 		public Camera camera { get { return GetComponent<Camera>(); } }
+		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 		public GameObject gameObject { get { return this; } }
 		public int layer { get; set; }
@@ -197,6 +201,7 @@ namespace UnityEngine
 		public Animation animation { get { return gameObject.animation; } }
 		public Collider collider { get { return gameObject.collider; } }
 		public Camera camera { get { return gameObject.camera; } }
+		public Rigidbody rigidbody { get { return gameObject.rigidbody; } }
 		public AudioSource audio { get { return gameObject.audio; } }
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
@@ -296,6 +301,7 @@ namespace UnityEngine
 		public void Rotate(Vector3 euler) { localRotationValue = localRotationValue * Quaternion.Euler(euler); }
 		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
 		public void Rotate(Vector3 axis, float angle) { localRotationValue = localRotationValue * Quaternion.AngleAxis(angle, axis); }
+		public void RotateAroundLocal(Vector3 axis, float angle) { Rotate(axis, angle * Mathf.Rad2Deg); }
 		public void LookAt(Vector3 target) { rotation = Quaternion.LookRotation(target - position); }
 		public void LookAt(Transform target) { LookAt(target.position); }
 
