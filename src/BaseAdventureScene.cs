@@ -1043,10 +1043,10 @@ public class BaseAdventureScene : MonoBehaviour
 			elapsedIdleTime += Time.deltaTime;
 			if(elapsedIdleTime >= idleTime)
 			{
-				// The idle cutscene plays only when the hero is standing facing left and no
+				// The idle cutscene plays only when the hero is standing and no
 				// cutscene is running. Otherwise the timer restarts, so the next try comes a full
 				// idleTime later.
-				if(ManagerScript.CurrentHero.Searcher.CurrentState == SearcherState.StandLookingLeft
+				if(ManagerScript.CurrentHero.Searcher.CurrentState == CharacterState.Idle
 				&& !CutsceneScript.IsPlaying)
 				{
 					CutsceneScript.PlayCutsceneOnce(GlobalCutscenes.HeroIdle);

@@ -146,11 +146,14 @@ public class CutsceneManager : MonoBehaviour
 		}
 	}
 
-	public void LeaveLocation()
+	public static void LeaveLocation()
 	{
-		StopCutscene();
-		queue.Clear();
-		cutscenes.Clear();
+		if (Instance != null)
+		{
+			Instance.StopCutscene();
+			Instance.queue.Clear();
+			Instance.cutscenes.Clear();
+		}
 	}
 
 	void Update()

@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.IO;
 using UnityEngine;
@@ -5,7 +6,7 @@ using UnityEngine;
 /// <summary>
 /// Reads what GameBinaryWriter wrote, in the same order.
 /// </summary>
-public class GameBinaryReader
+public class GameBinaryReader : IDisposable
 {
 	private BinaryReader reader;
 
@@ -49,5 +50,10 @@ public class GameBinaryReader
 	public void Close()
 	{
 		reader.Close();
+	}
+
+	public void Dispose()
+	{
+		Close();
 	}
 }

@@ -9,5 +9,6 @@ public enum Movies
 	Outro,
 	Uwolnienie,
 	Wywiady,
-	Aresztowanie
+	Aresztowanie,
+	Wysypisko
 }

@@ -265,6 +265,7 @@ public class SoundSystemEvents
 			public const int task_35 = 199;
 			public const int task_36 = 200;
 			public const int task_37 = 201;
+			public const int task_12 = 211;
 		}
 	}
 

@@ -26,7 +26,7 @@ namespace UnityEngine
 	{
 		None, Return, LeftArrow, RightArrow, LeftBracket, RightBracket, BackQuote,
 		Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9, Alpha0,
-		E, L, M, O, P, R, U, F1, F2, F3, F4, F5, F6, F7, F8, F9, F10, F11, F12, World0
+		E, L, M, O, P, R, U, F1, F2, F3, F4, F5, F6, F7, F8, F9, F10, F11, F12, World0, LeftShift, RightShift
 	}
 
 	public enum DeviceOrientation
@@ -59,6 +59,11 @@ namespace UnityEngine
 
 		public static bool GetKeyDown(KeyCode key) { return pressed.Contains(key); }
 		public static bool GetKey(KeyCode key) { return held.Contains(key); }
+		// A key name such as "left shift" names the KeyCode with its words joined: LeftShift.
+		public static bool GetKey(string name)
+		{
+			return GetKey((KeyCode)Enum.Parse(typeof(KeyCode), name.Replace(" ", ""), true));
+		}
 		public static bool GetMouseButtonDown(int button) { return buttonsDown[button]; }
 		public static bool GetMouseButtonUp(int button) { return buttonsUp[button]; }
 		public static bool GetMouseButton(int button) { return buttons[button]; }
@@ -205,6 +210,14 @@ namespace UnityEngine
 				prefab.SetActive(false);
 				Object.DontDestroyOnLoad(prefab);
 				return prefab;
+			}
+			if (file != null && typeof(ScriptableObject).IsAssignableFrom(type))
+			{
+				// A scriptable asset is kept as a JSON file of its public fields.
+				System.Text.Json.JsonSerializerOptions options = new System.Text.Json.JsonSerializerOptions { IncludeFields = true };
+				Object asset = (Object)System.Text.Json.JsonSerializer.Deserialize(File.ReadAllText(file), type, options);
+				asset.name = Path.GetFileNameWithoutExtension(file);
+				return asset;
 			}
 			return null;
 		}

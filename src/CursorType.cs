@@ -1,0 +1,10 @@
+/// <summary>
+/// The cursor shown over what the pointer is on.
+/// </summary>
+public enum CursorType
+{
+	Normal,
+	Walk,
+	Talk,
+	Item
+}

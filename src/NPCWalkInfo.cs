@@ -1,0 +1,32 @@
+using System.Collections;
+
+/// <summary>
+/// Where an NPCMoveCutscene walks: to a scene object, facing another, or along a path of nodes.
+/// Run picks the run animation for the path; otherwise AnimIndex is passed on as given.
+/// </summary>
+public class NPCWalkInfo
+{
+	public int TargetObject = -1;
+	public int LookAtObject = -1;
+	public bool Run;
+	public ArrayList Path;
+	public int AnimIndex = -1;
+
+	public NPCWalkInfo(int targetObject, int lookAtObject)
+	{
+		TargetObject = targetObject;
+		LookAtObject = lookAtObject;
+	}
+
+	public NPCWalkInfo(bool run, ArrayList path)
+		: this(run, path, -1)
+	{
+	}
+
+	public NPCWalkInfo(bool run, ArrayList path, int animIndex)
+	{
+		Run = run;
+		Path = path;
+		AnimIndex = run ? 1 : animIndex;
+	}
+}

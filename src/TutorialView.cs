@@ -1,0 +1,25 @@
+using UnityEngine;
+
+/// <summary>
+/// The tutorial board of a location; it keeps itself at the screen's top when the screen turns.
+/// </summary>
+public class TutorialView : MonoBehaviour
+{
+	public static TutorialView Instance;
+	public Vector3 ViewportPosition = new Vector3(0.5f, 0.9f, 1f);
+
+	void Awake()
+	{
+		Instance = this;
+	}
+
+	public void RecalculatePlacement()
+	{
+		transform.position = ViewportPosition;
+	}
+
+	public static void LeaveLocation()
+	{
+		Instance = null;
+	}
+}
