@@ -111,6 +111,9 @@ namespace UnityEngine
 			Component c = (Component)Activator.CreateInstance(type, true);
 			c.gameObject = this;
 			components.Add(c);
+			// As in the engine, a behaviour added to an active object wakes at once.
+			MonoBehaviour behaviour = c as MonoBehaviour;
+			if (behaviour != null) behaviour.RunAwake();
 			return c;
 		}
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
