@@ -2,6 +2,9 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
+// The engine stand-in keeps one scene for the process, so the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 public class CutsceneTests
 {
 	// A step that lasts a given number of frames and notes when it starts and ends.
