@@ -34,18 +34,27 @@ public class NodeWalker : MonoBehaviour
 		return null;
 	}
 
-	public Node FindClosestScreenNode(Vector3 position)
+	/// <summary>
+	/// The node that shows closest to a screen point.
+	/// </summary>
+	public Node FindClosestScreenNode(Vector3 screenPosition)
 	{
-		return FindClosestNode(position);
+		return FindClosest(screenPosition, true);
 	}
 
-	public Node FindClosestNode(Vector3 position)
+	private Node FindClosest(Vector3 position, bool screen)
 	{
 		Node closest = null;
 		float best = float.MaxValue;
 		foreach (Node node in Nodes)
 		{
-			float distance = Vector3.Distance(node.transform.position, position);
+			Vector3 nodePosition = node.transform.position;
+			if (screen)
+			{
+				nodePosition = Camera.main.WorldToScreenPoint(nodePosition);
+				nodePosition.z = position.z;
+			}
+			float distance = Vector3.Distance(nodePosition, position);
 			if (distance < best)
 			{
 				best = distance;
@@ -61,8 +70,8 @@ public class NodeWalker : MonoBehaviour
 	public ArrayList PathfindWithPosition(Vector3 start, Vector3 goal)
 	{
 		ArrayList path = new ArrayList();
-		Node from = FindClosestNode(start);
-		Node to = FindClosestNode(goal);
+		Node from = FindClosest(start, false);
+		Node to = FindClosest(goal, false);
 		if (from == null || to == null)
 		{
 			return path;
