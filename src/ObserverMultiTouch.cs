@@ -8,3 +8,11 @@ public delegate void MultiTouchDelegate(ObserverMultiTouch touch);
 /// Takes no arguments; only a signal to dispatch pending touches.
 /// </summary>
 public delegate void MultiTouchDispatchDelegate();
+
+/// <summary>
+/// Several fingers on the screen at once, handed to a MultiTouchDelegate. The scenes take no
+/// multi-touch gestures, so it carries nothing yet.
+/// </summary>
+public class ObserverMultiTouch
+{
+}
