@@ -34,7 +34,7 @@ public class UIAddItemOperation : IUIBaseOperation {
     }
 
     public void Write(GameBinaryWriter writer) {
-        writer.Write((int)UIOperations.AddItemOperation);
+        writer.Write((int)UIOperationType.UIAddItemOperation);
         writer.Write(System.Array.IndexOf(gameUI.ItemButtons, Item));
     }
 }

@@ -25,6 +25,6 @@ public class UICloseOperation : IUIBaseOperation {
     }
 
     public void Write(GameBinaryWriter writer) {
-        writer.Write((int)UIOperations.CloseOperation);
+        writer.Write((int)UIOperationType.UICloseOperation);
     }
 }

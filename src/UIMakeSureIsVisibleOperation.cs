@@ -55,7 +55,7 @@ public class UIMakeSureIsVisibleOperation : IUIBaseOperation {
     }
 
     public void Write(GameBinaryWriter writer) {
-        writer.Write((int)UIOperations.MakeSureIsVisibleOperation);
+        writer.Write((int)UIOperationType.UIMakeSureIsVisibleOperation);
         writer.Write(System.Array.IndexOf(gameUI.ItemButtons, uiItem));
     }
 }

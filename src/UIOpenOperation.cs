@@ -31,6 +31,6 @@ public class UIOpenOperation : IUIBaseOperation {
     }
 
     public void Write(GameBinaryWriter writer) {
-        writer.Write((int)UIOperations.OpenOperation);
+        writer.Write((int)UIOperationType.UIOpenOperation);
     }
 }

@@ -43,7 +43,7 @@ public class UIRemoveItemOperation : IUIBaseOperation {
     }
 
     public void Write(GameBinaryWriter writer) {
-        writer.Write((int)UIOperations.RemoveItemOperation);
+        writer.Write((int)UIOperationType.UIRemoveItemOperation);
         writer.Write(System.Array.IndexOf(gameUI.ItemButtons, Item));
     }
 }

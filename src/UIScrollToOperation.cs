@@ -33,7 +33,7 @@ public class UIScrollToOperation : IUIBaseOperation {
     }
 
     public void Write(GameBinaryWriter writer) {
-        writer.Write((int)UIOperations.ScrollToOperation);
+        writer.Write((int)UIOperationType.UIScrollToOperation);
         writer.Write(position);
     }
 }

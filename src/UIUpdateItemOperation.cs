@@ -31,7 +31,7 @@ public class UIUpdateItemOperation : IUIBaseOperation {
     }
 
     public void Write(GameBinaryWriter writer) {
-        writer.Write((int)UIOperations.UpdateItemOperation);
+        writer.Write((int)UIOperationType.UIUpdateItemOperation);
         writer.Write(System.Array.IndexOf(gameUI.ItemButtons, Item));
     }
 }
