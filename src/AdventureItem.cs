@@ -11,10 +11,10 @@ public class AdventureItem : BaseAdventureItem
 	public int[] UIFrames;
 	public ObserverCollider[] GraphicsObjects = new ObserverCollider[0];
 
-	public AdventureItem(Location ItemLocation, AdventureItemType Item, ObjectType Type, AdventureItemFlags Flags, params int[] UIFrames)
+	public AdventureItem(Location ItemLocation, AdventureItemType Item, ObjectType Type, AdventureItemFlags Flags = AdventureItemFlags.None, params int[] Layers)
 		: base(ItemLocation, Item, Type, Flags)
 	{
-		this.UIFrames = UIFrames;
+		this.UIFrames = Layers;
 	}
 
 	/// <summary>
@@ -107,6 +107,19 @@ public class AdventureItem : BaseAdventureItem
 	public override void SetActive(int itemId, bool active)
 	{
 		GraphicsObjects[itemId].gameObject.SetActiveRecursively(active);
+	}
+
+	protected void SetLayer(Transform transform, int iLayer)
+	{
+		AdventureManager.SetLayer(transform.gameObject, iLayer);
+	}
+
+	/// <summary>
+	/// Shows the changed UIFrames on the item's inventory button.
+	/// </summary>
+	protected void UpdateUI()
+	{
+		ManagerScript.UpdateItemUI(Item, UIOperationOptions.NoGUI);
 	}
 
 	public override void SetLayer(int iLayer)

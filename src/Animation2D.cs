@@ -44,7 +44,7 @@ public class Animation2D : MonoBehaviour
 		if (renderer != null) renderer.enabled = false;
 	}
 
-	private void Show()
+	public void Show()
 	{
 		if (renderer != null) renderer.enabled = true;
 	}

@@ -1,3 +1,5 @@
+using UnityEngine;
+
 /// <summary>
 /// Drives this room's NPC as a state machine. The Trigger attributes move it from spawned in
 /// episode 2, through two item-driven states, to finished, or hide it in episode 5. The Verb

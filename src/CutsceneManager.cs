@@ -33,7 +33,7 @@ public class CutsceneManager : MonoBehaviour
 		Instance = this;
 	}
 
-	public void AddCutscenes(RootCutscene[] roots)
+	public void AddCutscenes(params RootCutscene[] roots)
 	{
 		for (int i = 0; i < roots.Length; i++)
 		{

@@ -174,7 +174,7 @@ public class DrzwiGniazdo : AdventureItem
     private void EnableItemDrzwi(bool enable)
     {
         // Puts the main graphics object on layer 0 when enabled and on layer 12 otherwise.
-        this.ManagerScript.SetLayer(this.MainGrahicsObject.gameObject, enable ? 0 : 12);
+        AdventureManager.SetLayer(this.MainGrahicsObject.gameObject, enable ? 0 : 12);
     }
 
     [Verb(AdventureVerb.LeaveLocation, AdventureState.Any)]

@@ -39,6 +39,7 @@ public class FarmaConsts
 		public static readonly int lucinda_szczepienie = 18;
 		public static readonly int lucinda_talk_1 = 19;
 		public static readonly int lucinda_talk_2 = 20;
+		public static readonly int santiago_talk_1 = 21;
 	}
 
 	public class Objects
@@ -46,6 +47,8 @@ public class FarmaConsts
 		public static readonly int LucindaObject = 0;
 		public static readonly int barakowoz = 1;
 		public static readonly int lucindaStart = 2;
+		public static readonly int SantiagoObject = 3;
+		public static readonly int santiagoStart = 4;
 	}
 
 	public class Paths

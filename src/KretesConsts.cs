@@ -8,5 +8,5 @@ using UnityEngine;
 
 public class KretesConsts
 {
-	public static readonly int ItemNone = 0;
+	public static readonly AdventureItemType ItemNone = AdventureItemType.None;
 }

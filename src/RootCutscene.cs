@@ -7,6 +7,7 @@ using System.Collections.Generic;
 public class RootCutscene : BaseGroupCutscene
 {
 	public List<Cutscene> FinishedCutscenes = new List<Cutscene>();
+	private readonly List<AdventureNPC> idleNPCs = new List<AdventureNPC>();
 
 	public RootCutscene(int id, params Cutscene[] cutscenes)
 		: this(id, CutsceneFlags.Default, cutscenes)
@@ -30,6 +31,47 @@ public class RootCutscene : BaseGroupCutscene
 		FinishedCutscenes.Clear();
 		IsFastForward = false;
 		base.Start();
+	}
+
+	/// <summary>
+	/// A main cutscene is one the player watches; ambient idle cutscenes are not.
+	/// </summary>
+	public bool IsMainCutscene
+	{
+		get { return (Flags & CutsceneFlags.AmbientCutscene) == 0; }
+	}
+
+	/// <summary>
+	/// An actor of a main cutscene stops its idle behaviour until the cutscene ends.
+	/// </summary>
+	public void AddIdleNPC(AdventureNPC actor)
+	{
+		if (actor != null && !idleNPCs.Contains(actor) && actor.EnableIdle)
+		{
+			actor.EnableIdle = false;
+			idleNPCs.Add(actor);
+		}
+	}
+
+	public override void Stop()
+	{
+		base.Stop();
+		RestoreIdleNPCs();
+	}
+
+	public override void OnFinished()
+	{
+		base.OnFinished();
+		RestoreIdleNPCs();
+	}
+
+	private void RestoreIdleNPCs()
+	{
+		foreach (AdventureNPC actor in idleNPCs)
+		{
+			actor.EnableIdle = true;
+		}
+		idleNPCs.Clear();
 	}
 
 	public void AddFinishedCutscene(Cutscene cutscene)

@@ -1,3 +1,5 @@
+using UnityEngine;
+
 /// <summary>
 /// Controls the room's exit door through three states. In episode 2 it only refuses; after
 /// Verb_BurmistrzAparatUse it plays wyjscie_e2; once episode 5 starts from ItemReady, it plays

@@ -147,6 +147,7 @@ namespace UnityEngine
 	public class ParticleEmitter : Component
 	{
 		public bool emit { get; set; }
+		public void Emit() { }
 		public void Emit(int count) { }
 		public void ClearParticles() { }
 	}

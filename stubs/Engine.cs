@@ -124,6 +124,7 @@ namespace UnityEngine
 		public static string persistentDataPath { get { return Directory.GetCurrentDirectory(); } }
 		// The scene change is handed to the host at the start of the next frame.
 		public static void LoadLevel(string name) { Host.RequestLevel(name); }
+		public static void LoadLevel(int index) { Host.RequestLevel(Host.LevelNames[index]); }
 		public static void Quit() { HasQuit = true; Debug.Log("Application.Quit"); }
 		public static void RegisterLogCallback(LogCallback handler) { Debug.callback = handler; }
 	}

@@ -182,6 +182,8 @@ namespace UnityEngine
 
 		// Called by Application.LoadLevel with the name of the scene to build.
 		public static Action<string> LevelLoader;
+		// The scenes by build index, for Application.LoadLevel(int).
+		public static string[] LevelNames = new string[0];
 		public static string LoadedLevel { get; set; }
 		public static string PendingLevel { get; private set; }
 

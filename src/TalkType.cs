@@ -1,0 +1,8 @@
+/*
+ * Talk icons: an item's inventory frames name the talk icon it shows with, by its number.
+ */
+public enum TalkType
+{
+	Item14 = 14,
+	Item19 = 19
+}
