@@ -13,9 +13,15 @@ public class NPCWalkInfo
 	public int AnimIndex = -1;
 
 	public NPCWalkInfo(int targetObject, int lookAtObject)
+		: this(targetObject, lookAtObject, -1)
+	{
+	}
+
+	public NPCWalkInfo(int targetObject, int lookAtObject, int animIndex)
 	{
 		TargetObject = targetObject;
 		LookAtObject = lookAtObject;
+		AnimIndex = animIndex;
 	}
 
 	public NPCWalkInfo(bool run, ArrayList path)

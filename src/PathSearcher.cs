@@ -16,7 +16,6 @@ public class PathSearcher : MonoBehaviour {
 	public delegate void WaypointReachedEventHandler(Node node);
 	public event WaypointReachedEventHandler WaypointReached;
 	
-	public delegate void DestinationReachedEventHandler();
 	public event DestinationReachedEventHandler DestinationReached;
 	
 	public delegate void WalkCancelEventHandler();

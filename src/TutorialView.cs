@@ -13,6 +13,15 @@ public class TutorialView : MonoBehaviour
 		Instance = this;
 	}
 
+	/// <summary>
+	/// The board stays hidden until a tutorial line shows it.
+	/// </summary>
+	public void Initialize()
+	{
+		RecalculatePlacement();
+		gameObject.SetActiveRecursively(false);
+	}
+
 	public void RecalculatePlacement()
 	{
 		transform.position = ViewportPosition;
