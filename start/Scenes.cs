@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 using UnityEngine;
 
 /// <summary>
@@ -9,9 +12,18 @@ public static class Scenes
 {
 	public static void Build(string level)
 	{
+		Location location;
 		if (level == GameConfig.MainMenuScene)
 		{
 			BuildMainMenu();
+		}
+		else if (level == GameConfig.MelrinoScene)
+		{
+			BuildCamera("Camera").gameObject.AddComponent<Melrino_Scene_iPad>();
+		}
+		else if (Enum.TryParse(level, out location) && consts.ContainsKey(location))
+		{
+			BuildLocation(location);
 		}
 		else
 		{
@@ -108,6 +120,177 @@ public static class Scenes
 		script.hintPopupInfoTexts = new string[] { "Wlaczyc podpowiedzi?", "Turn hints on?" };
 
 		menu.active = true;
+	}
+
+	// The index constants of each location's scene, which give the sizes and names of its arrays.
+	private static readonly Dictionary<Location, Type> consts = new Dictionary<Location, Type>
+	{
+		{ Location.PiwnicaKretesa1, typeof(Piwnica1Consts) }, { Location.PiwnicaKretesa2, typeof(Piwnica2Consts) },
+		{ Location.Wiezienie, typeof(WiezienieConsts) }, { Location.Wysypisko, typeof(WysypiskoConsts) },
+		{ Location.PrzedSiedzibaBurmistrza, typeof(PSBConsts) }, { Location.Rynek, typeof(RynekConsts) },
+		{ Location.Farma, typeof(FarmaConsts) }, { Location.SiedzibaBurmistrza, typeof(SiedzibaConsts) },
+		{ Location.RuchOporu, typeof(RuchOporuConsts) }, { Location.Zsyp, typeof(ZsypConsts) },
+		{ Location.Wioska, typeof(WioskaConsts) }, { Location.GrotaWeza, typeof(GrotaWezaConsts) },
+		{ Location.WnetrzeWeza, typeof(WWConsts) }, { Location.Sklepienie, typeof(SklepienieConsts) },
+		{ Location.DnoJeziora, typeof(DnoJezioraConsts) }, { Location.GniazdoSzczurow, typeof(GniazdoSzczurowConsts) }
+	};
+
+	private static readonly Dictionary<Location, Type> sceneScripts = new Dictionary<Location, Type>
+	{
+		{ Location.PiwnicaKretesa1, typeof(PiwnicaKretesa1) }, { Location.Wysypisko, typeof(WysypiskoScript) },
+		{ Location.Farma, typeof(FarmaScript) }, { Location.RuchOporu, typeof(RuchOporuScript) },
+		{ Location.GniazdoSzczurow, typeof(GniazdoSzczurow) }
+	};
+
+	// The episode a location scene starts a new game in, as the scene's CurrentEpisode would.
+	public static Episode StartEpisode = Episode.Episode2;
+
+	private static Camera BuildCamera(string name)
+	{
+		GameObject cameraObject = new GameObject(name);
+		cameraObject.tag = "MainCamera";
+		cameraObject.transform.position = new Vector3(0F, 0F, -10F);
+		return cameraObject.AddComponent<Camera>();
+	}
+
+	// A location scene: its script with the scene objects, colliders, animations and walkers
+	// that the location's constants index, each a placeholder named after its constant.
+	private static void BuildLocation(Location location)
+	{
+		Camera camera = BuildCamera("Camera2D");
+		camera.gameObject.AddComponent<AudioSource>();
+		new GameObject("DragObserver").AddComponent<DragObserver>();
+		GameObject world2D = new GameObject("swiat2D");
+		GameObject world3D = new GameObject("swiat3D");
+
+		GameObject sceneObject = new GameObject(location.ToString());
+		sceneObject.active = false;
+		BaseAdventureScene scene = sceneObject.AddComponent(sceneScripts.ContainsKey(location) ? sceneScripts[location] : typeof(BaseAdventureScene)) as BaseAdventureScene;
+		scene.SceneLocation = location;
+		scene.CurrentEpisode = StartEpisode;
+		scene.Cam2D = camera.gameObject.AddComponent<Camera2D>();
+		scene.GameUI = Child(world2D, "gameUI", Vector3.zero).AddComponent<GameUI>();
+		scene.CutsceneScript = Child(sceneObject, "cutscenes", Vector3.zero).AddComponent<CutsceneManager>();
+		scene.FadeEffectScript = Child(world2D, "fade", Vector3.zero).AddComponent<FadeEffect>();
+		scene.FootstepsScript = Child(world3D, "footsteps", Vector3.zero).AddComponent<Footsteps>();
+		scene.Doors = new DoorDescription[0];
+		scene.Materials = new Material[0];
+
+		scene.AdventureItems = typeof(AdventureManager).Assembly.GetTypes()
+			.Where(t => t.GetCustomAttributes(typeof(AdventureItemAttribute), false).Length > 0)
+			.Select(t => Activator.CreateInstance(t) as BaseAdventureItem)
+			.Where(item => item.ItemLocation == location || item.ItemLocation == Location.Any)
+			.Select(item => item.Item).ToArray();
+
+		Type names = consts[location];
+		string[] objects = Names(names, "Objects");
+		scene.SceneObjects = new GameObject[objects.Length];
+		for (int i = 0; i < objects.Length; i++)
+		{
+			Vector3 position = new Vector3(4F * i, -4F, 0F);
+			scene.SceneObjects[i] = objects[i] == "KretesObject" || objects[i] == "ReksioObject"
+				? Character(objects[i] == "KretesObject" ? "kretes" : "reksio", world3D.transform, position, true)
+				: Child(world3D, objects[i], position);
+			// A scene object may stand for a character whose model is its first child.
+			Child(scene.SceneObjects[i], "model", position).AddComponent<Animation>();
+		}
+		string[] colliders = Names(names, "Colliders");
+		scene.Colliders = new ObserverCollider[colliders.Length];
+		for (int i = 0; i < colliders.Length; i++)
+		{
+			GameObject collider = Child(world2D, colliders[i], new Vector3(4F * i, 4F, 0F));
+			collider.AddComponent<BoxCollider>().size = new Vector3(3F, 3F, 1F);
+			collider.AddComponent<MeshRenderer>();
+			scene.Colliders[i] = collider.AddComponent<ObserverCollider>();
+		}
+		string[] animations = Names(names, "Animations");
+		scene.Animations = new Animation2D[animations.Length];
+		for (int i = 0; i < animations.Length; i++)
+		{
+			scene.Animations[i] = Child(world2D, animations[i], new Vector3(4F * i, 8F, 0F)).AddComponent<Animation2D>();
+		}
+		string[] paths = Names(names, "Paths").Concat(Names(names, "Path")).ToArray();
+		scene.Walkers = new NodeWalker[Math.Max(paths.Length, 1)];
+		for (int i = 0; i < scene.Walkers.Length; i++)
+		{
+			scene.Walkers[i] = Walker(world3D, paths.Length > 0 ? paths[i] : "path", -4F - 8F * i);
+		}
+		scene.Nodes = scene.Walkers.SelectMany(w => w.Nodes).ToArray();
+		sceneObject.active = true;
+	}
+
+	// The constant names of one nested class of a location's constants, by their index values.
+	private static string[] Names(Type consts, string nested)
+	{
+		Type type = consts.GetNestedType(nested);
+		if (type == null)
+		{
+			return new string[0];
+		}
+		FieldInfo[] fields = type.GetFields(BindingFlags.Public | BindingFlags.Static).Where(f => f.FieldType == typeof(int)).ToArray();
+		string[] result = new string[fields.Length == 0 ? 0 : fields.Max(f => (int)f.GetValue(null)) + 1];
+		foreach (FieldInfo field in fields)
+		{
+			result[(int)field.GetValue(null)] = result[(int)field.GetValue(null)] ?? field.Name;
+		}
+		for (int i = 0; i < result.Length; i++)
+		{
+			result[i] = result[i] ?? nested + i;
+		}
+		return result;
+	}
+
+	// A walk path: a floor strip with a line of nodes along it.
+	private static NodeWalker Walker(GameObject parent, string name, float y)
+	{
+		GameObject path = Child(parent, name, new Vector3(0F, y, 0F));
+		NodeWalker walker = path.AddComponent<NodeWalker>();
+		walker.PathObject = Strip(path, "path", new Vector3(0F, y, 0.5F));
+		walker.PathUnderObject = Strip(path, "pathUnder", new Vector3(0F, y, 0.6F));
+		walker.WallObject = Strip(path, "wall", new Vector3(0F, y, 0.7F));
+		walker.Nodes = new Node[5];
+		for (int i = 0; i < walker.Nodes.Length; i++)
+		{
+			walker.Nodes[i] = Child(path, "node" + i, new Vector3(-40F + 20F * i, y, 0F)).AddComponent<Node>();
+		}
+		for (int i = 0; i < walker.Nodes.Length; i++)
+		{
+			walker.Nodes[i].Neighbours = walker.Nodes.Where((n, j) => Math.Abs(i - j) == 1).ToArray();
+		}
+		return walker;
+	}
+
+	private static ObserverCollider Strip(GameObject parent, string name, Vector3 position)
+	{
+		GameObject strip = Child(parent, name, position);
+		strip.AddComponent<BoxCollider>().size = new Vector3(100F, 2F, 0.05F);
+		strip.AddComponent<MeshRenderer>();
+		return strip.AddComponent<ObserverCollider>();
+	}
+
+	// A character placeholder (missing art): the NPC object with its touch collider and path
+	// searcher, and the model child with the animation that it walks and talks with.
+	public static GameObject Character(string name, Transform parent, Vector3 position, bool hero)
+	{
+		GameObject character = new GameObject(name);
+		character.active = false;
+		character.transform.parent = parent;
+		character.transform.position = position;
+		GameObject model = Child(character, "model", position);
+		model.AddComponent<Animation>();
+		model.AddComponent<SkinnedMeshRenderer>();
+		character.AddComponent<CharacterController>();
+		character.AddComponent<BoxCollider>().size = new Vector3(1F, 2F, 1F);
+		character.AddComponent<ObserverCollider>();
+		PathSearcher searcher = character.AddComponent<PathSearcher>();
+		searcher.Moves = new AnimationMove[0];
+		if (hero)
+		{
+			// The editor's defaults for a newly added searcher.
+			searcher.Reset();
+			character.active = true;
+		}
+		return character;
 	}
 
 	private static GameObject Child(GameObject parent, string name, Vector3 position)

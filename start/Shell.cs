@@ -16,6 +16,8 @@ public class Shell
 	public Shell()
 	{
 		Host.LevelLoader = Scenes.Build;
+		// A character model is a placeholder, as its art is missing.
+		Host.PrefabLoader = (path, type) => path.StartsWith("Models") ? Scenes.Character(path.Substring(path.LastIndexOf('/') + 1), null, Vector3.zero, false) : null;
 		Application.LoadLevel(GameConfig.MainMenuScene);
 		Frames(2);
 	}
@@ -36,11 +38,39 @@ public class Shell
 				return "";
 			case "scene":
 				return Describe();
+			case "load":
+				if (words.Length > 2)
+				{
+					Scenes.StartEpisode = (Episode)Enum.Parse(typeof(Episode), words[2]);
+				}
+				Application.LoadLevel(words[1]);
+				Frames(2);
+				return "";
+			case "walk":
+				return Walk(new Vector3(Number(words, 1), Number(words, 2), 0F));
+			case "items":
+				return Items();
+			case "verb":
+				return words.Length < 3 ? "verb ITEM VERB [WITH]" : Verb(words);
+			case "skip":
+				if (CutsceneManager.Instance != null && CutsceneManager.Instance.PlayingCutscene != null)
+				{
+					CutsceneManager.Instance.PlayingCutscene.FindNextFastForwardMarker();
+				}
+				Frames(30);
+				return "";
+			case "save":
+				AdventureManager.Instance.SaveGame((int)Number(words, 1));
+				return "saved slot " + (int)Number(words, 1);
+			case "loadgame":
+				AdventureManager.Instance.LoadGame((int)Number(words, 1));
+				Frames(30);
+				return "";
 			case "quit":
 				Quit = true;
 				return "";
 		}
-		return "commands: click NAME, frames N, scene, quit";
+		return "commands: click NAME, walk X Y, verb ITEM VERB [WITH], items, skip, save N, loadgame N, load LOCATION [EPISODE], frames N, scene, quit";
 	}
 
 	// A touch down and up on the named object, at the point where the camera shows it, followed
@@ -52,13 +82,82 @@ public class Shell
 		{
 			return "no touchable object named " + name + " on screen";
 		}
-		Input.mousePosition = Camera.main.WorldToScreenPoint(target.collider.bounds.center);
+		return Touch(target.collider.bounds.center, target.name);
+	}
+
+	// A touch down and up where the camera shows the world point.
+	private static string Touch(Vector3 point, string name)
+	{
+		Input.mousePosition = Camera.main.WorldToScreenPoint(point);
 		Frames(1);
 		Input.SetMouseButton(0, true);
 		Frames(1);
 		Input.SetMouseButton(0, false);
 		Frames(30);
 		return "";
+	}
+
+	// A touch on the floor, then frames until the hero arrives (ten seconds at most).
+	private static string Walk(Vector3 point)
+	{
+		AdventureNPC hero = AdventureManager.Instance.CurrentHero;
+		if (hero == null)
+		{
+			return "no hero here";
+		}
+		bool arrived = false;
+		DestinationReachedEventHandler reached = delegate { arrived = true; };
+		hero.Searcher.DestinationReached += reached;
+		Touch(point, null);
+		for (int i = 0; i < 600 && !arrived && hero.Searcher.CurrentState != CharacterState.Idle; i++)
+		{
+			Frames(1);
+		}
+		hero.Searcher.DestinationReached -= reached;
+		Vector3 p = hero.NPCObject.transform.position;
+		return string.Format(CultureInfo.InvariantCulture, "{0} {1} at {2:0.#} {3:0.#}", hero.Item, arrived ? "arrived" : "stands", p.x, p.y);
+	}
+
+	private static float Number(string[] words, int index)
+	{
+		return words.Length > index ? float.Parse(words[index], CultureInfo.InvariantCulture) : 0F;
+	}
+
+	// The adventure items of the loaded location, with their states.
+	private static string Items()
+	{
+		AdventureManager manager = AdventureManager.Instance;
+		if (manager.CurrentScene == null || manager.AdventureObjects == null)
+		{
+			return "no location loaded";
+		}
+		return string.Join("\n", manager.CurrentScene.AdventureItems.Select(i => manager.FindItem(i)).Where(i => i != null)
+			.Select(i => i.Item + ": " + i.CurrentState));
+	}
+
+	// Runs a verb on an item the way the game does: Use and UseWith through the manager, any
+	// other verb straight on the item.
+	private static string Verb(string[] words)
+	{
+		AdventureManager manager = AdventureManager.Instance;
+		BaseAdventureItem item = manager.FindItem((AdventureItemType)Enum.Parse(typeof(AdventureItemType), words[1]));
+		AdventureVerb verb = (AdventureVerb)Enum.Parse(typeof(AdventureVerb), words[2]);
+		BaseAdventureItem with = words.Length > 3 ? manager.FindItem((AdventureItemType)Enum.Parse(typeof(AdventureItemType), words[3])) : null;
+		AdventureState before = item.CurrentState;
+		if (verb == AdventureVerb.Use)
+		{
+			manager.Use(item, null);
+		}
+		else if (verb == AdventureVerb.UseWith)
+		{
+			manager.UseWith(item, null, with);
+		}
+		else
+		{
+			item.ExecuteVerb(verb, new object[] { new VerbEventArgs(verb, null, with as AdventureItem) });
+		}
+		Frames(1);
+		return item.Item + ": " + before + " -> " + item.CurrentState;
 	}
 
 	private static void Frames(int count)
@@ -92,6 +191,12 @@ public class Shell
 		foreach (GUIText text in Host.AllObjects.Where(g => g.activeInHierarchy).Select(g => g.GetComponent<GUIText>()).Where(t => t != null && t.text != ""))
 		{
 			sb.AppendLine("text " + text.transform.parent.name + "/" + text.name + ": " + text.text.Replace("\n", " | "));
+		}
+		AdventureNPC hero = Host.LoadedLevel == GameConfig.MainMenuScene ? null : AdventureManager.Instance.CurrentHero;
+		if (hero != null && hero.NPCObject != null)
+		{
+			Vector3 p = hero.NPCObject.transform.position;
+			sb.AppendLine(string.Format(CultureInfo.InvariantCulture, "hero {0} at {1:0.#} {2:0.#}, {3}", hero.Item, p.x, p.y, hero.Searcher.CurrentState));
 		}
 		sb.Append("buttons:");
 		foreach (ObserverCollider button in Visible())

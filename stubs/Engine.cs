@@ -209,6 +209,7 @@ namespace UnityEngine
 			{
 				GameObject prefab = new GameObject(Path.GetFileName(full));
 				prefab.SetActive(false);
+				prefab.asset = true;
 				Object.DontDestroyOnLoad(prefab);
 				return prefab;
 			}
@@ -220,7 +221,13 @@ namespace UnityEngine
 				asset.name = Path.GetFileNameWithoutExtension(file);
 				return asset;
 			}
-			return null;
+			Object placeholder = Host.PrefabLoader != null ? Host.PrefabLoader(path, type) : null;
+			if (placeholder is GameObject)
+			{
+				((GameObject)placeholder).asset = true;
+				Object.DontDestroyOnLoad(placeholder);
+			}
+			return placeholder;
 		}
 		public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
 		public static void UnloadUnusedAssets() { }

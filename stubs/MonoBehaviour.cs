@@ -108,8 +108,17 @@ namespace UnityEngine
 				{
 					if (m.Name != methodName) continue;
 					ParameterInfo[] ps = m.GetParameters();
-					if (ps.Length == 0) return m.Invoke(this, null);
-					if (ps.Length == 1) return m.Invoke(this, new object[] { value });
+					// As in the engine, an exception in a message is logged and the frame goes on.
+					try
+					{
+						if (ps.Length == 0) return m.Invoke(this, null);
+						if (ps.Length == 1) return m.Invoke(this, new object[] { value });
+					}
+					catch (TargetInvocationException e)
+					{
+						Debug.LogError(e.InnerException);
+						return null;
+					}
 				}
 			}
 			return null;
@@ -184,6 +193,8 @@ namespace UnityEngine
 		public static Action<string> LevelLoader;
 		// The scenes by build index, for Application.LoadLevel(int).
 		public static string[] LevelNames = new string[0];
+		// Gives the host's placeholder for a resource that has no file, such as a missing model.
+		public static Func<string, Type, Object> PrefabLoader;
 		public static string LoadedLevel { get; set; }
 		public static string PendingLevel { get; private set; }
 

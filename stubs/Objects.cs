@@ -64,6 +64,7 @@ namespace UnityEngine
 	{
 		internal readonly List<Component> components = new List<Component>();
 		private bool activeSelfValue = true;
+		internal bool asset;
 
 		public GameObject() : this("New Game Object") { }
 		public GameObject(string name)
@@ -170,7 +171,8 @@ namespace UnityEngine
 			GameObject copy = new GameObject(name);
 			copy.layer = layer;
 			copy.tag = tag;
-			copy.activeSelfValue = activeSelfValue;
+			// A prefab asset stays inactive out of the scene; its copies are active.
+			copy.activeSelfValue = activeSelfValue || asset;
 			copy.transform.parent = parent;
 			copy.transform.localPosition = transform.localPosition;
 			copy.transform.localRotation = transform.localRotation;
