@@ -37,7 +37,9 @@ public class GameBinaryReader : IDisposable
 
 	public int[] ReadIntArray()
 	{
-		int[] values = new int[reader.ReadInt32()];
+		int length = reader.ReadInt32();
+		if (length < 0) return null;
+		int[] values = new int[length];
 		for (int i = 0; i < values.Length; i++) values[i] = reader.ReadInt32();
 		return values;
 	}

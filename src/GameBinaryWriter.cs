@@ -34,9 +34,13 @@ public class GameBinaryWriter
 		for (int i = 0; i < values.Length; i++) writer.Write(values[i]);
 	}
 
+	/// <summary>
+	/// A missing array, such as an item without inventory frames, is written as length -1.
+	/// </summary>
 	public void Write(int[] values)
 	{
-		writer.Write(values.Length);
+		writer.Write(values == null ? -1 : values.Length);
+		if (values == null) return;
 		for (int i = 0; i < values.Length; i++) writer.Write(values[i]);
 	}
 

@@ -38,11 +38,7 @@ public class HeroBase : AdventureNPC
 	[Verb(AdventureVerb.LeaveLocation, AdventureState.Any)]
 	public void LeaveLocation(Location location)
 	{
-		if (NPCObject != null)
-		{
-			ConnectNPC(false);
-			DetachObject();
-			CleanObject();
-		}
+		DetachObject();
+		CleanObject();
 	}
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using UnityEngine;
 
 /// <summary>
@@ -20,6 +21,18 @@ public static class Scenes
 		else if (level == GameConfig.MelrinoScene)
 		{
 			BuildCamera("Camera").gameObject.AddComponent<Melrino_Scene_iPad>();
+		}
+		else if (level == AdventureManager.LoadingScene)
+		{
+			// The loading scene opens the location the manager is going to.
+			Application.LoadLevel(AdventureManager.Instance.CurrentLocation.ToString());
+		}
+		else if (level.StartsWith("PlayMovieScene"))
+		{
+			// No video player here: the movie is reported, and the game goes on as after it.
+			Debug.Log("[Movie] " + level + " plays");
+			Debug.Log("[Movie] " + level + " ends");
+			Application.LoadLevel(AdventureManager.Instance.MovieBackLocation.ToString());
 		}
 		else if (Enum.TryParse(level, out location) && consts.ContainsKey(location))
 		{
@@ -142,6 +155,9 @@ public static class Scenes
 		{ Location.GniazdoSzczurow, typeof(GniazdoSzczurow) }
 	};
 
+	// The slots where a character's class keeps the model it creates start empty.
+	private static readonly Regex npcSlot = new Regex("Object$|^(alfredo|fernando|kopacz|straznik)(?!.*start)", RegexOptions.IgnoreCase);
+
 	// The episode a location scene starts a new game in, as the scene's CurrentEpisode would.
 	public static Episode StartEpisode = Episode.Episode2;
 
@@ -188,11 +204,18 @@ public static class Scenes
 		for (int i = 0; i < objects.Length; i++)
 		{
 			Vector3 position = new Vector3(4F * i, -4F, 0F);
-			scene.SceneObjects[i] = objects[i] == "KretesObject" || objects[i] == "ReksioObject"
-				? Character(objects[i] == "KretesObject" ? "kretes" : "reksio", world3D.transform, position, true)
-				: Child(world3D, objects[i], position);
-			// A scene object may stand for a character whose model is its first child.
-			Child(scene.SceneObjects[i], "model", position).AddComponent<Animation>();
+			if (objects[i] == "KretesObject" || objects[i] == "ReksioObject")
+			{
+				scene.SceneObjects[i] = Character(objects[i] == "KretesObject" ? "kretes" : "reksio", world3D.transform, position, true);
+			}
+			else if (!npcSlot.IsMatch(objects[i]))
+			{
+				scene.SceneObjects[i] = Child(world3D, objects[i], position);
+			}
+		}
+		if (!objects.Contains("KretesObject") && !objects.Contains("ReksioObject"))
+		{
+			Character("kretes", world3D.transform, new Vector3(0F, -4F, 0F), true);
 		}
 		string[] colliders = Names(names, "Colliders");
 		scene.Colliders = new ObserverCollider[colliders.Length];
@@ -216,7 +239,36 @@ public static class Scenes
 			scene.Walkers[i] = Walker(world3D, paths.Length > 0 ? paths[i] : "path", -4F - 8F * i);
 		}
 		scene.Nodes = scene.Walkers.SelectMany(w => w.Nodes).ToArray();
+		BuildPuzzles(location, scene, world2D);
 		sceneObject.active = true;
+	}
+
+	// The scene's own puzzle components, which the item scripts look up.
+	private static void BuildPuzzles(Location location, BaseAdventureScene scene, GameObject world2D)
+	{
+		if (location == Location.RuchOporu)
+		{
+			MaszynaScript machine = Child(world2D, "maszyna", new Vector3(0F, 12F, 0F)).AddComponent<MaszynaScript>();
+			machine.Pulpit = Child(machine.gameObject, "pulpit", new Vector3(0F, 12F, 0F));
+			machine.Pulpit.active = false;
+			machine.Budyn = Child(machine.gameObject, "budyn", new Vector3(4F, 12F, 0F)).AddComponent<Animation2D>();
+			machine.LeweOko = Child(machine.gameObject, "leweOko", new Vector3(8F, 12F, 0F)).AddComponent<Animation2D>();
+			machine.PraweOko = Child(machine.gameObject, "praweOko", new Vector3(12F, 12F, 0F)).AddComponent<Animation2D>();
+		}
+		else if (location == Location.DnoJeziora)
+		{
+			scene.SceneObjects[DnoJezioraConsts.Objects.SluzyScript].AddComponent<DJSluzyScript>();
+			DJPomnikScript statue = scene.SceneObjects[DnoJezioraConsts.Objects.PomnikScript].AddComponent<DJPomnikScript>();
+			statue.Arms = new ObserverCollider[8];
+			for (int i = 0; i < statue.Arms.Length; i++)
+			{
+				GameObject arm = Child(world2D, "ramie" + i, new Vector3(4F * i, 12F, 0F));
+				arm.AddComponent<BoxCollider>().size = new Vector3(3F, 3F, 1F);
+				arm.AddComponent<MeshRenderer>();
+				arm.AddComponent<Animation2D>().FrameCount = 4;
+				statue.Arms[i] = arm.AddComponent<ObserverCollider>();
+			}
+		}
 	}
 
 	// The constant names of one nested class of a location's constants, by their index values.

@@ -64,7 +64,7 @@ public class Shell
 				return "saved slot " + (int)Number(words, 1);
 			case "loadgame":
 				AdventureManager.Instance.LoadGame((int)Number(words, 1));
-				Frames(30);
+				Frames(60);
 				return "";
 			case "quit":
 				Quit = true;
@@ -144,17 +144,24 @@ public class Shell
 		AdventureVerb verb = (AdventureVerb)Enum.Parse(typeof(AdventureVerb), words[2]);
 		BaseAdventureItem with = words.Length > 3 ? manager.FindItem((AdventureItemType)Enum.Parse(typeof(AdventureItemType), words[3])) : null;
 		AdventureState before = item.CurrentState;
-		if (verb == AdventureVerb.Use)
+		try
 		{
-			manager.Use(item, null);
+			if (verb == AdventureVerb.Use)
+			{
+				manager.Use(item, null);
+			}
+			else if (verb == AdventureVerb.UseWith)
+			{
+				manager.UseWith(item, null, with);
+			}
+			else
+			{
+				item.ExecuteVerb(verb, new object[] { new VerbEventArgs(verb, null, with as AdventureItem) });
+			}
 		}
-		else if (verb == AdventureVerb.UseWith)
+		catch (Exception e)
 		{
-			manager.UseWith(item, null, with);
-		}
-		else
-		{
-			item.ExecuteVerb(verb, new object[] { new VerbEventArgs(verb, null, with as AdventureItem) });
+			Debug.LogError(e.InnerException ?? e);
 		}
 		Frames(1);
 		return item.Item + ": " + before + " -> " + item.CurrentState;
