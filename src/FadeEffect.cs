@@ -3,6 +3,8 @@ using UnityEngine;
 /// <summary>
 /// The fade in and out between locations: a circle that grows to TargetScale or shrinks to
 /// nothing over FadeTime, following a character when one is set, and raises Finished at the end.
+/// A finished fade in turns the effect's object off, a finished fade out disables the component;
+/// CameraFadeCutscene waits for exactly that.
 /// </summary>
 public class FadeEffect : MonoBehaviour
 {
@@ -55,6 +57,8 @@ public class FadeEffect : MonoBehaviour
 		toScale = targetScale;
 		elapsed = 0f;
 		fading = true;
+		enabled = true;
+		gameObject.SetActiveRecursively(true);
 	}
 
 	void Update()
@@ -76,6 +80,14 @@ public class FadeEffect : MonoBehaviour
 			if (Finished != null)
 			{
 				Finished(this);
+			}
+			if (toScale > fromScale)
+			{
+				gameObject.SetActiveRecursively(false);
+			}
+			else
+			{
+				enabled = false;
 			}
 		}
 	}

@@ -10,11 +10,14 @@ public class FarmaConsts
 {
 	public class Colliders
 	{
-		public static readonly int BatatyColliderStart = 0;
-		public static readonly int colliderBat = 1;
-		public static readonly int colliderPlakat5 = 2;
-		public static readonly int colliderWorek = 3;
-		public static readonly int enter_farma = 4;
+		public static readonly int colliderBat = 0;
+		public static readonly int colliderPlakat5 = 1;
+		public static readonly int colliderWorek = 2;
+		public static readonly int enter_farma = 3;
+		/// <summary>
+		/// The first of the 41 mound colliders, which follow one another.
+		/// </summary>
+		public static readonly int BatatyColliderStart = 4;
 	}
 
 	public class Cutscenes

@@ -2,7 +2,8 @@ using System.Collections;
 
 /// <summary>
 /// Where an NPCMoveCutscene walks: to a scene object, facing another, or along a path of nodes.
-/// Run picks the run animation for the path; otherwise AnimIndex is passed on as given.
+/// Run picks the run animation for the path; otherwise AnimIndex is passed on as given, walking
+/// (0) when none is given.
 /// </summary>
 public class NPCWalkInfo
 {
@@ -10,10 +11,10 @@ public class NPCWalkInfo
 	public int LookAtObject = -1;
 	public bool Run;
 	public ArrayList Path;
-	public int AnimIndex = -1;
+	public int AnimIndex;
 
 	public NPCWalkInfo(int targetObject, int lookAtObject)
-		: this(targetObject, lookAtObject, -1)
+		: this(targetObject, lookAtObject, 0)
 	{
 	}
 
@@ -25,7 +26,7 @@ public class NPCWalkInfo
 	}
 
 	public NPCWalkInfo(bool run, ArrayList path)
-		: this(run, path, -1)
+		: this(run, path, 0)
 	{
 	}
 

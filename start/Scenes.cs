@@ -155,6 +155,8 @@ public static class Scenes
 		{ Location.GniazdoSzczurow, typeof(GniazdoSzczurow) }
 	};
 
+	private enum UIButtons { notebook, task, hint, map }
+
 	// The slots where a character's class keeps the model it creates start empty.
 	private static readonly Regex npcSlot = new Regex("Object$|^(alfredo|fernando|kopacz|straznik)(?!.*start)", RegexOptions.IgnoreCase);
 
@@ -186,11 +188,16 @@ public static class Scenes
 		scene.CurrentEpisode = StartEpisode;
 		scene.Cam2D = camera.gameObject.AddComponent<Camera2D>();
 		scene.GameUI = Child(world2D, "gameUI", Vector3.zero).AddComponent<GameUI>();
+		ObserverCollider[] uiButtons = Buttons(scene.GameUI.gameObject, typeof(UIButtons), new Vector3(-200F, 0F, 0F), true);
+		scene.GameUI.NotebookBtn = uiButtons[(int)UIButtons.notebook];
+		scene.GameUI.TaskButton = uiButtons[(int)UIButtons.task];
+		scene.GameUI.HintButton = uiButtons[(int)UIButtons.hint];
+		scene.GameUI.MapButton = uiButtons[(int)UIButtons.map];
 		scene.CutsceneScript = Child(sceneObject, "cutscenes", Vector3.zero).AddComponent<CutsceneManager>();
 		scene.FadeEffectScript = Child(world2D, "fade", Vector3.zero).AddComponent<FadeEffect>();
 		scene.FootstepsScript = Child(world3D, "footsteps", Vector3.zero).AddComponent<Footsteps>();
 		scene.Doors = new DoorDescription[0];
-		scene.Materials = new Material[0];
+		scene.Materials = Names(consts[location], "Materials").Concat(new string[8]).Select(n => new Material()).ToArray();
 
 		scene.AdventureItems = typeof(AdventureManager).Assembly.GetTypes()
 			.Where(t => t.GetCustomAttributes(typeof(AdventureItemAttribute), false).Length > 0)
@@ -203,7 +210,7 @@ public static class Scenes
 		scene.SceneObjects = new GameObject[objects.Length];
 		for (int i = 0; i < objects.Length; i++)
 		{
-			Vector3 position = new Vector3(4F * i, -4F, 0F);
+			Vector3 position = new Vector3(2F * (i % 20) - 20F, -4F, 0F);
 			if (objects[i] == "KretesObject" || objects[i] == "ReksioObject")
 			{
 				scene.SceneObjects[i] = Character(objects[i] == "KretesObject" ? "kretes" : "reksio", world3D.transform, position, true);
@@ -211,17 +218,20 @@ public static class Scenes
 			else if (!npcSlot.IsMatch(objects[i]))
 			{
 				scene.SceneObjects[i] = Child(world3D, objects[i], position);
+				scene.SceneObjects[i].AddComponent<Animation>();
+				scene.SceneObjects[i].AddComponent<Node>();
 			}
 		}
 		if (!objects.Contains("KretesObject") && !objects.Contains("ReksioObject"))
 		{
 			Character("kretes", world3D.transform, new Vector3(0F, -4F, 0F), true);
 		}
-		string[] colliders = Names(names, "Colliders");
+		// A scene holds runs of colliders and materials past the named first of each run.
+		string[] colliders = Names(names, "Colliders").Concat(Enumerable.Range(0, 48).Select(i => "spare" + i)).ToArray();
 		scene.Colliders = new ObserverCollider[colliders.Length];
 		for (int i = 0; i < colliders.Length; i++)
 		{
-			GameObject collider = Child(world2D, colliders[i], new Vector3(4F * i, 4F, 0F));
+			GameObject collider = Child(world2D, colliders[i], new Vector3(4F * i, colliders[i].StartsWith("spare") ? 1000F : 4F, 0F));
 			collider.AddComponent<BoxCollider>().size = new Vector3(3F, 3F, 1F);
 			collider.AddComponent<MeshRenderer>();
 			scene.Colliders[i] = collider.AddComponent<ObserverCollider>();
@@ -246,7 +256,11 @@ public static class Scenes
 	// The scene's own puzzle components, which the item scripts look up.
 	private static void BuildPuzzles(Location location, BaseAdventureScene scene, GameObject world2D)
 	{
-		if (location == Location.RuchOporu)
+		if (location == Location.PiwnicaKretesa1)
+		{
+			((PiwnicaKretesa1)scene).subTutorial = Child(world2D, "tutorial", new Vector3(0F, 16F, 0F)).AddComponent<TutorialView>();
+		}
+		else if (location == Location.RuchOporu)
 		{
 			MaszynaScript machine = Child(world2D, "maszyna", new Vector3(0F, 12F, 0F)).AddComponent<MaszynaScript>();
 			machine.Pulpit = Child(machine.gameObject, "pulpit", new Vector3(0F, 12F, 0F));

@@ -205,6 +205,10 @@ public class Shell
 			Vector3 p = hero.NPCObject.transform.position;
 			sb.AppendLine(string.Format(CultureInfo.InvariantCulture, "hero {0} at {1:0.#} {2:0.#}, {3}", hero.Item, p.x, p.y, hero.Searcher.CurrentState));
 		}
+		if (CutsceneManager.Instance != null && CutsceneManager.Instance.PlayingCutscene != null)
+		{
+			sb.AppendLine("cutscene " + CutsceneManager.Instance.PlayingCutscene.CutsceneId + " playing");
+		}
 		sb.Append("buttons:");
 		foreach (ObserverCollider button in Visible())
 		{
