@@ -24,25 +24,25 @@ public class FarmaConsts
 	{
 		public static readonly int bat_take = 1;
 		public static readonly int batat_bez_worka = 2;
-		public static readonly int batat_take_start = 3;
-		public static readonly int cut10Batatow = 4;
-		public static readonly int cut9Batatow = 5;
-		public static readonly int cutExitBez10 = 6;
-		public static readonly int cutPlakatTake = 7;
-		public static readonly int cutSantiagoStop = 8;
-		public static readonly int cutWorekTake = 9;
-		public static readonly int door_7_17 = 10;
-		public static readonly int door_8_2 = 11;
-		public static readonly int kretes_exit = 12;
-		public static readonly int lucinda_bzdura = 13;
-		public static readonly int lucinda_legitymacja = 14;
-		public static readonly int lucinda_ser = 15;
-		public static readonly int lucinda_srubki_ok = 16;
-		public static readonly int lucinda_srubki_za_malo = 17;
-		public static readonly int lucinda_szczepienie = 18;
-		public static readonly int lucinda_talk_1 = 19;
-		public static readonly int lucinda_talk_2 = 20;
-		public static readonly int santiago_talk_1 = 21;
+		public static readonly int batat_take_start = 43;
+		public static readonly int cut10Batatow = 84;
+		public static readonly int cut9Batatow = 85;
+		public static readonly int cutExitBez10 = 86;
+		public static readonly int cutPlakatTake = 87;
+		public static readonly int cutSantiagoStop = 88;
+		public static readonly int cutWorekTake = 89;
+		public static readonly int door_7_17 = 90;
+		public static readonly int door_8_2 = 91;
+		public static readonly int kretes_exit = 92;
+		public static readonly int lucinda_bzdura = 93;
+		public static readonly int lucinda_legitymacja = 94;
+		public static readonly int lucinda_ser = 95;
+		public static readonly int lucinda_srubki_ok = 96;
+		public static readonly int lucinda_srubki_za_malo = 97;
+		public static readonly int lucinda_szczepienie = 98;
+		public static readonly int lucinda_talk_1 = 99;
+		public static readonly int lucinda_talk_2 = 100;
+		public static readonly int santiago_talk_1 = 101;
 	}
 
 	public class Objects

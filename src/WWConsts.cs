@@ -16,12 +16,12 @@ public class WWConsts
 	public class Colliders
 	{
 		public static readonly int Macka1 = 0;
-		public static readonly int MackaRuchoma1 = 1;
-		public static readonly int Piorko = 2;
-		public static readonly int Pudelko = 3;
-		public static readonly int WazDrzwiJelita = 4;
-		public static readonly int WazDrzwiPrzelyk = 5;
-		public static readonly int WazDrzwiZoladek = 6;
+		public static readonly int MackaRuchoma1 = 9;
+		public static readonly int Piorko = 15;
+		public static readonly int Pudelko = 16;
+		public static readonly int WazDrzwiJelita = 17;
+		public static readonly int WazDrzwiPrzelyk = 18;
+		public static readonly int WazDrzwiZoladek = 19;
 	}
 
 	public class Cutscenes
@@ -31,9 +31,9 @@ public class WWConsts
 		public static readonly int DrzwiZoladekPrzejdz = 3;
 		public static readonly int LastMackaOpened = 4;
 		public static readonly int Macka1_Take = 5;
-		public static readonly int Macka1_Use = 6;
-		public static readonly int PiorkoTake = 7;
-		public static readonly int PudelkoTake = 8;
-		public static readonly int WazExit = 9;
+		public static readonly int Macka1_Use = 14;
+		public static readonly int PiorkoTake = 20;
+		public static readonly int PudelkoTake = 21;
+		public static readonly int WazExit = 22;
 	}
 }

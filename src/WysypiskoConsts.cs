@@ -20,21 +20,21 @@ public class WysypiskoConsts
 
 	public class Colliders
 	{
-		public static readonly int drzwi_close = 0;
-		public static readonly int farma = 1;
-		public static readonly int haczyk = 2;
-		public static readonly int kamienie = 3;
-		public static readonly int klapaOtwarta = 4;
-		public static readonly int klapaZamknieta = 5;
-		public static readonly int plakat = 6;
-		public static readonly int sladBarakowozu = 7;
-		public static readonly int sladStop1 = 8;
-		public static readonly int sladStop2 = 9;
-		public static readonly int sortowania = 10;
-		public static readonly int sprej = 11;
-		public static readonly int syrena = 12;
-		public static readonly int zawor_1 = 13;
-		public static readonly int znak = 14;
+		public static readonly int zawor_1 = 0;
+		public static readonly int drzwi_close = 10;
+		public static readonly int farma = 11;
+		public static readonly int haczyk = 12;
+		public static readonly int kamienie = 13;
+		public static readonly int klapaOtwarta = 14;
+		public static readonly int klapaZamknieta = 15;
+		public static readonly int plakat = 16;
+		public static readonly int sladBarakowozu = 17;
+		public static readonly int sladStop1 = 18;
+		public static readonly int sladStop2 = 19;
+		public static readonly int sortowania = 20;
+		public static readonly int sprej = 21;
+		public static readonly int syrena = 22;
+		public static readonly int znak = 23;
 	}
 
 	public class Cutscenes
@@ -68,30 +68,30 @@ public class WysypiskoConsts
 		public static readonly int plakat_take = 27;
 		public static readonly int slady_barakowozu = 28;
 		public static readonly int slady_stop_1 = 29;
-		public static readonly int sortownia_enter = 30;
-		public static readonly int sortownia_enter_first_time = 31;
-		public static readonly int sortownia_no_more = 32;
-		public static readonly int sortownia_use = 33;
-		public static readonly int sprej_take = 34;
-		public static readonly int srubki_ok = 35;
-		public static readonly int srubki_za_malo = 36;
-		public static readonly int tunelnafarme = 37;
-		public static readonly int zawor_1A_close = 38;
-		public static readonly int zawor_1A_open = 39;
-		public static readonly int zawor_A_close = 40;
-		public static readonly int zawor_A_open = 41;
-		public static readonly int zawor_B_close = 42;
-		public static readonly int zawor_B_open = 43;
-		public static readonly int zawor_C_close = 44;
-		public static readonly int zawor_C_open = 45;
-		public static readonly int zawor_D_close = 46;
-		public static readonly int zawor_D_open = 47;
-		public static readonly int zawor_E_close = 48;
-		public static readonly int zawor_E_open = 49;
-		public static readonly int zawor_sukces = 50;
-		public static readonly int zawory_nie_dotykac = 51;
-		public static readonly int znak_take = 52;
-		public static readonly int znak_use = 53;
+		public static readonly int sortownia_enter = 31;
+		public static readonly int sortownia_enter_first_time = 32;
+		public static readonly int sortownia_no_more = 33;
+		public static readonly int sortownia_use = 34;
+		public static readonly int sprej_take = 35;
+		public static readonly int srubki_ok = 36;
+		public static readonly int srubki_za_malo = 37;
+		public static readonly int tunelnafarme = 38;
+		public static readonly int zawor_1A_close = 39;
+		public static readonly int zawor_1A_open = 40;
+		public static readonly int zawor_A_close = 41;
+		public static readonly int zawor_A_open = 42;
+		public static readonly int zawor_B_close = 43;
+		public static readonly int zawor_B_open = 44;
+		public static readonly int zawor_C_close = 45;
+		public static readonly int zawor_C_open = 46;
+		public static readonly int zawor_D_close = 47;
+		public static readonly int zawor_D_open = 48;
+		public static readonly int zawor_E_close = 49;
+		public static readonly int zawor_E_open = 50;
+		public static readonly int zawor_sukces = 59;
+		public static readonly int zawory_nie_dotykac = 60;
+		public static readonly int znak_take = 61;
+		public static readonly int znak_use = 62;
 	}
 
 	public class Materials

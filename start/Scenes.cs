@@ -220,6 +220,7 @@ public static class Scenes
 				scene.SceneObjects[i] = Child(world3D, objects[i], position);
 				scene.SceneObjects[i].AddComponent<Animation>();
 				scene.SceneObjects[i].AddComponent<Node>();
+				scene.SceneObjects[i].AddComponent<MeshRenderer>();
 			}
 		}
 		if (!objects.Contains("KretesObject") && !objects.Contains("ReksioObject"))
@@ -236,11 +237,11 @@ public static class Scenes
 			collider.AddComponent<MeshRenderer>();
 			scene.Colliders[i] = collider.AddComponent<ObserverCollider>();
 		}
-		string[] animations = Names(names, "Animations");
+		string[] animations = Names(names, "Animations").Concat(Enumerable.Range(0, 16).Select(i => "spare" + i)).ToArray();
 		scene.Animations = new Animation2D[animations.Length];
 		for (int i = 0; i < animations.Length; i++)
 		{
-			scene.Animations[i] = Child(world2D, animations[i], new Vector3(4F * i, 8F, 0F)).AddComponent<Animation2D>();
+			scene.Animations[i] = Child(world2D, animations[i], new Vector3(4F * i, animations[i].StartsWith("spare") ? 1000F : 8F, 0F)).AddComponent<Animation2D>();
 		}
 		string[] paths = Names(names, "Paths").Concat(Names(names, "Path")).ToArray();
 		scene.Walkers = new NodeWalker[Math.Max(paths.Length, 1)];
@@ -259,6 +260,16 @@ public static class Scenes
 		if (location == Location.PiwnicaKretesa1)
 		{
 			((PiwnicaKretesa1)scene).subTutorial = Child(world2D, "tutorial", new Vector3(0F, 16F, 0F)).AddComponent<TutorialView>();
+		}
+		else if (location == Location.Wysypisko)
+		{
+			// The ten valves carry the clips their item fills with the colour fades.
+			for (int i = WysypiskoConsts.Colliders.zawor_1; i < WysypiskoConsts.Colliders.zawor_1 + 10; i++)
+			{
+				Animation valve = scene.Colliders[i].gameObject.AddComponent<Animation>();
+				valve.AddClip(new AnimationClip(), "open");
+				valve.AddClip(new AnimationClip(), "close");
+			}
 		}
 		else if (location == Location.RuchOporu)
 		{
