@@ -50,6 +50,9 @@ public class Shell
 				return Walk(new Vector3(Number(words, 1), Number(words, 2), 0F));
 			case "items":
 				return Items();
+			case "inventory":
+				return AdventureManager.Instance.GameUI == null ? "no inventory here"
+					: "inventory:" + string.Concat(AdventureManager.Instance.GameUI.ItemButtons.Select(b => " " + (AdventureItemType)b.AdventureItem));
 			case "verb":
 				return words.Length < 3 ? "verb ITEM VERB [WITH]" : Verb(words);
 			case "skip":
@@ -70,7 +73,7 @@ public class Shell
 				Quit = true;
 				return "";
 		}
-		return "commands: click NAME, walk X Y, verb ITEM VERB [WITH], items, skip, save N, loadgame N, load LOCATION [EPISODE], frames N, scene, quit";
+		return "commands: click NAME, walk X Y, verb ITEM VERB [WITH], items, inventory, skip, save N, loadgame N, load LOCATION [EPISODE], frames N, scene, quit";
 	}
 
 	// A touch down and up on the named object, at the point where the camera shows it, followed

@@ -1,0 +1,69 @@
+using UnityEngine;
+using Xunit;
+
+// Adventure items in a location started from the program's start: verbs, triggers, save and load.
+public class AdventureTests
+{
+	private static Shell StartIn(string location, string episode)
+	{
+		PlayerPrefs.DeleteAll();
+		Shell shell = new Shell();
+		shell.Run("load " + location + " " + episode);
+		return shell;
+	}
+
+	[Fact]
+	public void UsingALightSwitchTurnsItsLightOn()
+	{
+		Shell shell = StartIn("RuchOporu", "Episode3");
+
+		Assert.Equal("ROWlacznik3Pom: ItemSpawned -> RO_Swiatlo3PomOn", shell.Run("verb ROWlacznik3Pom Use"));
+	}
+
+	[Fact]
+	public void LoadingASaveBringsTheSavedStatesBack()
+	{
+		Shell shell = StartIn("RuchOporu", "Episode3");
+		shell.Run("verb ROWlacznik3Pom Use");
+		shell.Run("save 2");
+		shell.Run("verb ROWlacznik3Pom Use");
+		Assert.Contains("ROWlacznik3Pom: RO_Swiatlo3PomOff", shell.Run("items"));
+
+		shell.Run("loadgame 2");
+
+		Assert.Contains("scene RuchOporu", shell.Run("scene"));
+		Assert.Contains("ROWlacznik3Pom: RO_Swiatlo3PomOn", shell.Run("items"));
+	}
+
+	[Fact]
+	public void AVerbTheStateHasNoHandlerForChangesNothing()
+	{
+		Shell shell = StartIn("RuchOporu", "Episode2");
+
+		Assert.Equal("ROWlacznik3Pom: ItemNotSpawnedYet -> ItemNotSpawnedYet", shell.Run("verb ROWlacznik3Pom Use"));
+	}
+
+	[Fact]
+	public void ATriggerAnExitHandlerCancelsLeavesTheState()
+	{
+		StartIn("WnetrzeWeza", "Episode4");
+
+		AdventureManager.Instance.Trigger(AdventureTrigger.Verb_Macka_2_Take);
+		Host.Frame(Shell.FrameTime);
+
+		Assert.Equal(AdventureState.ItemTaken, AdventureManager.Instance.FindItem(AdventureItemType.Macka2).CurrentState);
+		Assert.Equal(AdventureState.ItemSpawned, AdventureManager.Instance.FindItem(AdventureItemType.Macka5).CurrentState);
+	}
+
+	[Fact]
+	public void ASlotNeverWrittenShowsEmptyAndDoesNotLoad()
+	{
+		PlayerPrefs.DeleteAll();
+		Shell shell = new Shell();
+		shell.Run("click Continue");
+
+		Assert.Contains("Save2/Message: Pusty slot", shell.Run("scene"));
+		shell.Run("click Save2");
+		Assert.Contains("scene MainMenu", shell.Run("scene"));
+	}
+}
