@@ -62,7 +62,7 @@ public class AdventureTests
 		Shell shell = new Shell();
 		shell.Run("click Continue");
 
-		Assert.Contains("Save2/Message: Pusty slot", shell.Run("scene"));
+		Assert.Contains("Save2/Message: " + AdventureManager.Instance.Messages.Messages[61], shell.Run("scene"));
 		shell.Run("click Save2");
 		Assert.Contains("scene MainMenu", shell.Run("scene"));
 	}

@@ -1,0 +1,66 @@
+using UnityEngine;
+using Xunit;
+
+// Characters and puzzle scripts of the locations, through their verbs, triggers and saves.
+public class LocationTests
+{
+	private static Shell StartIn(string location, string episode)
+	{
+		PlayerPrefs.DeleteAll();
+		Shell shell = new Shell();
+		shell.Run("load " + location + " " + episode);
+		return shell;
+	}
+
+	private static AdventureState State(AdventureItemType item)
+	{
+		return AdventureManager.Instance.FindItem(item).CurrentState;
+	}
+
+	[Fact]
+	public void TheGuardTalksOnAndKeepsHisStateThroughASave()
+	{
+		Shell shell = StartIn("PrzedSiedzibaBurmistrza", "Episode2");
+		Assert.Equal(AdventureState.NPCSpawned, State(AdventureItemType.Straznik1PSB));
+
+		AdventureManager.Instance.Trigger(AdventureTrigger.Verb_StraznikTalk1);
+		shell.Run("save 3");
+		AdventureManager.Instance.Trigger(AdventureTrigger.Verb_E2_Okienko_3Task_Start);
+		Assert.Equal(AdventureState.NPCTalk2Finished, State(AdventureItemType.Straznik1PSB));
+		shell.Run("loadgame 3");
+
+		Assert.Equal(AdventureState.NPCStraznik1Talk1Finished, State(AdventureItemType.Straznik1PSB));
+		Assert.Contains("hero Kretes", shell.Run("scene"));
+	}
+
+	[Fact]
+	public void LucindaIsDoneWhenTheNextEpisodeStarts()
+	{
+		StartIn("Wysypisko", "Episode2");
+		AdventureManager.Instance.Trigger(AdventureTrigger.Verb_E2_FormularzKitTask_Done);
+		Assert.Equal(AdventureState.NPCSpawned, State(AdventureItemType.LucindaWy));
+
+		AdventureManager.Instance.Trigger(AdventureTrigger.StartEpisode3);
+
+		Assert.Equal(AdventureState.NPCFinished, State(AdventureItemType.LucindaWy));
+	}
+
+	[Fact]
+	public void TheSluiceFloatsTheMagnetInOnceTheLawnIsSownAndTheValveOpen()
+	{
+		Shell shell = StartIn("DnoJeziora", "Episode5");
+		AdventureManager.Instance.Trigger(AdventureTrigger.Verb_E5_MagnesTask_Start);
+		DJSluzyScript sluice = Object.FindObjectOfType<DJSluzyScript>();
+		Assert.False(sluice.CanSwitchZawor());
+
+		shell.Run("verb DJTrawnik UseWith DJWorekZNasionami");
+		Assert.True(sluice.CanSwitchZawor());
+		Assert.False(sluice.CanSwitchWajcha());
+		((DJZawor)AdventureManager.Instance.FindItem(AdventureItemType.DJZawor)).SwitchZawor();
+		Assert.True(sluice.CanSwitchWajcha());
+		((DJWajcha)AdventureManager.Instance.FindItem(AdventureItemType.DJWajcha)).SwitchWajcha();
+		Host.Frame(Shell.FrameTime);
+
+		Assert.Equal(AdventureState.ItemState2, State(AdventureItemType.DJMagnes));
+	}
+}
