@@ -100,7 +100,7 @@ public class Shell
 		return "";
 	}
 
-	// A touch on the floor, then frames until the hero arrives (ten seconds at most).
+	// A touch on the floor, then frames until the hero arrives (twenty seconds at most).
 	private static string Walk(Vector3 point)
 	{
 		AdventureNPC hero = AdventureManager.Instance.CurrentHero;
@@ -112,7 +112,7 @@ public class Shell
 		DestinationReachedEventHandler reached = delegate { arrived = true; };
 		hero.Searcher.DestinationReached += reached;
 		Touch(point, null);
-		for (int i = 0; i < 600 && !arrived && hero.Searcher.CurrentState != CharacterState.Idle; i++)
+		for (int i = 0; i < 1200 && !arrived && hero.Searcher.CurrentState != CharacterState.Idle; i++)
 		{
 			Frames(1);
 		}

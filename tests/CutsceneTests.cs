@@ -86,4 +86,41 @@ public class CutsceneTests
 		Assert.Contains("marker start", log);
 		Assert.True(manager.IsPlaying);
 	}
+
+	// The first location's intro, started from the program's start.
+	private static Shell StartCellar()
+	{
+		PlayerPrefs.DeleteAll();
+		Shell shell = new Shell();
+		shell.Run("load PiwnicaKretesa1 Episode1");
+		Assert.Contains("cutscene 14 playing", shell.Run("scene"));
+		return shell;
+	}
+
+	[Fact]
+	public void TheCellarIntroPlaysToItsEndAndStartsTheTutorial()
+	{
+		Shell shell = StartCellar();
+		shell.Run("frames 120");
+		Assert.Contains("cutscene 14 playing", shell.Run("scene"));
+
+		shell.Run("frames 900");
+
+		Assert.DoesNotContain("cutscene", shell.Run("scene"));
+		Assert.Contains("TutorialPiwnica1: ItemState1", shell.Run("items"));
+	}
+
+	[Fact]
+	public void SkipFastForwardsTheIntroMarkerByMarker()
+	{
+		Shell shell = StartCellar();
+
+		for (int i = 0; i < 4; i++)
+		{
+			shell.Run("skip");
+		}
+
+		Assert.DoesNotContain("cutscene", shell.Run("scene"));
+		Assert.Contains("TutorialPiwnica1: ItemState1", shell.Run("items"));
+	}
 }

@@ -37,4 +37,38 @@ public class WalkTests
 
 		Assert.Empty(walker.PathfindWithPosition(Vector3.zero, new Vector3(49f, 50f, 0f)));
 	}
+
+	private static Shell StartIn(string location, string episode)
+	{
+		PlayerPrefs.DeleteAll();
+		Shell shell = new Shell();
+		shell.Run("load " + location + " " + episode);
+		return shell;
+	}
+
+	[Fact]
+	public void ATouchOnTheFloorWalksTheHeroThere()
+	{
+		Shell shell = StartIn("Rynek", "Episode2");
+
+		Assert.Equal("Kretes arrived at 10 -4", shell.Run("walk 10 -4"));
+	}
+
+	[Fact]
+	public void ATouchOffTheWalkPathsMovesNobody()
+	{
+		Shell shell = StartIn("Rynek", "Episode2");
+
+		Assert.Equal("Kretes stands at -20 -4", shell.Run("walk 10 -40"));
+	}
+
+	[Fact]
+	public void ATouchOnAnItemRunsItsVerb()
+	{
+		Shell shell = StartIn("RuchOporu", "Episode3");
+
+		shell.Run("click Wlacznik3Pom");
+
+		Assert.Contains("ROWlacznik3Pom: RO_Swiatlo3PomOn", shell.Run("items"));
+	}
 }
