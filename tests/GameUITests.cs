@@ -1,0 +1,65 @@
+using UnityEngine;
+using Xunit;
+
+// The inventory bar and the fade of a location started from the program's start.
+public class GameUITests
+{
+	private static Shell StartIn(string location, string episode)
+	{
+		PlayerPrefs.DeleteAll();
+		Shell shell = new Shell();
+		shell.Run("load " + location + " " + episode);
+		return shell;
+	}
+
+	[Fact]
+	public void TakenItemsStandInTheBarInOrderAndAUsedOneLeaves()
+	{
+		Shell shell = StartIn("Rynek", "Episode2");
+		AdventureManager manager = AdventureManager.Instance;
+
+		manager.AddItemUI(AdventureItemType.Ser);
+		manager.AddItemUI(AdventureItemType.Legitymacja);
+		manager.AddItemUI(AdventureItemType.Cebula);
+		shell.Run("frames 300");
+		Assert.Equal("inventory: Ser Legitymacja Cebula", shell.Run("inventory"));
+
+		manager.RemoveItemUI(AdventureItemType.Legitymacja);
+		shell.Run("frames 300");
+
+		Assert.Equal("inventory: Ser Cebula", shell.Run("inventory"));
+	}
+
+	[Fact]
+	public void TheBarScrollsToShowAnItemAddedPastTheVisibleOnes()
+	{
+		Shell shell = StartIn("Rynek", "Episode2");
+		AdventureItemType[] items = { AdventureItemType.Ser, AdventureItemType.Legitymacja, AdventureItemType.Cebula,
+			AdventureItemType.Burak, AdventureItemType.Aidem, AdventureItemType.Srubki, AdventureItemType.Haczyk };
+		foreach (AdventureItemType item in items)
+		{
+			AdventureManager.Instance.AddItemUI(item);
+			shell.Run("frames 120");
+		}
+
+		GameUI ui = AdventureManager.Instance.GameUI;
+		Assert.Equal(items.Length - ui.ItemsCount, ui.StartItem);
+	}
+
+	[Fact]
+	public void AFadeOutEndsWithFinishedAndTheEffectStopped()
+	{
+		Shell shell = StartIn("Rynek", "Episode2");
+		FadeEffect fade = AdventureManager.Instance.CurrentScene.FadeEffectScript;
+		bool finished = false;
+		fade.Finished += effect => finished = true;
+
+		fade.FadeOut();
+		shell.Run("frames 30");
+		Assert.False(finished);
+		shell.Run("frames 60");
+
+		Assert.True(finished);
+		Assert.False(fade.enabled);
+	}
+}
