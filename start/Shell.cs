@@ -55,6 +55,10 @@ public class Shell
 					: "inventory:" + string.Concat(AdventureManager.Instance.GameUI.ItemButtons.Select(b => " " + (AdventureItemType)b.AdventureItem));
 			case "verb":
 				return words.Length < 3 ? "verb ITEM VERB [WITH]" : Verb(words);
+			case "key":
+				Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), words[1], true));
+				Frames(2);
+				return "";
 			case "skip":
 				if (CutsceneManager.Instance != null && CutsceneManager.Instance.PlayingCutscene != null)
 				{
@@ -73,7 +77,7 @@ public class Shell
 				Quit = true;
 				return "";
 		}
-		return "commands: click NAME, walk X Y, verb ITEM VERB [WITH], items, inventory, skip, save N, loadgame N, load LOCATION [EPISODE], frames N, scene, quit";
+		return "commands: click NAME, walk X Y, verb ITEM VERB [WITH], items, inventory, key NAME, skip, save N, loadgame N, load LOCATION [EPISODE], frames N, scene, quit";
 	}
 
 	// A touch down and up on the named object, at the point where the camera shows it, followed
@@ -200,7 +204,7 @@ public class Shell
 		sb.AppendLine("scene " + Host.LoadedLevel);
 		foreach (GUIText text in Host.AllObjects.Where(g => g.activeInHierarchy).Select(g => g.GetComponent<GUIText>()).Where(t => t != null && t.text != ""))
 		{
-			sb.AppendLine("text " + text.transform.parent.name + "/" + text.name + ": " + text.text.Replace("\n", " | "));
+			sb.AppendLine("text " + (text.transform.parent == null ? "" : text.transform.parent.name + "/") + text.name + ": " + text.text.Replace("\n", " | "));
 		}
 		AdventureNPC hero = Host.LoadedLevel == GameConfig.MainMenuScene ? null : AdventureManager.Instance.CurrentHero;
 		if (hero != null && hero.NPCObject != null)

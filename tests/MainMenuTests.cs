@@ -1,3 +1,4 @@
+using UnityEngine;
 using Xunit;
 
 public class MainMenuTests
@@ -13,5 +14,33 @@ public class MainMenuTests
 		string board = shell.Run("scene");
 		Assert.Contains("buttons: Back Save1 Save2 Save3 Save4 Save5 Save6", board);
 		Assert.DoesNotContain("NewGame", board);
+	}
+
+	[Fact]
+	public void AnOptionChangedOnTheOptionsBoardIsReadBackAfterARestart()
+	{
+		PlayerPrefs.DeleteAll();
+		Shell shell = new Shell();
+		bool before = GameConfig.AlwaysRun;
+		shell.Run("click Options");
+		shell.Run("click AlwaysRun");
+
+		PlayerPrefs.Reload();
+		GameConfig.ReadOptionValues();
+
+		Assert.Equal(!before, GameConfig.AlwaysRun);
+	}
+
+	[Fact]
+	public void ADeveloperKeyIsRefusedWithoutDeveloperMode()
+	{
+		Shell shell = new Shell();
+		shell.Run("load Rynek Episode2");
+		SystemLanguage language = GameConfig.Language;
+
+		shell.Run("key O");
+
+		Assert.Equal(language, GameConfig.Language);
+		Assert.DoesNotContain("SPEECH", shell.Run("scene"));
 	}
 }
