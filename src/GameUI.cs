@@ -23,10 +23,12 @@ public class GameUI : MonoBehaviour
 	public ObserverCollider MapButton;
 	public GameUIState UIState = GameUIState.Hidden;
 	public bool UIEnabled = true;
+	public MapUI Map;
 
 	private AdventureManager manager;
 	private Queue<IUIBaseOperation> operations = new Queue<IUIBaseOperation>();
 	private IUIBaseOperation current;
+	private bool buttonsAttached;
 
 	public int FirstVisible
 	{
@@ -58,6 +60,38 @@ public class GameUI : MonoBehaviour
 		StartItem = Mathf.Clamp(manager.UIStart, 0, Mathf.Max(0, ItemButtons.Length - ItemsCount));
 		UIState = manager.UIWasVisible ? GameUIState.Visible : GameUIState.Hidden;
 		ForceUpdate();
+		if (!buttonsAttached)
+		{
+			buttonsAttached = true;
+			MapButton.TouchDown += MapButton_TouchDown;
+			HintButton.TouchDown += HintButton_TouchDown;
+		}
+		if (Map != null)
+		{
+			Map.Initialize(manager.CurrentScene);
+		}
+	}
+
+	/// <summary>
+	/// The map button opens the scene's map, and closes it again while it is open.
+	/// </summary>
+	private void MapButton_TouchDown(ObserverTouch touch)
+	{
+		if (Map != null)
+		{
+			Map.ToggleMap();
+		}
+	}
+
+	/// <summary>
+	/// The hint button shows the markers of the usable items, and hides them again.
+	/// </summary>
+	private void HintButton_TouchDown(ObserverTouch touch)
+	{
+		if (manager.CurrentScene.HintUIScript != null)
+		{
+			manager.CurrentScene.HintUIScript.ToggleHighlight();
+		}
 	}
 
 	private UIItem CreateButton(AdventureItem item)

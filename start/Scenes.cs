@@ -250,8 +250,31 @@ public static class Scenes
 			scene.Walkers[i] = Walker(world3D, paths.Length > 0 ? paths[i] : "path", -4F - 8F * i);
 		}
 		scene.Nodes = scene.Walkers.SelectMany(w => w.Nodes).ToArray();
+		scene.UICam = new GameObject("UICamera").AddComponent<Camera>();
+		scene.GameUI.Map = Map(world2D);
 		BuildPuzzles(location, scene, world2D);
 		sceneObject.active = true;
+	}
+
+	// The map: a button and a picture for each place, found by name as the editor does.
+	private static MapUI Map(GameObject world2D)
+	{
+		GameObject map = Child(world2D, "mapa", new Vector3(0F, 100F, -3F));
+		map.AddComponent<Animation>();
+		MapUI mapUI = map.AddComponent<MapUI>();
+		mapUI.MapBkg = Child(map, "mapa_tlo", map.transform.position).transform;
+		string[,] places = { { "dnojeziora", "dno_jeziora" }, { "farma", "farma" }, { "przedsiedziba", "siedziba" },
+			{ "rynek", "rynek" }, { "sklepienie", "sklepienie" }, { "wiezienie", "wiezienie" }, { "wysypisko", "wysypisko" } };
+		for (int i = 0; i < places.GetLength(0); i++)
+		{
+			Vector3 position = map.transform.position + new Vector3(5F * i - 15F, 0F, -1F);
+			GameObject button = Child(map, "btn_" + places[i, 0], position);
+			button.AddComponent<BoxCollider>().size = new Vector3(4F, 4F, 1F);
+			button.AddComponent<ObserverCollider>();
+			Child(map, "mapa_" + places[i, 1], position).AddComponent<MeshRenderer>();
+		}
+		typeof(MapUI).GetMethod("Reset", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(mapUI, null);
+		return mapUI;
 	}
 
 	// The scene's own puzzle components, which the item scripts look up.

@@ -62,4 +62,25 @@ public class GameUITests
 		Assert.True(finished);
 		Assert.False(fade.enabled);
 	}
+
+	[Fact]
+	public void TheMapTakesTheHeroToAnAvailablePlace()
+	{
+		Shell shell = StartIn("Rynek", "Episode2");
+		AdventureManager manager = AdventureManager.Instance;
+		manager.IsMapAvailable = true;
+		manager.IsMapVisible = true;
+		manager.SetLocationAvailability(Location.Farma, true);
+
+		shell.Run("click map");
+		shell.Run("frames 60");
+		string map = shell.Run("scene");
+		Assert.Contains("btn_farma", map);
+		Assert.DoesNotContain("btn_wiezienie", map);
+		shell.Run("click btn_farma");
+		shell.Run("frames 120");
+
+		Assert.Contains("scene Farma", shell.Run("scene"));
+		Assert.Contains("LucindaFarma: ItemNotSpawnedYet", shell.Run("items"));
+	}
 }
