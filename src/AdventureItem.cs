@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -97,6 +98,27 @@ public class AdventureItem : BaseAdventureItem
 		{
 			ManagerScript.Use(this, collider);
 		}
+	}
+
+	/// <summary>
+	/// Puts the item's hint marker over the centre of its first visible collider, as an NPC puts
+	/// his over his head.
+	/// </summary>
+	public override bool CreateHintUI(List<Animation2D> anns)
+	{
+		for (int i = 0; i < GraphicsObjects.Length; i++)
+		{
+			if (GraphicsObjects[i] != null && IsHintObjectVisible(GraphicsObjects[i]))
+			{
+				Vector3 pos = GraphicsObjects[i].collider.bounds.center + HintUILocalPositionDelta;
+				GameObject hint = UnityEngine.Object.Instantiate(ManagerScript.HintPrefabs[HintGizmo], pos, Quaternion.identity) as GameObject;
+				hint.transform.localScale = new Vector3(0, 0, 1);
+				hint.transform.parent = ManagerScript.HintTransform;
+				anns.Add(hint.GetComponent(typeof(Animation2D)) as Animation2D);
+				return true;
+			}
+		}
+		return false;
 	}
 
 	public override void SetActive(bool active)

@@ -245,19 +245,31 @@ public class GameUI : MonoBehaviour
 		UIEnabled = true;
 	}
 
+	/// <summary>
+	/// Shows the bar again after hint mode; the hint button stayed so hint mode can be left.
+	/// </summary>
 	public void ShowUINoHint()
 	{
-		if (HintButton != null)
-		{
-			HintButton.gameObject.SetActive(true);
-		}
+		SetBarActive(true);
 	}
 
+	/// <summary>
+	/// Hides the bar for hint mode, all but the hint button.
+	/// </summary>
 	public void HideUINoHint()
 	{
-		if (HintButton != null)
+		SetBarActive(false);
+	}
+
+	private void SetBarActive(bool active)
+	{
+		foreach (ObserverCollider button in new ObserverCollider[] { NotebookBtn, TaskButton, MapButton })
 		{
-			HintButton.gameObject.SetActive(false);
+			button.gameObject.SetActiveRecursively(active);
+		}
+		foreach (UIItem button in ItemButtons)
+		{
+			button.gameObject.SetActiveRecursively(active);
 		}
 	}
 

@@ -189,6 +189,11 @@ public static class Scenes
 		scene.Cam2D = camera.gameObject.AddComponent<Camera2D>();
 		scene.GameUI = Child(world2D, "gameUI", Vector3.zero).AddComponent<GameUI>();
 		ObserverCollider[] uiButtons = Buttons(scene.GameUI.gameObject, typeof(UIButtons), new Vector3(-200F, 0F, 0F), true);
+		foreach (ObserverCollider button in uiButtons)
+		{
+			// The bar's buttons lie on the GUI layer, which hint mode keeps touchable.
+			button.gameObject.layer = 14;
+		}
 		scene.GameUI.NotebookBtn = uiButtons[(int)UIButtons.notebook];
 		scene.GameUI.TaskButton = uiButtons[(int)UIButtons.task];
 		scene.GameUI.HintButton = uiButtons[(int)UIButtons.hint];
@@ -252,6 +257,7 @@ public static class Scenes
 		scene.Nodes = scene.Walkers.SelectMany(w => w.Nodes).ToArray();
 		scene.UICam = new GameObject("UICamera").AddComponent<Camera>();
 		scene.GameUI.Map = Map(world2D);
+		Hints(world2D);
 		BuildPuzzles(location, scene, world2D);
 		sceneObject.active = true;
 	}
@@ -275,6 +281,30 @@ public static class Scenes
 		}
 		typeof(MapUI).GetMethod("Reset", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(mapUI, null);
 		return mapUI;
+	}
+
+	// The hint markers' parent, the task picture, the camera plane and the edge-scroll collider,
+	// found by name as the editor does.
+	private static void Hints(GameObject world2D)
+	{
+		GameObject hints = Child(world2D, "hintUI", Vector3.zero);
+		Child(hints, "hint_ann", Vector3.zero).AddComponent<Animation2D>();
+		Child(hints, "CameraPlane", Vector3.zero);
+		GameObject scroll = Child(hints, "hintScroll", new Vector3(0F, 0F, -5F));
+		scroll.AddComponent<BoxCollider>().size = new Vector3(1000F, 1000F, 0.1F);
+		scroll.AddComponent<ObserverCollider>();
+		HintUI hintUI = hints.AddComponent<HintUI>();
+		typeof(HintUI).GetMethod("Reset", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(hintUI, null);
+	}
+
+	// A hint marker (missing art): the picture that pops up over a usable item.
+	public static GameObject HintMarker(string name)
+	{
+		GameObject marker = new GameObject(name);
+		marker.active = false;
+		marker.AddComponent<MeshRenderer>();
+		marker.AddComponent<Animation2D>();
+		return marker;
 	}
 
 	// The scene's own puzzle components, which the item scripts look up.

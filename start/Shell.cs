@@ -17,7 +17,8 @@ public class Shell
 	{
 		Host.LevelLoader = Scenes.Build;
 		// A character model is a placeholder, as its art is missing.
-		Host.PrefabLoader = (path, type) => path.StartsWith("Models") ? Scenes.Character(path.Substring(path.LastIndexOf('/') + 1), null, Vector3.zero, false) : null;
+		Host.PrefabLoader = (path, type) => path.StartsWith("Models") ? Scenes.Character(path.Substring(path.LastIndexOf('/') + 1), null, Vector3.zero, false)
+			: path.StartsWith("Prefabs/hint") ? Scenes.HintMarker(path.Substring(path.LastIndexOf('/') + 1)) : null;
 		Application.LoadLevel(GameConfig.MainMenuScene);
 		Frames(2);
 	}
@@ -211,6 +212,11 @@ public class Shell
 		{
 			Vector3 p = hero.NPCObject.transform.position;
 			sb.AppendLine(string.Format(CultureInfo.InvariantCulture, "hero {0} at {1:0.#} {2:0.#}, {3}", hero.Item, p.x, p.y, hero.Searcher.CurrentState));
+		}
+		HintUI hints = UnityEngine.Object.FindObjectOfType<HintUI>();
+		if (hints != null && hints.InHighlight)
+		{
+			sb.AppendLine("hint markers: " + hints.transform.childCount);
 		}
 		if (CutsceneManager.Instance != null && CutsceneManager.Instance.PlayingCutscene != null)
 		{

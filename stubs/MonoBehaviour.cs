@@ -147,6 +147,8 @@ namespace UnityEngine
 			{
 				started = true;
 				CallMethod("Start", null);
+				// A behaviour that Start disabled gets no Update, as in the engine.
+				if (!enabled || !Alive) return;
 			}
 			CallMethod("Update", null);
 		}

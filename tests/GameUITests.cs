@@ -83,4 +83,22 @@ public class GameUITests
 		Assert.Contains("scene Farma", shell.Run("scene"));
 		Assert.Contains("LucindaFarma: ItemNotSpawnedYet", shell.Run("items"));
 	}
+
+	[Fact]
+	public void TheHintButtonMarksTheUsableItemsAndASecondPressEndsIt()
+	{
+		Shell shell = StartIn("Rynek", "Episode2");
+
+		shell.Run("click hint");
+		shell.Run("frames 90");
+		string hints = shell.Run("scene");
+		Assert.Contains("hint markers: 13", hints);
+		Assert.DoesNotContain("map", hints);
+		shell.Run("click hint");
+		shell.Run("frames 90");
+
+		string after = shell.Run("scene");
+		Assert.DoesNotContain("hint markers", after);
+		Assert.Contains("buttons: notebook task hint map", after);
+	}
 }
