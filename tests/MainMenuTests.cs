@@ -43,4 +43,21 @@ public class MainMenuTests
 		Assert.Equal(language, GameConfig.Language);
 		Assert.DoesNotContain("SPEECH", shell.Run("scene"));
 	}
+
+	[Fact]
+	public void TheIntrosQuickSaveShowsOnTheMenuAndResumeLoadsIt()
+	{
+		PlayerPrefs.DeleteAll();
+		Shell shell = new Shell();
+		shell.Run("load PiwnicaKretesa1 Episode1");
+		shell.Run("frames 900");
+		shell.Run("load MainMenu");
+		Assert.Contains("Save1/Message: QUICK SAVE", shell.Run("scene"));
+
+		shell.Run("click Resume");
+		shell.Run("frames 120");
+
+		Assert.Contains("scene PiwnicaKretesa1", shell.Run("scene"));
+		Assert.Contains("TutorialPiwnica1: ItemState1", shell.Run("items"));
+	}
 }
