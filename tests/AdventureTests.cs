@@ -4,18 +4,10 @@ using Xunit;
 // Adventure items in a location started from the program's start: verbs, triggers, save and load.
 public class AdventureTests
 {
-	private static Shell StartIn(string location, string episode)
-	{
-		PlayerPrefs.DeleteAll();
-		Shell shell = new Shell();
-		shell.Run("load " + location + " " + episode);
-		return shell;
-	}
-
 	[Fact]
 	public void UsingALightSwitchTurnsItsLightOn()
 	{
-		Shell shell = StartIn("RuchOporu", "Episode3");
+		Shell shell = Play.StartIn("RuchOporu", "Episode3");
 
 		Assert.Equal("ROWlacznik3Pom: ItemSpawned -> RO_Swiatlo3PomOn", shell.Run("verb ROWlacznik3Pom Use"));
 	}
@@ -23,7 +15,7 @@ public class AdventureTests
 	[Fact]
 	public void LoadingASaveBringsTheSavedStatesBack()
 	{
-		Shell shell = StartIn("RuchOporu", "Episode3");
+		Shell shell = Play.StartIn("RuchOporu", "Episode3");
 		shell.Run("verb ROWlacznik3Pom Use");
 		shell.Run("save 2");
 		shell.Run("verb ROWlacznik3Pom Use");
@@ -38,7 +30,7 @@ public class AdventureTests
 	[Fact]
 	public void AVerbTheStateHasNoHandlerForChangesNothing()
 	{
-		Shell shell = StartIn("RuchOporu", "Episode2");
+		Shell shell = Play.StartIn("RuchOporu", "Episode2");
 
 		Assert.Equal("ROWlacznik3Pom: ItemNotSpawnedYet -> ItemNotSpawnedYet", shell.Run("verb ROWlacznik3Pom Use"));
 	}
@@ -46,7 +38,7 @@ public class AdventureTests
 	[Fact]
 	public void ATriggerAnExitHandlerCancelsLeavesTheState()
 	{
-		StartIn("WnetrzeWeza", "Episode4");
+		Play.StartIn("WnetrzeWeza", "Episode4");
 
 		AdventureManager.Instance.Trigger(AdventureTrigger.Verb_Macka_2_Take);
 		Host.Frame(Shell.FrameTime);
@@ -58,8 +50,7 @@ public class AdventureTests
 	[Fact]
 	public void ASlotNeverWrittenShowsEmptyAndDoesNotLoad()
 	{
-		PlayerPrefs.DeleteAll();
-		Shell shell = new Shell();
+		Shell shell = Play.Start();
 		shell.Run("click Continue");
 
 		Assert.Contains("Save2/Message: " + AdventureManager.Instance.Messages.Messages[61], shell.Run("scene"));

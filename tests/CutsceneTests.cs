@@ -90,9 +90,7 @@ public class CutsceneTests
 	// The first location's intro, started from the program's start.
 	private static Shell StartCellar()
 	{
-		PlayerPrefs.DeleteAll();
-		Shell shell = new Shell();
-		shell.Run("load PiwnicaKretesa1 Episode1");
+		Shell shell = Play.StartIn("PiwnicaKretesa1", "Episode1");
 		Assert.Contains("cutscene 14 playing", shell.Run("scene"));
 		return shell;
 	}

@@ -4,18 +4,10 @@ using Xunit;
 // The inventory bar and the fade of a location started from the program's start.
 public class GameUITests
 {
-	private static Shell StartIn(string location, string episode)
-	{
-		PlayerPrefs.DeleteAll();
-		Shell shell = new Shell();
-		shell.Run("load " + location + " " + episode);
-		return shell;
-	}
-
 	[Fact]
 	public void TakenItemsStandInTheBarInOrderAndAUsedOneLeaves()
 	{
-		Shell shell = StartIn("Rynek", "Episode2");
+		Shell shell = Play.StartIn("Rynek", "Episode2");
 		AdventureManager manager = AdventureManager.Instance;
 
 		manager.AddItemUI(AdventureItemType.Ser);
@@ -33,7 +25,7 @@ public class GameUITests
 	[Fact]
 	public void TheBarScrollsToShowAnItemAddedPastTheVisibleOnes()
 	{
-		Shell shell = StartIn("Rynek", "Episode2");
+		Shell shell = Play.StartIn("Rynek", "Episode2");
 		AdventureItemType[] items = { AdventureItemType.Ser, AdventureItemType.Legitymacja, AdventureItemType.Cebula,
 			AdventureItemType.Burak, AdventureItemType.Aidem, AdventureItemType.Srubki, AdventureItemType.Haczyk };
 		foreach (AdventureItemType item in items)
@@ -49,7 +41,7 @@ public class GameUITests
 	[Fact]
 	public void AFadeOutEndsWithFinishedAndTheEffectStopped()
 	{
-		Shell shell = StartIn("Rynek", "Episode2");
+		Shell shell = Play.StartIn("Rynek", "Episode2");
 		FadeEffect fade = AdventureManager.Instance.CurrentScene.FadeEffectScript;
 		bool finished = false;
 		fade.Finished += effect => finished = true;
@@ -66,7 +58,7 @@ public class GameUITests
 	[Fact]
 	public void TheMapTakesTheHeroToAnAvailablePlace()
 	{
-		Shell shell = StartIn("Rynek", "Episode2");
+		Shell shell = Play.StartIn("Rynek", "Episode2");
 		AdventureManager manager = AdventureManager.Instance;
 		manager.IsMapAvailable = true;
 		manager.IsMapVisible = true;
@@ -87,7 +79,7 @@ public class GameUITests
 	[Fact]
 	public void TheHintButtonMarksTheUsableItemsAndASecondPressEndsIt()
 	{
-		Shell shell = StartIn("Rynek", "Episode2");
+		Shell shell = Play.StartIn("Rynek", "Episode2");
 
 		shell.Run("click hint");
 		shell.Run("frames 90");

@@ -4,14 +4,6 @@ using Xunit;
 // Characters and puzzle scripts of the locations, through their verbs, triggers and saves.
 public class LocationTests
 {
-	private static Shell StartIn(string location, string episode)
-	{
-		PlayerPrefs.DeleteAll();
-		Shell shell = new Shell();
-		shell.Run("load " + location + " " + episode);
-		return shell;
-	}
-
 	private static AdventureState State(AdventureItemType item)
 	{
 		return AdventureManager.Instance.FindItem(item).CurrentState;
@@ -20,7 +12,7 @@ public class LocationTests
 	[Fact]
 	public void TheGuardTalksOnAndKeepsHisStateThroughASave()
 	{
-		Shell shell = StartIn("PrzedSiedzibaBurmistrza", "Episode2");
+		Shell shell = Play.StartIn("PrzedSiedzibaBurmistrza", "Episode2");
 		Assert.Equal(AdventureState.NPCSpawned, State(AdventureItemType.Straznik1PSB));
 
 		AdventureManager.Instance.Trigger(AdventureTrigger.Verb_StraznikTalk1);
@@ -36,7 +28,7 @@ public class LocationTests
 	[Fact]
 	public void LucindaIsDoneWhenTheNextEpisodeStarts()
 	{
-		StartIn("Wysypisko", "Episode2");
+		Play.StartIn("Wysypisko", "Episode2");
 		AdventureManager.Instance.Trigger(AdventureTrigger.Verb_E2_FormularzKitTask_Done);
 		Assert.Equal(AdventureState.NPCSpawned, State(AdventureItemType.LucindaWy));
 
@@ -48,7 +40,7 @@ public class LocationTests
 	[Fact]
 	public void TheSluiceFloatsTheMagnetInOnceTheLawnIsSownAndTheValveOpen()
 	{
-		Shell shell = StartIn("DnoJeziora", "Episode5");
+		Shell shell = Play.StartIn("DnoJeziora", "Episode5");
 		AdventureManager.Instance.Trigger(AdventureTrigger.Verb_E5_MagnesTask_Start);
 		DJSluzyScript sluice = Object.FindObjectOfType<DJSluzyScript>();
 		Assert.False(sluice.CanSwitchZawor());

@@ -6,7 +6,7 @@ public class MainMenuTests
 	[Fact]
 	public void ContinueButtonMovesToTheSaveSlotsBoard()
 	{
-		Shell shell = new Shell();
+		Shell shell = Play.Start();
 		Assert.Contains("buttons: Continue Credits", shell.Run("scene"));
 
 		shell.Run("click Continue");
@@ -19,8 +19,7 @@ public class MainMenuTests
 	[Fact]
 	public void AnOptionChangedOnTheOptionsBoardIsReadBackAfterARestart()
 	{
-		PlayerPrefs.DeleteAll();
-		Shell shell = new Shell();
+		Shell shell = Play.Start();
 		bool before = GameConfig.AlwaysRun;
 		shell.Run("click Options");
 		shell.Run("click AlwaysRun");
@@ -34,7 +33,7 @@ public class MainMenuTests
 	[Fact]
 	public void ADeveloperKeyIsRefusedWithoutDeveloperMode()
 	{
-		Shell shell = new Shell();
+		Shell shell = Play.Start();
 		shell.Run("load Rynek Episode2");
 		SystemLanguage language = GameConfig.Language;
 
@@ -47,8 +46,7 @@ public class MainMenuTests
 	[Fact]
 	public void TheIntrosQuickSaveShowsOnTheMenuAndResumeLoadsIt()
 	{
-		PlayerPrefs.DeleteAll();
-		Shell shell = new Shell();
+		Shell shell = Play.Start();
 		shell.Run("load PiwnicaKretesa1 Episode1");
 		shell.Run("frames 900");
 		shell.Run("load MainMenu");

@@ -38,18 +38,10 @@ public class WalkTests
 		Assert.Empty(walker.PathfindWithPosition(Vector3.zero, new Vector3(49f, 50f, 0f)));
 	}
 
-	private static Shell StartIn(string location, string episode)
-	{
-		PlayerPrefs.DeleteAll();
-		Shell shell = new Shell();
-		shell.Run("load " + location + " " + episode);
-		return shell;
-	}
-
 	[Fact]
 	public void ATouchOnTheFloorWalksTheHeroThere()
 	{
-		Shell shell = StartIn("Rynek", "Episode2");
+		Shell shell = Play.StartIn("Rynek", "Episode2");
 
 		Assert.Equal("Kretes arrived at 10 -4", shell.Run("walk 10 -4"));
 	}
@@ -57,7 +49,7 @@ public class WalkTests
 	[Fact]
 	public void ATouchOffTheWalkPathsMovesNobody()
 	{
-		Shell shell = StartIn("Rynek", "Episode2");
+		Shell shell = Play.StartIn("Rynek", "Episode2");
 
 		Assert.Equal("Kretes stands at -20 -4", shell.Run("walk 10 -40"));
 	}
@@ -65,7 +57,7 @@ public class WalkTests
 	[Fact]
 	public void ATouchOnAnItemRunsItsVerb()
 	{
-		Shell shell = StartIn("RuchOporu", "Episode3");
+		Shell shell = Play.StartIn("RuchOporu", "Episode3");
 
 		shell.Run("click Wlacznik3Pom");
 

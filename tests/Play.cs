@@ -1,0 +1,18 @@
+using UnityEngine;
+
+// Starts the program as its start does, with no saves or options left from earlier tests.
+public static class Play
+{
+	public static Shell Start()
+	{
+		PlayerPrefs.DeleteAll();
+		return new Shell();
+	}
+
+	public static Shell StartIn(string location, string episode)
+	{
+		Shell shell = Start();
+		shell.Run("load " + location + " " + episode);
+		return shell;
+	}
+}
