@@ -314,6 +314,29 @@ public static class Scenes
 		{
 			((PiwnicaKretesa1)scene).subTutorial = Child(world2D, "tutorial", new Vector3(0F, 16F, 0F)).AddComponent<TutorialView>();
 		}
+		else if (location == Location.Sklepienie)
+		{
+			// The sliding picture: eight tiles named after their cells with the top middle one
+			// empty, a touchable cell under each, and the safe it opens.
+			GameObject tiles = Child(world2D, "ukladanka", new Vector3(40F, 20F, 0F));
+			GameObject cells = Child(world2D, "ukladankaPola", new Vector3(40F, 20F, 0F));
+			UkladankaScript puzzle = tiles.AddComponent<UkladankaScript>();
+			puzzle.kolidery = new ObserverCollider[9];
+			for (int i = 0; i < 9; i++)
+			{
+				string name = (i / 3) + "_" + (i % 3);
+				Vector3 position = tiles.transform.position + new Vector3(4F * (i % 3), -4F * (i / 3), 0F);
+				if (i != 1)
+				{
+					Child(tiles, name, position);
+				}
+				GameObject cell = Child(cells, name, position);
+				cell.AddComponent<BoxCollider>().size = new Vector3(3F, 3F, 1F);
+				puzzle.kolidery[i] = cell.AddComponent<ObserverCollider>();
+			}
+			puzzle.sejf = Child(world2D, "sejf", new Vector3(40F, 30F, 0F));
+			puzzle.sejf.active = false;
+		}
 		else if (location == Location.Wysypisko)
 		{
 			// The ten valves carry the clips their item fills with the colour fades.

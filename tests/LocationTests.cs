@@ -55,4 +55,33 @@ public class LocationTests
 
 		Assert.Equal(AdventureState.ItemState2, State(AdventureItemType.DJMagnes));
 	}
+
+	[Fact]
+	public void TheSlidingPictureOpensTheSafeWhenSolved()
+	{
+		Shell shell = Play.StartIn("Sklepienie", "Episode3");
+		string[] moves = "1_1 1_0 0_0 0_1 1_1 1_0 2_0 2_1 1_1 0_1 0_2 1_2 2_2 2_1 1_1 0_1 0_2 1_2 1_1 1_0 0_0 0_1 1_1 1_0 2_0 2_1 1_1".Split(' ');
+		foreach (string cell in moves)
+		{
+			shell.Run("click " + cell);
+			shell.Run("frames 40");
+		}
+
+		Assert.True(GameObject.Find("sejf").active);
+		Assert.DoesNotContain("0_0", shell.Run("scene"));
+	}
+
+	[Fact]
+	public void ATileWithNoEmptyCellBesideItDoesNotMove()
+	{
+		Shell shell = Play.StartIn("Sklepienie", "Episode3");
+		Transform tile = GameObject.Find("/swiat2D/ukladanka/2_2").transform;
+		Vector3 before = tile.localPosition;
+
+		shell.Run("click 2_2");
+		shell.Run("frames 60");
+
+		Assert.Equal(before, tile.localPosition);
+		Assert.Contains("0_0", shell.Run("scene"));
+	}
 }
