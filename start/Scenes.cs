@@ -145,14 +145,16 @@ public static class Scenes
 		{ Location.RuchOporu, typeof(RuchOporuConsts) }, { Location.Zsyp, typeof(ZsypConsts) },
 		{ Location.Wioska, typeof(WioskaConsts) }, { Location.GrotaWeza, typeof(GrotaWezaConsts) },
 		{ Location.WnetrzeWeza, typeof(WWConsts) }, { Location.Sklepienie, typeof(SklepienieConsts) },
-		{ Location.DnoJeziora, typeof(DnoJezioraConsts) }, { Location.GniazdoSzczurow, typeof(GniazdoSzczurowConsts) }
+		{ Location.DnoJeziora, typeof(DnoJezioraConsts) }, { Location.GniazdoSzczurow, typeof(GniazdoSzczurowConsts) },
+		// The sorting game indexes no scene arrays.
+		{ Location.Sortownia, typeof(object) }
 	};
 
 	private static readonly Dictionary<Location, Type> sceneScripts = new Dictionary<Location, Type>
 	{
 		{ Location.PiwnicaKretesa1, typeof(PiwnicaKretesa1) }, { Location.Wysypisko, typeof(WysypiskoScript) },
 		{ Location.Farma, typeof(FarmaScript) }, { Location.RuchOporu, typeof(RuchOporuScript) },
-		{ Location.GniazdoSzczurow, typeof(GniazdoSzczurow) }
+		{ Location.GniazdoSzczurow, typeof(GniazdoSzczurow) }, { Location.Sortownia, typeof(SortowniaScript) }
 	};
 
 	private enum UIButtons { notebook, task, hint, map }
@@ -262,6 +264,85 @@ public static class Scenes
 		sceneObject.active = true;
 	}
 
+	// The sorting game: its menu, help, score and chances, the carriage train with a sorting
+	// trigger and two lamps in each carriage, the floor that catches dropped trash, and three
+	// tracks with a piece of trash of each kind to copy.
+	private static void Sorting(SortowniaScript sorting, GameObject world2D)
+	{
+		GameObject menu = Child(world2D, "menu", new Vector3(0F, 40F, 0F));
+		sorting.mainMenu = menu.transform;
+		sorting.mainMenuButtons = Buttons(menu, typeof(SortingMenu), menu.transform.position, true);
+		foreach (ObserverCollider button in sorting.mainMenuButtons)
+		{
+			button.GetComponent<BoxCollider>().size = new Vector3(3F, 3F, 1F);
+		}
+		sorting.smallMenuButtons = new ObserverCollider[] { Buttons(world2D, typeof(SortingSmallMenu), new Vector3(-300F, 0F, 0F), true)[0] };
+		sorting.help = Child(world2D, "help", new Vector3(0F, 60F, 0F));
+		sorting.helpAnn = Enumerable.Range(0, 4).Select(i => Child(sorting.help, "helpAnn" + i, sorting.help.transform.position).AddComponent<Animation2D>()).ToArray();
+		sorting.score = Child(world2D, "score", new Vector3(0F, 70F, 0F)).AddComponent<Animation2D>();
+		sorting.chances = new Animation2D[3];
+		for (int i = 0; i < sorting.chances.Length; i++)
+		{
+			GameObject chance = Child(world2D, "chance" + i, new Vector3(4F * i, 75F, 0F));
+			chance.AddComponent<MeshRenderer>();
+			sorting.chances[i] = chance.AddComponent<Animation2D>();
+		}
+		sorting.bkgAudioSource = Child(world2D, "bkgAudio", Vector3.zero).AddComponent<AudioSource>();
+		sorting.tracksAudioSource = Child(world2D, "tracksAudio", Vector3.zero).AddComponent<AudioSource>();
+		sorting.oneShotAudioSource = Child(world2D, "oneShotAudio", Vector3.zero).AddComponent<AudioSource>();
+		sorting.oneShotSounds = Enum.GetNames(typeof(SortowniaScript.OneShotSounds)).Select(n => new AudioClip()).ToArray();
+
+		GameObject train = Child(world2D, "carriages", new Vector3(0F, -20F, 0F));
+		train.AddComponent<Rigidbody>();
+		for (int i = 0; i < 5; i++)
+		{
+			GameObject carriage = Child(train, i.ToString(), new Vector3(13.66667F * (i - 2), -20F, 0F));
+			GameObject wheels = Child(carriage, "Wheel", carriage.transform.position);
+			Child(wheels, "0", carriage.transform.position);
+			Child(wheels, "1", carriage.transform.position);
+			CarriageTriggerScript sorter = Sorter(carriage, "trigger", carriage.transform.position, (CarriageTriggerScript.CarriageID)i, 10F);
+			sorter.lampTrue = Child(carriage, "lampTrue", carriage.transform.position);
+			sorter.lampTrue.AddComponent<MeshRenderer>();
+			sorter.lampFalse = Child(carriage, "lampFalse", carriage.transform.position);
+			sorter.lampFalse.AddComponent<MeshRenderer>();
+		}
+		train.AddComponent<CarriageScript>();
+		Sorter(world2D, "floor", new Vector3(0F, -30F, 0F), CarriageTriggerScript.CarriageID.None, 200F);
+
+		TracksScript tracks = Child(world2D, "tracks", new Vector3(0F, 20F, 0F)).AddComponent<TracksScript>();
+		tracks.Tracks = new Transform[3];
+		tracks.TrackEnds = new Transform[3];
+		for (int i = 0; i < 3; i++)
+		{
+			tracks.Tracks[i] = Child(tracks.gameObject, "track" + i, new Vector3(-60F, 20F - 5F * i, 0F)).transform;
+			tracks.TrackEnds[i] = Child(tracks.gameObject, "trackEnd" + i, new Vector3(13.66667F * (i - 1), 20F - 5F * i, 0F)).transform;
+		}
+		tracks.TrashPrefabs = new GameObject[5];
+		for (int i = 0; i < tracks.TrashPrefabs.Length; i++)
+		{
+			GameObject trash = Child(world2D, "trash" + (CarriageTriggerScript.CarriageID)i, new Vector3(0F, 1000F + 10F * i, 0F));
+			trash.AddComponent<BoxCollider>().size = new Vector3(2F, 2F, 1F);
+			trash.AddComponent<Rigidbody>();
+			trash.AddComponent<TrashScript>().trashId = i;
+			tracks.TrashPrefabs[i] = trash;
+		}
+	}
+
+	private enum SortingMenu { Exit, Start }
+
+	private enum SortingSmallMenu { MainMenu }
+
+	private static CarriageTriggerScript Sorter(GameObject parent, string name, Vector3 position, CarriageTriggerScript.CarriageID id, float width)
+	{
+		GameObject sorter = Child(parent, name, position);
+		BoxCollider zone = sorter.AddComponent<BoxCollider>();
+		zone.size = new Vector3(width, 4F, 1F);
+		zone.isTrigger = true;
+		CarriageTriggerScript script = sorter.AddComponent<CarriageTriggerScript>();
+		script.carriageId = id;
+		return script;
+	}
+
 	// The map: a button and a picture for each place, found by name as the editor does.
 	private static MapUI Map(GameObject world2D)
 	{
@@ -336,6 +417,10 @@ public static class Scenes
 			}
 			puzzle.sejf = Child(world2D, "sejf", new Vector3(40F, 30F, 0F));
 			puzzle.sejf.active = false;
+		}
+		else if (location == Location.Sortownia)
+		{
+			Sorting((SortowniaScript)scene, world2D);
 		}
 		else if (location == Location.Wysypisko)
 		{

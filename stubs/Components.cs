@@ -269,6 +269,35 @@ namespace UnityEngine
 
 	public static class Physics
 	{
+		private static readonly HashSet<KeyValuePair<Collider, Collider>> touching = new HashSet<KeyValuePair<Collider, Collider>>();
+
+		// A trigger collider that a moving body's collider starts to overlap tells both objects'
+		// behaviours OnTriggerEnter, once per contact.
+		internal static void Step()
+		{
+			List<Collider> all = Active(-1).ToList();
+			List<Collider> triggers = all.Where(c => c.isTrigger).ToList();
+			touching.RemoveWhere(p => !triggers.Contains(p.Key) || !all.Contains(p.Value) || !Overlap(p.Key.bounds, p.Value.bounds));
+			foreach (Collider trigger in triggers)
+			{
+				foreach (Collider other in all.Where(c => c != trigger && (c.rigidbody != null || trigger.rigidbody != null)))
+				{
+					KeyValuePair<Collider, Collider> pair = new KeyValuePair<Collider, Collider>(trigger, other);
+					if (!touching.Contains(pair) && Overlap(trigger.bounds, other.bounds))
+					{
+						touching.Add(pair);
+						foreach (MonoBehaviour b in trigger.GetComponents<MonoBehaviour>()) b.CallMethod("OnTriggerEnter", other);
+						foreach (MonoBehaviour b in other.GetComponents<MonoBehaviour>()) b.CallMethod("OnTriggerEnter", trigger);
+					}
+				}
+			}
+		}
+
+		private static bool Overlap(Bounds a, Bounds b)
+		{
+			return a.min.x <= b.max.x && b.min.x <= a.max.x && a.min.y <= b.max.y && b.min.y <= a.max.y && a.min.z <= b.max.z && b.min.z <= a.max.z;
+		}
+
 		private static IEnumerable<Collider> Active(int mask)
 		{
 			return Host.Objects.Where(g => g.activeInHierarchy && (mask & (1 << g.layer)) != 0)

@@ -231,6 +231,9 @@ namespace UnityEngine
 			animations.RemoveAll(a => a.destroyed);
 			foreach (Animation a in animations.ToList()) a.Advance(Time.deltaTime);
 			foreach (MonoBehaviour b in behaviours) b.RunAwake();
+			// One physics step a frame: FixedUpdate, then the trigger contacts it made.
+			foreach (MonoBehaviour b in behaviours) if (b.started && b.enabled && b.Alive) b.CallMethod("FixedUpdate", null);
+			Physics.Step();
 			foreach (MonoBehaviour b in behaviours) b.RunFrame();
 			foreach (KeyValuePair<float, Action> due in delayed.Where(d => d.Key <= Time.time).ToList())
 			{

@@ -1,11 +1,13 @@
 using UnityEngine;
 
-// Starts the program as its start does, with no saves or options left from earlier tests.
+// Starts the program as its start does, with no saves, options or time scale left from earlier
+// tests.
 public static class Play
 {
 	public static Shell Start()
 	{
 		PlayerPrefs.DeleteAll();
+		Time.timeScale = 1f;
 		return new Shell();
 	}
 
