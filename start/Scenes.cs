@@ -11,10 +11,23 @@ using UnityEngine;
 /// </summary>
 public static class Scenes
 {
+	// The scenes by build index: the logo scene first, then the main menu it opens.
+	public static readonly string[] BuildOrder = { "Logo", GameConfig.MainMenuScene };
+
 	public static void Build(string level)
 	{
 		Location location;
-		if (level == GameConfig.MainMenuScene)
+		if (level == BuildOrder[0])
+		{
+			// The logo and splash fades, then scene index 1.
+			BuildCamera("Camera");
+			Melrino logos = new GameObject("Logos").AddComponent<Melrino>();
+			logos.logo = Child(logos.gameObject, "logo", Vector3.zero).AddComponent<Animation>();
+			logos.logo.gameObject.AddComponent<MeshRenderer>();
+			logos.splash = Child(logos.gameObject, "splash", Vector3.zero).AddComponent<Animation>();
+			logos.splash.gameObject.AddComponent<MeshRenderer>();
+		}
+		else if (level == GameConfig.MainMenuScene)
 		{
 			BuildMainMenu();
 		}

@@ -16,10 +16,16 @@ public class Shell
 	public Shell()
 	{
 		Host.LevelLoader = Scenes.Build;
+		Host.LevelNames = Scenes.BuildOrder;
 		// A character model is a placeholder, as its art is missing.
 		Host.PrefabLoader = (path, type) => path.StartsWith("Models") ? Scenes.Character(path.Substring(path.LastIndexOf('/') + 1), null, Vector3.zero, false)
 			: path.StartsWith("Prefabs/hint") ? Scenes.HintMarker(path.Substring(path.LastIndexOf('/') + 1)) : null;
-		Application.LoadLevel(GameConfig.MainMenuScene);
+		// The player opens the first scene, whose logos lead to the main menu.
+		Application.LoadLevel(0);
+		for (int i = 0; i < 600 && (Host.PendingLevel != null || Host.LoadedLevel != GameConfig.MainMenuScene); i++)
+		{
+			Frames(1);
+		}
 		Frames(2);
 	}
 
