@@ -59,10 +59,7 @@ public static class Scenes
 
 	private static void BuildMainMenu()
 	{
-		GameObject cameraObject = new GameObject("MenuCamera");
-		cameraObject.tag = "MainCamera";
-		cameraObject.transform.position = new Vector3(0F, 0F, -10F);
-		Camera camera = cameraObject.AddComponent<Camera>();
+		Camera camera = BuildCamera("MenuCamera");
 		new GameObject("DragObserver").AddComponent<DragObserver>();
 
 		// The menu script's Awake reads its fields, so it is added to a disabled object, filled
@@ -217,7 +214,8 @@ public static class Scenes
 		scene.FadeEffectScript = Child(world2D, "fade", Vector3.zero).AddComponent<FadeEffect>();
 		scene.FootstepsScript = Child(world3D, "footsteps", Vector3.zero).AddComponent<Footsteps>();
 		scene.Doors = new DoorDescription[0];
-		scene.Materials = Names(consts[location], "Materials").Concat(new string[8]).Select(n => new Material()).ToArray();
+		Type names = consts[location];
+		scene.Materials = Names(names, "Materials").Concat(new string[8]).Select(n => new Material()).ToArray();
 
 		scene.AdventureItems = typeof(AdventureManager).Assembly.GetTypes()
 			.Where(t => t.GetCustomAttributes(typeof(AdventureItemAttribute), false).Length > 0)
@@ -225,7 +223,6 @@ public static class Scenes
 			.Where(item => item.ItemLocation == location || item.ItemLocation == Location.Any)
 			.Select(item => item.Item).ToArray();
 
-		Type names = consts[location];
 		string[] objects = Names(names, "Objects");
 		scene.SceneObjects = new GameObject[objects.Length];
 		for (int i = 0; i < objects.Length; i++)
