@@ -29,6 +29,7 @@ public class GameUI : MonoBehaviour
 	private Queue<IUIBaseOperation> operations = new Queue<IUIBaseOperation>();
 	private IUIBaseOperation current;
 	private bool buttonsAttached;
+	private NotesUI notes;
 
 	public int FirstVisible
 	{
@@ -64,6 +65,7 @@ public class GameUI : MonoBehaviour
 		{
 			buttonsAttached = true;
 			MapButton.TouchDown += MapButton_TouchDown;
+			NotebookBtn.TouchDown += NotebookBtn_TouchDown;
 			HintButton.TouchDown += HintButton_TouchDown;
 		}
 		if (Map != null)
@@ -80,6 +82,25 @@ public class GameUI : MonoBehaviour
 		if (Map != null)
 		{
 			Map.ToggleMap();
+		}
+	}
+
+	/// <summary>
+	/// The notebook button opens the notebook, made from its prefab the first time, and closes it.
+	/// </summary>
+	private void NotebookBtn_TouchDown(ObserverTouch touch)
+	{
+		if (notes == null)
+		{
+			notes = manager.CreateNotes().GetComponent<NotesUI>();
+		}
+		if (notes.State == NotesState.Opened)
+		{
+			notes.Close();
+		}
+		else
+		{
+			notes.Open(manager.CurrentScene);
 		}
 	}
 

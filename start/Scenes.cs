@@ -388,6 +388,26 @@ public static class Scenes
 		typeof(HintUI).GetMethod("Reset", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(hintUI, null);
 	}
 
+	// The notebook (missing art): its task page with a touchable picture for each task shown.
+	public static GameObject Notebook()
+	{
+		GameObject notebook = new GameObject("notesUI");
+		notebook.active = false;
+		notebook.transform.position = new Vector3(0F, -150F, -4F);
+		notebook.AddComponent<NotesUI>();
+		GameObject tasks = Child(notebook, "tasks", notebook.transform.position);
+		TasksPage page = tasks.AddComponent<TasksPage>();
+		page.Entries = new Animation2D[6];
+		for (int i = 0; i < page.Entries.Length; i++)
+		{
+			GameObject entry = Child(tasks, "task" + i, tasks.transform.position + new Vector3(0F, -5F * i, 0F));
+			entry.AddComponent<BoxCollider>().size = new Vector3(4F, 4F, 1F);
+			page.Entries[i] = entry.AddComponent<Animation2D>();
+			entry.AddComponent<ObserverCollider>();
+		}
+		return notebook;
+	}
+
 	// A hint marker (missing art): the picture that pops up over a usable item.
 	public static GameObject HintMarker(string name)
 	{

@@ -19,7 +19,8 @@ public class Shell
 		Host.LevelNames = Scenes.BuildOrder;
 		// A character model is a placeholder, as its art is missing.
 		Host.PrefabLoader = (path, type) => path.StartsWith("Models") ? Scenes.Character(path.Substring(path.LastIndexOf('/') + 1), null, Vector3.zero, false)
-			: path.StartsWith("Prefabs/hint") ? Scenes.HintMarker(path.Substring(path.LastIndexOf('/') + 1)) : null;
+			: path.StartsWith("Prefabs/hint") ? Scenes.HintMarker(path.Substring(path.LastIndexOf('/') + 1))
+			: path.StartsWith("Prefabs_PC/notesUI") ? Scenes.Notebook() : null;
 		// The player opens the first scene, whose logos lead to the main menu.
 		Application.LoadLevel(0);
 		for (int i = 0; i < 600 && (Host.PendingLevel != null || Host.LoadedLevel != GameConfig.MainMenuScene); i++)
@@ -218,6 +219,11 @@ public class Shell
 		{
 			Vector3 p = hero.NPCObject.transform.position;
 			sb.AppendLine(string.Format(CultureInfo.InvariantCulture, "hero {0} at {1:0.#} {2:0.#}, {3}", hero.Item, p.x, p.y, hero.Searcher.CurrentState));
+		}
+		TasksPage tasks = UnityEngine.Object.FindObjectOfType<TasksPage>();
+		if (tasks != null)
+		{
+			sb.AppendLine("notebook tasks:" + string.Concat(tasks.Entries.Where(e => e.gameObject.active).Select(e => " picture " + e.CurrentFrame)));
 		}
 		HintUI hints = UnityEngine.Object.FindObjectOfType<HintUI>();
 		if (hints != null && hints.InHighlight)

@@ -61,9 +61,9 @@ namespace UnityEngine
 	{
 		internal bool awoken;
 		internal bool started;
-		private readonly List<Coroutine> coroutines = new List<Coroutine>();
-		private readonly List<KeyValuePair<string, float>> invokes = new List<KeyValuePair<string, float>>();
-		private readonly Dictionary<string, float> repeats = new Dictionary<string, float>();
+		private List<Coroutine> coroutines = new List<Coroutine>();
+		private List<KeyValuePair<string, float>> invokes = new List<KeyValuePair<string, float>>();
+		private Dictionary<string, float> repeats = new Dictionary<string, float>();
 
 		public bool useGUILayout { get; set; }
 
@@ -181,6 +181,9 @@ namespace UnityEngine
 		{
 			MonoBehaviour copy = (MonoBehaviour)base.CloneFor(owner);
 			copy.awoken = copy.started = false;
+			copy.coroutines = new List<Coroutine>();
+			copy.invokes = new List<KeyValuePair<string, float>>();
+			copy.repeats = new Dictionary<string, float>();
 			return copy;
 		}
 	}

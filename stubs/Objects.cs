@@ -3,6 +3,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -166,9 +167,44 @@ namespace UnityEngine
 		}
 		public static GameObject FindWithTag(string tag) { return Host.Objects.FirstOrDefault(g => g.tag == tag && g.activeInHierarchy); }
 
+		// As in the engine, a script's references to objects of the copied tree point at their copies.
 		internal GameObject Clone(Transform parent)
 		{
+			Dictionary<Object, Object> copies = new Dictionary<Object, Object>();
+			GameObject copy = CloneTree(parent, copies);
+			foreach (MonoBehaviour c in copies.Values.OfType<MonoBehaviour>())
+			{
+				for (Type t = c.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
+				{
+					foreach (FieldInfo field in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					{
+						Object target = field.GetValue(c) as Object;
+						Array array = field.GetValue(c) as Array;
+						if (target != null && copies.ContainsKey(target))
+						{
+							field.SetValue(c, copies[target]);
+						}
+						else if (array != null && typeof(Object).IsAssignableFrom(field.FieldType.GetElementType()))
+						{
+							array = (Array)array.Clone();
+							for (int i = 0; i < array.Length; i++)
+							{
+								Object element = array.GetValue(i) as Object;
+								if (element != null && copies.ContainsKey(element)) array.SetValue(copies[element], i);
+							}
+							field.SetValue(c, array);
+						}
+					}
+				}
+			}
+			return copy;
+		}
+
+		private GameObject CloneTree(Transform parent, Dictionary<Object, Object> copies)
+		{
 			GameObject copy = new GameObject(name);
+			copies[this] = copy;
+			copies[transform] = copy.transform;
 			copy.layer = layer;
 			copy.tag = tag;
 			// A prefab asset stays inactive out of the scene; its copies are active.
@@ -177,8 +213,13 @@ namespace UnityEngine
 			copy.transform.localPosition = transform.localPosition;
 			copy.transform.localRotation = transform.localRotation;
 			copy.transform.localScale = transform.localScale;
-			foreach (Component c in components.Skip(1)) copy.components.Add(c.CloneFor(copy));
-			foreach (Transform child in transform.Children) child.gameObject.Clone(copy.transform);
+			foreach (Component c in components.Skip(1))
+			{
+				Component cloned = c.CloneFor(copy);
+				copy.components.Add(cloned);
+				copies[c] = cloned;
+			}
+			foreach (Transform child in transform.Children) child.gameObject.CloneTree(copy.transform, copies);
 			return copy;
 		}
 

@@ -93,4 +93,17 @@ public class GameUITests
 		Assert.DoesNotContain("hint markers", after);
 		Assert.Contains("buttons: notebook task hint map", after);
 	}
+
+	[Fact]
+	public void TheNotebookShowsTheTasksInProgressAndClosesAgain()
+	{
+		Shell shell = Play.StartIn("DnoJeziora", "Episode5");
+		AdventureManager.Instance.Trigger(AdventureTrigger.Verb_E5_MagnesTask_Start);
+
+		shell.Run("click notebook");
+		Assert.Contains("notebook tasks: picture 3", shell.Run("scene"));
+		shell.Run("click notebook");
+
+		Assert.DoesNotContain("notebook", shell.Run("scene").Replace("buttons: notebook", ""));
+	}
 }
