@@ -9,6 +9,10 @@ using UnityEngine;
 public class NotesUI : MonoBehaviour
 {
 	public NotesState State = NotesState.Closed;
+	/// <summary>
+	/// The page tabs, in the order of the pages.
+	/// </summary>
+	public ObserverCollider[] Tabs = new ObserverCollider[0];
 
 	private INotesPage[] pages = new INotesPage[0];
 	private INotesPage shown;
@@ -29,6 +33,10 @@ public class NotesUI : MonoBehaviour
 			page.Attach();
 			page.SetVisible(NotesPageVisiblity.Hidden);
 		}
+		foreach (ObserverCollider tab in Tabs)
+		{
+			tab.TouchDown += Tab_TouchDown;
+		}
 		shown = pages.Length > 0 ? pages[0] : null;
 		if (shown != null)
 		{
@@ -48,6 +56,10 @@ public class NotesUI : MonoBehaviour
 			return false;
 		}
 		State = NotesState.Closing;
+		foreach (ObserverCollider tab in Tabs)
+		{
+			tab.TouchDown -= Tab_TouchDown;
+		}
 		foreach (INotesPage page in pages)
 		{
 			page.Detach();
@@ -58,5 +70,22 @@ public class NotesUI : MonoBehaviour
 		gameObject.SetActiveRecursively(false);
 		State = NotesState.Closed;
 		return true;
+	}
+
+	/// <summary>
+	/// A tab turns to its page, unless the shown page keeps the notebook where it is.
+	/// </summary>
+	private void Tab_TouchDown(ObserverTouch touch)
+	{
+		int index = System.Array.IndexOf(Tabs, touch.TouchCollider);
+		if (index < 0 || index >= pages.Length || pages[index] == shown || !shown.CanClose())
+		{
+			return;
+		}
+		State = NotesState.PageFlipping;
+		shown.SetVisible(NotesPageVisiblity.Hidden);
+		shown = pages[index];
+		shown.SetVisible(NotesPageVisiblity.Visible);
+		State = NotesState.Opened;
 	}
 }

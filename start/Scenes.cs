@@ -388,13 +388,15 @@ public static class Scenes
 		typeof(HintUI).GetMethod("Reset", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(hintUI, null);
 	}
 
-	// The notebook (missing art): its task page with a touchable picture for each task shown.
+	// The notebook (missing art): a tab for each page, the task page with a touchable picture for
+	// each task shown, and the save and load pages with a button and label for each slot.
 	public static GameObject Notebook()
 	{
 		GameObject notebook = new GameObject("notesUI");
 		notebook.active = false;
 		notebook.transform.position = new Vector3(0F, -150F, -4F);
-		notebook.AddComponent<NotesUI>();
+		NotesUI notes = notebook.AddComponent<NotesUI>();
+		notes.Tabs = new ObserverCollider[] { Tab(notebook, "tab_tasks", 0), Tab(notebook, "tab_save", 1), Tab(notebook, "tab_load", 2) };
 		GameObject tasks = Child(notebook, "tasks", notebook.transform.position);
 		TasksPage page = tasks.AddComponent<TasksPage>();
 		page.Entries = new Animation2D[6];
@@ -405,7 +407,32 @@ public static class Scenes
 			page.Entries[i] = entry.AddComponent<Animation2D>();
 			entry.AddComponent<ObserverCollider>();
 		}
+		SlotsPage(notebook, "save", true);
+		SlotsPage(notebook, "load", false);
 		return notebook;
+	}
+
+	private static ObserverCollider Tab(GameObject notebook, string name, int index)
+	{
+		GameObject tab = Child(notebook, name, notebook.transform.position + new Vector3(10F * index, 10F, 0F));
+		tab.AddComponent<BoxCollider>().size = new Vector3(4F, 4F, 1F);
+		return tab.AddComponent<ObserverCollider>();
+	}
+
+	private static void SlotsPage(GameObject notebook, string name, bool save)
+	{
+		GameObject pageObject = Child(notebook, name, notebook.transform.position + new Vector3(save ? 20F : 40F, 0F, 0F));
+		NotesUILoadSave page = pageObject.AddComponent<NotesUILoadSave>();
+		page.Save = save;
+		page.SlotButtons = new ObserverCollider[5];
+		page.SlotTexts = new GUIText[5];
+		for (int i = 0; i < 5; i++)
+		{
+			GameObject slot = Child(pageObject, name + (i + 1), pageObject.transform.position + new Vector3(0F, -5F * i, 0F));
+			slot.AddComponent<BoxCollider>().size = new Vector3(4F, 4F, 1F);
+			page.SlotButtons[i] = slot.AddComponent<ObserverCollider>();
+			page.SlotTexts[i] = slot.AddComponent<GUIText>();
+		}
 	}
 
 	// A hint marker (missing art): the picture that pops up over a usable item.

@@ -13,15 +13,22 @@ public class AdventureTests
 	}
 
 	[Fact]
-	public void LoadingASaveBringsTheSavedStatesBack()
+	public void TheNotebooksSaveAndLoadPagesBringTheSavedStatesBack()
 	{
 		Shell shell = Play.StartIn("RuchOporu", "Episode3");
 		shell.Run("verb ROWlacznik3Pom Use");
-		shell.Run("save 2");
+		shell.Run("click notebook");
+		shell.Run("click tab_save");
+		shell.Run("click save2");
+		Assert.Contains("save2: 2. RuchOporu", shell.Run("scene"));
 		shell.Run("verb ROWlacznik3Pom Use");
 		Assert.Contains("ROWlacznik3Pom: RO_Swiatlo3PomOff", shell.Run("items"));
+		shell.Run("click tab_load");
 
-		shell.Run("loadgame 2");
+		shell.Run("click load1");
+		Assert.Contains("ROWlacznik3Pom: RO_Swiatlo3PomOff", shell.Run("items"));
+		shell.Run("click load2");
+		shell.Run("frames 60");
 
 		Assert.Contains("scene RuchOporu", shell.Run("scene"));
 		Assert.Contains("ROWlacznik3Pom: RO_Swiatlo3PomOn", shell.Run("items"));
