@@ -58,4 +58,32 @@ public class MainMenuTests
 		Assert.Contains("scene PiwnicaKretesa1", shell.Run("scene"));
 		Assert.Contains("TutorialPiwnica1: ItemState1", shell.Run("items"));
 	}
+
+	[Fact]
+	public void TheExitPopupsNoReturnsToTheMenuAndYesQuits()
+	{
+		Shell shell = Play.Start();
+		shell.Run("click EnglishLanguage");
+		shell.Run("click Exit");
+		Assert.Contains("ExitPopup/Info: Quit the game?", shell.Run("scene"));
+
+		shell.Run("click No");
+		Assert.DoesNotContain("Yes", shell.Run("scene"));
+		shell.Run("click Exit");
+		shell.Run("click Yes");
+
+		Assert.True(Application.HasQuit);
+	}
+
+	[Fact]
+	public void ThePolishButtonSwitchesTheMenuToPolish()
+	{
+		Shell shell = Play.Start();
+
+		shell.Run("click PolishLanguage");
+		shell.Run("click NewGame");
+
+		Assert.Equal(SystemLanguage.Polish, GameConfig.Language);
+		Assert.Contains("HintPopup/Info: Wlaczyc podpowiedzi?", shell.Run("scene"));
+	}
 }
