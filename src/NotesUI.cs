@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 
 /// <summary>
@@ -25,8 +26,7 @@ public class NotesUI : MonoBehaviour
 		}
 		State = NotesState.Opening;
 		gameObject.SetActiveRecursively(true);
-		pages = System.Array.ConvertAll(GetComponentsInChildren<MonoBehaviour>(true), b => b as INotesPage);
-		pages = System.Array.FindAll(pages, p => p != null);
+		pages = GetComponentsInChildren<MonoBehaviour>(true).OfType<INotesPage>().ToArray();
 		foreach (INotesPage page in pages)
 		{
 			page.Initialize(scene, this);
