@@ -54,6 +54,8 @@ public class Shell
 				Application.LoadLevel(words[1]);
 				Frames(2);
 				return "";
+			case "drag":
+				return words.Length < 4 ? "drag NAME X Y" : Drag(words[1], new Vector3(Number(words, 2), Number(words, 3), 0F));
 			case "walk":
 				return Walk(new Vector3(Number(words, 1), Number(words, 2), 0F));
 			case "items":
@@ -85,7 +87,7 @@ public class Shell
 				Quit = true;
 				return "";
 		}
-		return "commands: click NAME, walk X Y, verb ITEM VERB [WITH], items, inventory, key NAME, skip, save N, loadgame N, load LOCATION [EPISODE], frames N, scene, quit";
+		return "commands: click NAME, drag NAME X Y, walk X Y, verb ITEM VERB [WITH], items, inventory, key NAME, skip, save N, loadgame N, load LOCATION [EPISODE], frames N, scene, quit";
 	}
 
 	// A touch down and up on the named object, at the point where the camera shows it, followed
@@ -107,6 +109,31 @@ public class Shell
 		Frames(1);
 		Input.SetMouseButton(0, true);
 		Frames(1);
+		Input.SetMouseButton(0, false);
+		Frames(30);
+		return "";
+	}
+
+	// A touch down on the named object, the pointer moved to the world point over half a second,
+	// and the touch up there half a second later.
+	private string Drag(string name, Vector3 point)
+	{
+		ObserverCollider target = Visible().FirstOrDefault(o => o.name == name);
+		if (target == null)
+		{
+			return "no touchable object named " + name + " on screen";
+		}
+		Vector3 from = Camera.main.WorldToScreenPoint(target.collider.bounds.center);
+		Vector3 to = Camera.main.WorldToScreenPoint(point);
+		Input.mousePosition = from;
+		Frames(1);
+		Input.SetMouseButton(0, true);
+		for (int i = 1; i <= 30; i++)
+		{
+			Input.mousePosition = Vector3.Lerp(from, to, i / 30F);
+			Frames(1);
+		}
+		Frames(30);
 		Input.SetMouseButton(0, false);
 		Frames(30);
 		return "";

@@ -86,4 +86,20 @@ public class MainMenuTests
 		Assert.Equal(SystemLanguage.Polish, GameConfig.Language);
 		Assert.Contains("HintPopup/Info: Wlaczyc podpowiedzi?", shell.Run("scene"));
 	}
+
+	[Fact]
+	public void TheVolumeDialsSetTheVolumesAndTurningBothDownSwitchesSoundOff()
+	{
+		Shell shell = Play.Start();
+		shell.Run("click Options");
+
+		shell.Run("drag MusicVolume 160 -1880");
+		Assert.True(GameConfig.MusicVolume > 0.9f);
+		Assert.True(GameConfig.SoundOn);
+		shell.Run("drag MusicVolume 100 -1880");
+		shell.Run("drag SfxSpeechVolume 100 -1940");
+
+		Assert.True(GameConfig.MusicVolume < 0.01f);
+		Assert.False(GameConfig.SoundOn);
+	}
 }
