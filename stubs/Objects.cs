@@ -285,13 +285,22 @@ namespace UnityEngine
 		public Transform parent
 		{
 			get { return parentValue; }
+			// As in the engine, the object keeps its place, turn and size in the world.
 			set
 			{
+				Vector3 worldPosition = position;
+				Quaternion worldRotation = rotation;
+				Vector3 worldScale = lossyScale;
 				if (parentValue != null) parentValue.children.Remove(this);
 				parentValue = value;
 				if (value != null) value.children.Add(this);
+				position = worldPosition;
+				rotation = worldRotation;
+				Vector3 parentScale = value == null ? Vector3.one : value.lossyScale;
+				localScale = new Vector3(Divide(worldScale.x, parentScale.x), Divide(worldScale.y, parentScale.y), Divide(worldScale.z, parentScale.z));
 			}
 		}
+		private static float Divide(float scale, float by) { return by == 0 ? scale : scale / by; }
 		public Transform root { get { return parentValue == null ? this : parentValue.root; } }
 		public int childCount { get { return children.Count; } }
 		public int GetChildCount() { return children.Count; }

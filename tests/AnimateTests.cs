@@ -6,6 +6,7 @@ public class AnimateTests
 	[Fact]
 	public void SequenceReachesItsEndValuesOneStepAfterAnother()
 	{
+		Play.EmptyScene();
 		Transform target = new GameObject("Item").transform;
 		Animate.SequenceKeyFrame sequence = new Animate.SequenceKeyFrame(1,
 			new Animate.MoveToLocalX(2, target, 4f, 0.5f, Ease.EaseOutBack),

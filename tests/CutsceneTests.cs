@@ -44,6 +44,7 @@ public class CutsceneTests
 
 	private static CutsceneManager NewManager()
 	{
+		Play.EmptyScene();
 		new GameObject("Input").AddComponent<DragObserver>();
 		return new GameObject("Cutscenes").AddComponent<CutsceneManager>().Initalize();
 	}

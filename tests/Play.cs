@@ -4,6 +4,13 @@ using UnityEngine;
 // tests.
 public static class Play
 {
+	// No scene left from an earlier test runs its scripts in the frames of this one.
+	public static void EmptyScene()
+	{
+		Host.ClearScene(false);
+		Time.timeScale = 1f;
+	}
+
 	public static Shell Start()
 	{
 		PlayerPrefs.DeleteAll();
