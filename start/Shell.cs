@@ -17,6 +17,12 @@ public class Shell
 	{
 		Host.LevelLoader = Scenes.Build;
 		Host.LevelNames = Scenes.BuildOrder;
+		// The display modes of this machine's screen, as the player would find them.
+		Screen.resolutions = new Resolution[]
+		{
+			new Resolution { width = 1024, height = 768 }, new Resolution { width = 1280, height = 720 },
+			new Resolution { width = 1920, height = 1080 }
+		};
 		// A character model is a placeholder, as its art is missing.
 		Host.PrefabLoader = (path, type) => path.StartsWith("Models") ? Scenes.Character(path.Substring(path.LastIndexOf('/') + 1), null, Vector3.zero, false)
 			: path.StartsWith("Prefabs/hint") ? Scenes.HintMarker(path.Substring(path.LastIndexOf('/') + 1))

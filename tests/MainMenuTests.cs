@@ -102,4 +102,23 @@ public class MainMenuTests
 		Assert.True(GameConfig.MusicVolume < 0.01f);
 		Assert.False(GameConfig.SoundOn);
 	}
+
+	[Fact]
+	public void ANewResolutionIsKeptOnYesAndUndoneOnNo()
+	{
+		Shell shell = Play.Start();
+		shell.Run("click Options");
+
+		shell.Run("click Resolution4");
+		Assert.Contains("ResolutionPopup/Info: Keep this resolution?", shell.Run("scene"));
+		shell.Run("click Yes");
+		Assert.Equal(1280, Screen.width);
+		Assert.Equal(1280, PlayerPrefs.GetInt("WidthC"));
+		shell.Run("click Resolution15");
+		Assert.Equal(1920, Screen.width);
+		shell.Run("click No");
+
+		Assert.Equal(1280, Screen.width);
+		Assert.Equal(1280, PlayerPrefs.GetInt("WidthC"));
+	}
 }
