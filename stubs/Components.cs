@@ -275,8 +275,14 @@ namespace UnityEngine
 		// behaviours OnTriggerEnter, once per contact.
 		internal static void Step()
 		{
-			List<Collider> all = Active(-1).ToList();
+			HashSet<Collider> all = new HashSet<Collider>(Active(-1));
 			List<Collider> triggers = all.Where(c => c.isTrigger).ToList();
+			if (triggers.Count == 0)
+			{
+				// Most scenes have no trigger: nothing to test each frame.
+				touching.Clear();
+				return;
+			}
 			touching.RemoveWhere(p => !triggers.Contains(p.Key) || !all.Contains(p.Value) || !Overlap(p.Key.bounds, p.Value.bounds));
 			foreach (Collider trigger in triggers)
 			{
