@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class PhotoScript : MonoBehaviour
 {
-	public Vector3 OutOffset = new Vector3(0f, 20f, 0f);
+	public Vector3 OutOffset = new Vector3(3f, 0f, 0f);
 	public Vector3 LiftOffset = new Vector3(0f, 1f, 0f);
 	public float Speed = 10f;
 

@@ -156,8 +156,8 @@ public static class Scenes
 		{ Location.Wioska, typeof(WioskaConsts) }, { Location.GrotaWeza, typeof(GrotaWezaConsts) },
 		{ Location.WnetrzeWeza, typeof(WWConsts) }, { Location.Sklepienie, typeof(SklepienieConsts) },
 		{ Location.DnoJeziora, typeof(DnoJezioraConsts) }, { Location.GniazdoSzczurow, typeof(GniazdoSzczurowConsts) },
-		// The sorting game indexes no scene arrays.
-		{ Location.Sortownia, typeof(object) }
+		// The sorting game and the photos page index no scene arrays.
+		{ Location.Sortownia, typeof(object) }, { Location.Lupa, typeof(object) }
 	};
 
 	private static readonly Dictionary<Location, Type> sceneScripts = new Dictionary<Location, Type>
@@ -342,6 +342,56 @@ public static class Scenes
 
 	private enum SortingSmallMenu { MainMenu }
 
+	// The photos page: the stack of six photos on the photos area (layer 15), and for each photo
+	// its details (on a ring around the lens, layer 16), check boxes and ticks, each group named
+	// after the photo's number and each piece after its own.
+	private static void Photos(GameObject world2D)
+	{
+		int[] details = { 6, 6, 5, 4, 5, 4 };
+		GameObject page = Child(world2D, "photos", Vector3.zero);
+		PhotosScript photos = page.AddComponent<PhotosScript>();
+		photos.photo = new PhotoScript[details.Length];
+		photos.photoDetails = Child(page, "details", Vector3.zero).transform;
+		photos.photoCheckBoxes = Child(page, "checkBoxes", Vector3.zero).transform;
+		photos.photoTicks = Child(page, "ticks", Vector3.zero).transform;
+		for (int i = 0; i < details.Length; i++)
+		{
+			GameObject photo = Child(page, "photo" + i, new Vector3(-15F, 12F - 4F * i, 0F));
+			photo.layer = 15;
+			photo.AddComponent<BoxCollider>().size = new Vector3(3F, 3F, 1F);
+			photo.AddComponent<ObserverCollider>();
+			photos.photo[i] = photo.AddComponent<PhotoScript>();
+			GameObject detailGroup = Child(photos.photoDetails.gameObject, i.ToString(), Vector3.zero);
+			GameObject checkGroup = Child(photos.photoCheckBoxes.gameObject, i.ToString(), Vector3.zero);
+			GameObject tickGroup = Child(photos.photoTicks.gameObject, i.ToString(), Vector3.zero);
+			for (int j = 0; j < details[i]; j++)
+			{
+				float angle = j * Mathf.PI / 3F;
+				GameObject detail = Child(detailGroup, j.ToString(), new Vector3(15F + 10F * Mathf.Cos(angle), 10F * Mathf.Sin(angle), 0F));
+				detail.layer = 16;
+				detail.AddComponent<BoxCollider>().size = new Vector3(3F, 3F, 1F);
+				detail.AddComponent<MeshRenderer>();
+				GameObject checkBox = Child(checkGroup, j.ToString(), new Vector3(40F, 12F - 4F * j, 0F));
+				checkBox.AddComponent<BoxCollider>().size = new Vector3(3F, 3F, 1F);
+				checkBox.AddComponent<ObserverCollider>();
+				Child(tickGroup, j.ToString(), checkBox.transform.position);
+			}
+		}
+		photos.help = Child(page, "help", new Vector3(0F, 30F, 0F));
+		photos.helpAnn = new Animation2D[] { Child(photos.help, "helpAnn", photos.help.transform.position).AddComponent<Animation2D>() };
+		photos.oneShotAudioSource = page.AddComponent<AudioSource>();
+		photos.detailFoundClip = new AudioClip();
+		photos.helpOutClip = new AudioClip();
+
+		GameObject lens = Child(world2D, "lens", new Vector3(15F, 0F, -1F));
+		lens.AddComponent<BoxCollider>().size = new Vector3(4F, 4F, 1F);
+		lens.AddComponent<ObserverCollider>();
+		MagnifierScript magnifier = lens.AddComponent<MagnifierScript>();
+		magnifier.Photos = photos;
+		magnifier.DetailMask.value = 1 << 16;
+		magnifier.PhotoAnimation = Child(world2D, "openPhoto", new Vector3(15F, 0F, 1F)).AddComponent<Animation2D>();
+	}
+
 	private static CarriageTriggerScript Sorter(GameObject parent, string name, Vector3 position, CarriageTriggerScript.CarriageID id, float width)
 	{
 		GameObject sorter = Child(parent, name, position);
@@ -478,6 +528,10 @@ public static class Scenes
 		else if (location == Location.Sortownia)
 		{
 			Sorting((SortowniaScript)scene, world2D);
+		}
+		else if (location == Location.Lupa)
+		{
+			Photos(world2D);
 		}
 		else if (location == Location.Wysypisko)
 		{

@@ -263,6 +263,13 @@ public class Shell
 		{
 			sb.AppendLine("hint markers: " + hints.transform.childCount);
 		}
+		MagnifierScript lens = UnityEngine.Object.FindObjectOfType<MagnifierScript>();
+		if (lens != null && lens.CurrentPhoto >= 0)
+		{
+			Transform ticks = lens.Photos.photoTicks.FindChild(lens.CurrentPhoto.ToString());
+			sb.AppendLine("photo " + lens.CurrentPhoto + " open, details found:" + string.Concat(Enumerable.Range(0, ticks.childCount)
+				.Where(j => ticks.GetChild(j).gameObject.activeInHierarchy).Select(j => " " + j)));
+		}
 		if (CutsceneManager.Instance != null && CutsceneManager.Instance.PlayingCutscene != null)
 		{
 			sb.AppendLine("cutscene " + CutsceneManager.Instance.PlayingCutscene.CutsceneId + " playing");

@@ -140,16 +140,17 @@ namespace UnityEngine
 			if (enabled) CallMethod("OnEnable", null);
 		}
 
+		internal void RunStart()
+		{
+			if (!awoken || !enabled || !Alive || started) return;
+			started = true;
+			CallMethod("Start", null);
+		}
+
+		// A behaviour that Start disabled gets no Update, as in the engine.
 		internal void RunFrame()
 		{
-			if (!awoken || !enabled || !Alive) return;
-			if (!started)
-			{
-				started = true;
-				CallMethod("Start", null);
-				// A behaviour that Start disabled gets no Update, as in the engine.
-				if (!enabled || !Alive) return;
-			}
+			if (!started || !enabled || !Alive) return;
 			CallMethod("Update", null);
 		}
 
@@ -237,6 +238,8 @@ namespace UnityEngine
 			// One physics step a frame: FixedUpdate, then the trigger contacts it made.
 			foreach (MonoBehaviour b in behaviours) if (b.started && b.enabled && b.Alive) b.CallMethod("FixedUpdate", null);
 			Physics.Step();
+			// Every new behaviour starts before the frame's first Update, as in the engine.
+			foreach (MonoBehaviour b in behaviours) b.RunStart();
 			foreach (MonoBehaviour b in behaviours) b.RunFrame();
 			foreach (KeyValuePair<float, Action> due in delayed.Where(d => d.Key <= Time.time).ToList())
 			{
