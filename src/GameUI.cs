@@ -4,7 +4,7 @@ using UnityEngine;
 /// <summary>
 /// The in-game bar: the inventory buttons, the notebook, task and hint buttons and the map
 /// button. Changes to the inventory are queued as UI operations and run one after another;
-/// GuiFinished is raised when the queue runs empty.
+/// GuiFinished is raised when the queue runs empty and when the notebook closes.
 /// </summary>
 public class GameUI : MonoBehaviour
 {
@@ -96,7 +96,10 @@ public class GameUI : MonoBehaviour
 		}
 		if (notes.State == NotesState.Opened)
 		{
-			notes.Close();
+			if (notes.Close() && GuiFinished != null)
+			{
+				GuiFinished(this);
+			}
 		}
 		else
 		{
