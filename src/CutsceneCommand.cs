@@ -22,9 +22,10 @@ public enum CutsceneCommandType
 /// <summary>
 /// One instant action of a cutscene; the arguments follow the command type:
 /// SetBreak/EnableFastForward (bool), TriggerEvent (AdventureTrigger), SetLocation (Location),
-/// PlayAnimation (Animation, clip), RemoveItemUI/UpdateItemUI (item), TeleportNPC (npc, walker,
-/// scene object), SetCameraFollow (scene object, immediately), IgnoreWalkSurfaceCollision (npc,
-/// walker, ignore), EnableFootstepsGfx (npc, show), EnableFadeFollow (npc).
+/// PlayAnimation (Animation, clip), RemoveItemUI (item), UpdateItemUI (item[, options]),
+/// TeleportNPC (npc, walker, scene object), SetCameraFollow (scene object, immediately),
+/// IgnoreWalkSurfaceCollision (npc, walker, ignore), EnableFootstepsGfx (npc, show),
+/// EnableFadeFollow (npc).
 /// </summary>
 public class CutsceneCommand
 {
@@ -64,7 +65,7 @@ public class CutsceneCommand
 			manager.RemoveItemUI((AdventureItemType)Args[0]);
 			break;
 		case CutsceneCommandType.UpdateItemUI:
-			manager.UpdateItemUI((AdventureItemType)Args[0]);
+			manager.UpdateItemUI((AdventureItemType)Args[0], Args.Length > 1 ? (UIOperationOptions)Args[1] : UIOperationOptions.FullGUI);
 			break;
 		case CutsceneCommandType.BounceHintUI:
 			manager.GameUI.BounceHintUI();

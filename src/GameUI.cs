@@ -170,13 +170,18 @@ public class GameUI : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// An item the bar does not show yet, such as one just taken, gets its button here, as the
+	/// manager has put it among the carried items.
+	/// </summary>
 	public void UpdateItem(AdventureItem item, UIOperationOptions options)
 	{
 		UIItem button = FindButton(item);
-		if (button != null)
+		if (button == null)
 		{
-			Queue(options, new UIMakeSureIsVisibleOperation(button), new UIUpdateItemOperation(button));
+			button = CreateButton(item);
 		}
+		Queue(options, new UIMakeSureIsVisibleOperation(button), new UIUpdateItemOperation(button));
 	}
 
 	/// <summary>

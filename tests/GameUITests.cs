@@ -22,6 +22,20 @@ public class GameUITests
 		Assert.Equal("inventory: Ser Cebula", shell.Run("inventory"));
 	}
 
+	// Taking the cheese in the first cellar puts it in the bar, as its cutscene updates it.
+	[Fact]
+	public void AnItemTakenInTheCellarStandsInTheBar()
+	{
+		Shell shell = Play.StartIn("PiwnicaKretesa1", "Episode1");
+		Play.CellarTutorial(shell);
+
+		shell.Run("click Ser1");
+		shell.Run("frames 600");
+
+		Assert.Contains("SerPiwnica1: ItemTaken", shell.Run("items"));
+		Assert.Equal("inventory: SerPiwnica1", shell.Run("inventory"));
+	}
+
 	[Fact]
 	public void TheBarScrollsToShowAnItemAddedPastTheVisibleOnes()
 	{

@@ -24,4 +24,27 @@ public static class Play
 		shell.Run("load " + location + " " + episode);
 		return shell;
 	}
+
+	// The first cellar's tutorial as a player runs it: three walks bring the first hint, the
+	// notebook opened and closed the second, each cutscene skipped marker by marker.
+	public static void CellarTutorial(Shell shell)
+	{
+		SkipCutscene(shell);
+		shell.Run("walk -10 -4");
+		shell.Run("walk -14 -4");
+		shell.Run("walk -10 -4");
+		SkipCutscene(shell);
+		shell.Run("click notebook");
+		shell.Run("click notebook");
+		SkipCutscene(shell);
+	}
+
+	private static void SkipCutscene(Shell shell)
+	{
+		for (int i = 0; i < 4; i++)
+		{
+			shell.Run("skip");
+		}
+		shell.Run("frames 200");
+	}
 }

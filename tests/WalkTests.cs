@@ -64,32 +64,13 @@ public class WalkTests
 		Assert.Contains("ROWlacznik3Pom: RO_Swiatlo3PomOn", shell.Run("items"));
 	}
 
-	// Skips the playing cutscene marker by marker, and lets the next one start.
-	private static void SkipCutscene(Shell shell)
-	{
-		for (int i = 0; i < 4; i++)
-		{
-			shell.Run("skip");
-		}
-		shell.Run("frames 200");
-	}
-
-	// The cellar's tutorial: three walks bring the first hint, the notebook opened and closed
-	// the second; then the shelves can be used, and a touch on one walks Reksio up to it.
+	// After the cellar's tutorial the shelves can be used, and a touch on one walks Reksio up
+	// to it.
 	[Fact]
 	public void AfterTheTutorialATouchOnAShelfWalksReksioUpToIt()
 	{
 		Shell shell = Play.StartIn("PiwnicaKretesa1", "Episode1");
-		SkipCutscene(shell);
-		shell.Run("walk -10 -4");
-		shell.Run("walk -14 -4");
-		shell.Run("walk -10 -4");
-		SkipCutscene(shell);
-		Assert.Contains("Regal2Piwnica1: ItemNotSpawnedYet", shell.Run("items"));
-
-		shell.Run("click notebook");
-		shell.Run("click notebook");
-		SkipCutscene(shell);
+		Play.CellarTutorial(shell);
 		Assert.Contains("Regal2Piwnica1: ItemSpawned", shell.Run("items"));
 
 		shell.Run("click Regal2");
