@@ -23,9 +23,9 @@ public class Shell
 			new Resolution { width = 1024, height = 768 }, new Resolution { width = 1280, height = 720 },
 			new Resolution { width = 1920, height = 1080 }
 		};
-		// A character model is a placeholder, as its art is missing.
+		// A character model, a hint marker and a touch marker are placeholders, as their art is missing.
 		Host.PrefabLoader = (path, type) => path.StartsWith("Models") ? Scenes.Character(path.Substring(path.LastIndexOf('/') + 1), null, Vector3.zero, false)
-			: path.StartsWith("Prefabs/hint") ? Scenes.HintMarker(path.Substring(path.LastIndexOf('/') + 1))
+			: path.StartsWith("Prefabs/hint") || path.StartsWith("Prefabs/use") ? Scenes.HintMarker(path.Substring(path.LastIndexOf('/') + 1))
 			: path.StartsWith("Prefabs_PC/notesUI") ? Scenes.Notebook() : null;
 		// The player opens the first scene, whose logos lead to the main menu.
 		Application.LoadLevel(0);
