@@ -13,7 +13,7 @@ public class GameUI : MonoBehaviour
 	public UIItem[] ItemButtons = new UIItem[0];
 	public float[] targetPositions = new float[0];
 	public int ItemsCount = 6;
-	public float ItemSpacing = 2f;
+	public float ItemSpacing = 100f;
 	public float ScrollSpeed = 10f;
 	public int StartItem;
 	public ObserverCollider Selected;
@@ -125,6 +125,8 @@ public class GameUI : MonoBehaviour
 		UIItem button = go.AddComponent<UIItem>();
 		button.AdventureItem = (int)item.Item;
 		button.SetLocalScale(Vector3.zero);
+		go.layer = NotebookBtn.gameObject.layer;
+		go.AddComponent<BoxCollider>().size = new Vector3(ItemSpacing * 0.9f, ItemSpacing * 0.9f, 1f);
 		ObserverCollider collider = go.AddComponent<ObserverCollider>();
 		collider.UserData = button;
 		collider.TouchDown += ItemButton_TouchDown;
@@ -134,8 +136,19 @@ public class GameUI : MonoBehaviour
 		return button;
 	}
 
+	/// <summary>
+	/// A touch selects an inventory item, or drops the selection again; a touch on another item
+	/// while one is selected uses the two items with each other.
+	/// </summary>
 	private void ItemButton_TouchDown(ObserverTouch touch)
 	{
+		if (Selected != null && Selected != touch.TouchCollider)
+		{
+			AdventureItemType item = (AdventureItemType)(Selected.UserData as UIItem).AdventureItem;
+			DeselectUI();
+			manager.InventoryUseWith(item, (AdventureItemType)(touch.TouchCollider.UserData as UIItem).AdventureItem);
+			return;
+		}
 		Selected = Selected == touch.TouchCollider ? null : touch.TouchCollider;
 	}
 

@@ -199,7 +199,7 @@ public static class Scenes
 		scene.SceneLocation = location;
 		scene.CurrentEpisode = StartEpisode;
 		scene.Cam2D = camera.gameObject.AddComponent<Camera2D>();
-		scene.GameUI = Child(world2D, "gameUI", Vector3.zero).AddComponent<GameUI>();
+		scene.GameUI = Child(world2D, "gameUI", new Vector3(-300F, 200F, -1F)).AddComponent<GameUI>();
 		ObserverCollider[] uiButtons = Buttons(scene.GameUI.gameObject, typeof(UIButtons), new Vector3(-200F, 0F, 0F), true);
 		foreach (ObserverCollider button in uiButtons)
 		{

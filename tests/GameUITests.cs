@@ -36,6 +36,27 @@ public class GameUITests
 		Assert.Equal("inventory: SerPiwnica1", shell.Run("inventory"));
 	}
 
+	// Touching one item of the bar and then another uses them with each other: neither mixes
+	// here, so the location plays its cannot-mix cutscene.
+	[Fact]
+	public void TwoItemsOfTheBarTouchedOneAfterTheOtherAreMixed()
+	{
+		Shell shell = Play.StartIn("Rynek", "Episode2");
+		AdventureManager manager = AdventureManager.Instance;
+		manager.AddItemUI(AdventureItemType.Ser);
+		manager.AddItemUI(AdventureItemType.Cebula);
+		shell.Run("frames 300");
+		RootCutscene cantMix = new RootCutscene(GlobalCutscenes.KretesCantMix, new TimeBlocker(5F));
+		CutsceneManager.Instance.AddCutscenes(cantMix);
+
+		shell.Run("click Ser");
+		Assert.Null(CutsceneManager.Instance.PlayingCutscene);
+		shell.Run("click Cebula");
+
+		Assert.Same(cantMix, CutsceneManager.Instance.PlayingCutscene);
+		Assert.Null(manager.GameUI.Selected);
+	}
+
 	[Fact]
 	public void TheBarScrollsToShowAnItemAddedPastTheVisibleOnes()
 	{
