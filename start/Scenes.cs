@@ -101,7 +101,9 @@ public static class Scenes
 			StorageSlot slot = new StorageSlot();
 			slot.GUITextHelper = Child(save, "TextHelper", Vector3.zero);
 			slot.uiMessage = Text(save, "Message", "");
-			slot.locAnn = Child(save, "Location", Vector3.zero).AddComponent<Animation2D>();
+			GameObject location = Child(save, "Location", Vector3.zero);
+			location.AddComponent<MeshRenderer>();
+			slot.locAnn = location.AddComponent<Animation2D>();
 			script.slots[i] = slot;
 		}
 

@@ -29,7 +29,8 @@ namespace UnityEngine
 		internal string methodName;
 		internal override bool KeepWaiting { get { return !finished; } }
 
-		// Runs the coroutine until it yields something to wait for; false once it has ended.
+		// Runs the coroutine until it yields something to wait for; false once it has ended. As in
+		// the engine, an exception in a step is logged and ends only this coroutine.
 		internal bool Step()
 		{
 			YieldInstruction wait = waitFor as YieldInstruction;
@@ -38,7 +39,18 @@ namespace UnityEngine
 			while (stack.Count > 0)
 			{
 				IEnumerator top = stack.Peek();
-				if (!top.MoveNext())
+				bool more;
+				try
+				{
+					more = top.MoveNext();
+				}
+				catch (Exception e)
+				{
+					Debug.LogError(e);
+					stack.Clear();
+					break;
+				}
+				if (!more)
 				{
 					stack.Pop();
 					continue;

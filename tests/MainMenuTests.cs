@@ -4,16 +4,24 @@ using Xunit;
 public class MainMenuTests
 {
 	[Fact]
-	public void ContinueButtonMovesToTheSaveSlotsBoard()
+	public void ASlotSavedInALocationLoadsFromTheContinueBoard()
 	{
-		Shell shell = Play.Start();
+		Shell shell = Play.StartIn("RuchOporu", "Episode3");
+		shell.Run("verb ROWlacznik3Pom Use");
+		shell.Run("save 4");
+		shell = new Shell();
 		Assert.Contains("buttons: Continue Credits", shell.Run("scene"));
 
 		shell.Run("click Continue");
-
 		string board = shell.Run("scene");
 		Assert.Contains("buttons: Back Save1 Save2 Save3 Save4 Save5 Save6", board);
+		Assert.Contains("Save5/Message: 4. RuchOporu", board);
 		Assert.DoesNotContain("NewGame", board);
+		shell.Run("click Save5");
+		shell.Run("frames 120");
+
+		Assert.Contains("scene RuchOporu", shell.Run("scene"));
+		Assert.Contains("ROWlacznik3Pom: RO_Swiatlo3PomOn", shell.Run("items"));
 	}
 
 	[Fact]
