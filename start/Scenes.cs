@@ -47,6 +47,20 @@ public static class Scenes
 			Debug.Log("[Movie] " + level + " ends");
 			Application.LoadLevel(AdventureManager.Instance.MovieBackLocation.ToString());
 		}
+		else if (level == Location.Epizod.ToString())
+		{
+			// The episode title scene's script is not in the first commit. A new game begins in the
+			// first cellar, where episode one starts; what follows a played episode is missing.
+			if (AdventureManager.Instance.CurrentState == ManagerState.Uninitialized)
+			{
+				StartEpisode = Episode.Episode1;
+				Application.LoadLevel(Location.PiwnicaKretesa1.ToString());
+			}
+			else
+			{
+				Debug.Log("[Host] what follows the episode in scene " + level + " is not in the first commit");
+			}
+		}
 		else if (Enum.TryParse(level, out location) && consts.ContainsKey(location))
 		{
 			BuildLocation(location);

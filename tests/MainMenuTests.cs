@@ -25,6 +25,21 @@ public class MainMenuTests
 	}
 
 	[Fact]
+	public void ANewGameWithHintsBeginsInTheFirstCellarAfterTheIntro()
+	{
+		Shell shell = Play.Start();
+
+		shell.Run("click NewGame");
+		shell.Run("click Yes");
+		shell.Run("frames 900");
+
+		Assert.Contains("scene PiwnicaKretesa1", shell.Run("scene"));
+		Assert.Equal(Episode.Episode1, AdventureManager.Instance.CurrentScene.CurrentEpisode);
+		Assert.Contains("TutorialPiwnica1: ItemState1", shell.Run("items"));
+		Assert.True(GameConfig.HintOn);
+	}
+
+	[Fact]
 	public void AnOptionChangedOnTheOptionsBoardIsReadBackAfterARestart()
 	{
 		Shell shell = Play.Start();
