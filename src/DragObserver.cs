@@ -12,8 +12,8 @@ public class DragObserver : MonoBehaviour
 
 	public static DragObserver Instance;
 
-	public LayerMask LayerMask = -1;
-	public LayerMask GUILayer = -1;
+	public LayerMask LayerMask = Physics.DefaultRaycastLayers;
+	public LayerMask GUILayer = Physics.DefaultRaycastLayers;
 	public LayerMask PathMask = 0;
 	public int MouseButton;
 

@@ -269,6 +269,8 @@ namespace UnityEngine
 
 	public static class Physics
 	{
+		// Every layer but Ignore Raycast (layer 2).
+		public const int DefaultRaycastLayers = ~(1 << 2);
 		private static readonly HashSet<KeyValuePair<Collider, Collider>> touching = new HashSet<KeyValuePair<Collider, Collider>>();
 
 		// A trigger collider that a moving body's collider starts to overlap tells both objects'

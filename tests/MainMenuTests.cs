@@ -131,6 +131,11 @@ public class MainMenuTests
 	{
 		Shell shell = Play.Start();
 		shell.Run("click Options");
+		int width = Screen.width;
+		shell.Run("click Resolution2");
+		Assert.DoesNotContain("ResolutionPopup/Info", shell.Run("scene"));
+		Assert.Equal(width, Screen.width);
+		Assert.NotEqual(1152, PlayerPrefs.GetInt("WidthC"));
 
 		shell.Run("click Resolution4");
 		Assert.Contains("ResolutionPopup/Info: Keep this resolution?", shell.Run("scene"));
