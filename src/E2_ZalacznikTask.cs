@@ -23,30 +23,32 @@ public class E2_ZalacznikTask : AdventureTask
     }
 
     /// <summary>
-    /// Fires Verb_E2_ZdobylemZalaczniki once every attachment is carried.
+    /// Fires Verb_E2_ZdobylemZalaczniki once every attachment is carried. The manager calls it on
+    /// entering any location, before the items there get their ManagerScript back.
     /// </summary>
     public void CheckTrigger()
     {
+        AdventureManager manager = AdventureManager.Instance;
         ZalacznikiFlags carried = ZalacznikiFlags.Brak;
-        if (ManagerScript.ContainsItemUI(AdventureItemType.Ser))
+        if (manager.ContainsItemUI(AdventureItemType.Ser))
         {
             carried |= ZalacznikiFlags.Ser;
         }
-        if (ManagerScript.ContainsItemUI(AdventureItemType.Legitymacja))
+        if (manager.ContainsItemUI(AdventureItemType.Legitymacja))
         {
             carried |= ZalacznikiFlags.Legitymacja;
         }
-        if (ManagerScript.ContainsItemUI(AdventureItemType.ZaswiadczenieOSzczepieniu))
+        if (manager.ContainsItemUI(AdventureItemType.ZaswiadczenieOSzczepieniu))
         {
             carried |= ZalacznikiFlags.Szczepienie;
         }
-        if (ManagerScript.ContainsItemUI(AdventureItemType.Srubki))
+        if (manager.ContainsItemUI(AdventureItemType.Srubki))
         {
             carried |= ZalacznikiFlags.Srubki;
         }
         if (carried == (ZalacznikiFlags.Ser | ZalacznikiFlags.Legitymacja | ZalacznikiFlags.Szczepienie | ZalacznikiFlags.Srubki))
         {
-            ManagerScript.Trigger(AdventureTrigger.Verb_E2_ZdobylemZalaczniki);
+            manager.Trigger(AdventureTrigger.Verb_E2_ZdobylemZalaczniki);
         }
     }
 

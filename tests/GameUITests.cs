@@ -107,7 +107,9 @@ public class GameUITests
 		shell.Run("click btn_farma");
 		shell.Run("frames 120");
 
-		Assert.Contains("scene Farma", shell.Run("scene"));
+		string farm = shell.Run("scene");
+		Assert.Contains("scene Farma", farm);
+		Assert.Contains("hero Kretes", farm);
 		Assert.Contains("LucindaFarma: ItemNotSpawnedYet", shell.Run("items"));
 	}
 
