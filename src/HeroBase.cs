@@ -7,7 +7,7 @@ using UnityEngine;
 public class HeroBase : AdventureNPC
 {
 	public HeroBase(AdventureItemType item)
-		: base(Location.Any, item, ObjectType.NPC, NPCFlags.HasAnimations | NPCFlags.Clickable)
+		: base(Location.Any, item, ObjectType.Hero | ObjectType.NPC, NPCFlags.HasAnimations | NPCFlags.Clickable)
 	{
 	}
 

@@ -89,11 +89,30 @@ public class Shell
 				AdventureManager.Instance.LoadGame((int)Number(words, 1));
 				Frames(60);
 				return "";
+			case "gui":
+				return Gui(line.Trim().Substring(3).Trim());
 			case "quit":
 				Quit = true;
 				return "";
 		}
-		return "commands: click NAME, drag NAME X Y, walk X Y, verb ITEM VERB [WITH], items, inventory, key NAME, skip, save N, loadgame N, load LOCATION [EPISODE], frames N, scene, quit";
+		return "commands: click NAME, drag NAME X Y, walk X Y, verb ITEM VERB [WITH], items, inventory, key NAME, skip, save N, loadgame N, load LOCATION [EPISODE], gui [LABEL], frames N, scene, quit";
+	}
+
+	// The controls of the last OnGUI pass, one a line; with a label, presses that control on the
+	// next pass and runs half a second of frames.
+	private static string Gui(string label)
+	{
+		if (label == "")
+		{
+			return string.Join("\n", GUILayout.LastPass);
+		}
+		if (!GUILayout.LastPass.Any(c => c.Substring(c.IndexOf(' ') + 1) == label))
+		{
+			return "no control labelled " + label;
+		}
+		GUILayout.Pressed = label;
+		Frames(30);
+		return "";
 	}
 
 	// A touch down and up on the named object, at the point where the camera shows it, followed

@@ -313,9 +313,22 @@ namespace UnityEngine
 	{
 	}
 
-	// Immediate-mode debug layout: nothing is drawn and no control is ever pressed.
+	// Immediate-mode debug layout: nothing is drawn. The host reads the controls of the last OnGUI pass
+	// (buttons, labels and the texts of a selection grid, in order) and presses one by its label: the
+	// control answers as pressed on the next pass only.
 	public static class GUILayout
 	{
+		private static readonly List<string> pass = new List<string>();
+		public static string[] LastPass { get; private set; } = new string[0];
+		public static string Pressed { get; set; }
+
+		internal static void EndPass()
+		{
+			LastPass = pass.ToArray();
+			pass.Clear();
+			Pressed = null;
+		}
+
 		public static GUILayoutOption Width(float width) { return new GUILayoutOption(); }
 		public static void BeginHorizontal(params GUILayoutOption[] options) { }
 		public static void EndHorizontal() { }
@@ -324,9 +337,25 @@ namespace UnityEngine
 		public static Vector2 BeginScrollView(Vector2 position, params GUILayoutOption[] options) { return position; }
 		public static void EndScrollView() { }
 		public static void Space(float pixels) { }
-		public static void Label(string text, params GUILayoutOption[] options) { }
-		public static bool Button(string text, params GUILayoutOption[] options) { return false; }
-		public static int SelectionGrid(int selected, string[] texts, int columns, params GUILayoutOption[] options) { return selected; }
+		public static void Label(string text, params GUILayoutOption[] options) { pass.Add("label " + text); }
+		public static bool Button(string text, params GUILayoutOption[] options)
+		{
+			pass.Add("button " + text);
+			return Press(text);
+		}
+		public static int SelectionGrid(int selected, string[] texts, int columns, params GUILayoutOption[] options)
+		{
+			pass.AddRange(texts.Select(t => "tab " + t));
+			int index = Array.IndexOf(texts, Pressed);
+			return index >= 0 && Press(texts[index]) ? index : selected;
+		}
+		// Only the first control with the pressed label answers.
+		private static bool Press(string text)
+		{
+			if (text != Pressed) return false;
+			Pressed = null;
+			return true;
+		}
 	}
 
 	public class UnityException : System.Exception

@@ -260,6 +260,8 @@ namespace UnityEngine
 			}
 			foreach (MonoBehaviour b in behaviours) b.RunTimers();
 			foreach (MonoBehaviour b in behaviours) if (b.awoken && b.enabled && b.Alive) b.CallMethod("LateUpdate", null);
+			foreach (MonoBehaviour b in behaviours) if (b.started && b.enabled && b.Alive) b.CallMethod("OnGUI", null);
+			GUILayout.EndPass();
 			Input.EndFrame();
 		}
 	}

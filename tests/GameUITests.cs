@@ -1,7 +1,8 @@
 using UnityEngine;
 using Xunit;
 
-// The inventory bar and the fade of a location started from the program's start.
+// The inventory bar, the fade, the map, hint mode, the notebook and the developer's debug console of a
+// location started from the program's start.
 public class GameUITests
 {
 	[Fact]
@@ -142,5 +143,26 @@ public class GameUITests
 		shell.Run("click notebook");
 
 		Assert.DoesNotContain("notebook", shell.Run("scene").Replace("buttons: notebook", ""));
+	}
+
+	[Fact]
+	public void TheDebugConsolesSceneLoaderTakesTheGameToAnotherLocation()
+	{
+		Shell shell = Play.StartIn("Rynek", "Episode2");
+		AdventureManager.IsDeveloper = true;
+		try
+		{
+			shell.Run("key BackQuote");
+			Assert.Contains("button Save 1 ( F2 )", shell.Run("gui"));
+			shell.Run("gui scenes");
+			shell.Run("gui Farma");
+			shell.Run("frames 60");
+		}
+		finally
+		{
+			AdventureManager.IsDeveloper = false;
+		}
+
+		Assert.Contains("scene Farma", shell.Run("scene"));
 	}
 }
