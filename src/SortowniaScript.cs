@@ -232,6 +232,7 @@ public class SortowniaScript : BaseAdventureScene
 	{
 		base.StartScene();
 		this.InitializeThis();
+		this.ChangeCameraFOV();
 		this.InitSounds();
 		// Stored so a later Start press can stop this entry line before another one plays.
 		this.sndEvent = SortowniaScript.PlayEntrySound();

@@ -292,24 +292,28 @@ public static class Scenes
 
 	// The sorting game: its menu, help, score and chances, the carriage train with a sorting
 	// trigger and two lamps in each carriage, the floor that catches dropped trash, and three
-	// tracks with a piece of trash of each kind to copy.
+	// tracks with a piece of trash of each kind to copy. The game's camera shows 16 units above and
+	// below its centre, so the hidden menu, 30 units to the side, is off screen.
 	private static void Sorting(SortowniaScript sorting, GameObject world2D)
 	{
-		GameObject menu = Child(world2D, "menu", new Vector3(0F, 40F, 0F));
+		GameObject menu = Child(world2D, "menu", Vector3.zero);
 		sorting.mainMenu = menu.transform;
 		sorting.mainMenuButtons = Buttons(menu, typeof(SortingMenu), menu.transform.position, true);
-		foreach (ObserverCollider button in sorting.mainMenuButtons)
+		for (int i = 0; i < sorting.mainMenuButtons.Length; i++)
 		{
-			button.GetComponent<BoxCollider>().size = new Vector3(3F, 3F, 1F);
+			sorting.mainMenuButtons[i].transform.position = new Vector3(6F * i - 3F, 0F, -1F);
+			sorting.mainMenuButtons[i].GetComponent<BoxCollider>().size = new Vector3(3F, 3F, 1F);
 		}
-		sorting.smallMenuButtons = new ObserverCollider[] { Buttons(world2D, typeof(SortingSmallMenu), new Vector3(-300F, 0F, 0F), true)[0] };
-		sorting.help = Child(world2D, "help", new Vector3(0F, 60F, 0F));
+		sorting.smallMenuButtons = new ObserverCollider[] { Buttons(world2D, typeof(SortingSmallMenu), Vector3.zero, true)[0] };
+		sorting.smallMenuButtons[0].transform.position = new Vector3(-18F, 13F, -1F);
+		sorting.smallMenuButtons[0].GetComponent<BoxCollider>().size = new Vector3(3F, 3F, 1F);
+		sorting.help = Child(world2D, "help", new Vector3(0F, 5F, 0F));
 		sorting.helpAnn = Enumerable.Range(0, 4).Select(i => Child(sorting.help, "helpAnn" + i, sorting.help.transform.position).AddComponent<Animation2D>()).ToArray();
-		sorting.score = Child(world2D, "score", new Vector3(0F, 70F, 0F)).AddComponent<Animation2D>();
+		sorting.score = Child(world2D, "score", new Vector3(0F, 14F, 0F)).AddComponent<Animation2D>();
 		sorting.chances = new Animation2D[3];
 		for (int i = 0; i < sorting.chances.Length; i++)
 		{
-			GameObject chance = Child(world2D, "chance" + i, new Vector3(4F * i, 75F, 0F));
+			GameObject chance = Child(world2D, "chance" + i, new Vector3(12F + 2.5F * i, 14F, 0F));
 			chance.AddComponent<MeshRenderer>();
 			sorting.chances[i] = chance.AddComponent<Animation2D>();
 		}
@@ -318,11 +322,11 @@ public static class Scenes
 		sorting.oneShotAudioSource = Child(world2D, "oneShotAudio", Vector3.zero).AddComponent<AudioSource>();
 		sorting.oneShotSounds = Enum.GetNames(typeof(SortowniaScript.OneShotSounds)).Select(n => new AudioClip()).ToArray();
 
-		GameObject train = Child(world2D, "carriages", new Vector3(0F, -20F, 0F));
+		GameObject train = Child(world2D, "carriages", new Vector3(0F, -10F, 0F));
 		train.AddComponent<Rigidbody>();
 		for (int i = 0; i < 5; i++)
 		{
-			GameObject carriage = Child(train, i.ToString(), new Vector3(13.66667F * (i - 2), -20F, 0F));
+			GameObject carriage = Child(train, i.ToString(), new Vector3(13.66667F * (i - 2), -10F, 0F));
 			GameObject wheels = Child(carriage, "Wheel", carriage.transform.position);
 			Child(wheels, "0", carriage.transform.position);
 			Child(wheels, "1", carriage.transform.position);
@@ -333,15 +337,15 @@ public static class Scenes
 			sorter.lampFalse.AddComponent<MeshRenderer>();
 		}
 		train.AddComponent<CarriageScript>();
-		Sorter(world2D, "floor", new Vector3(0F, -30F, 0F), CarriageTriggerScript.CarriageID.None, 200F);
+		Sorter(world2D, "floor", new Vector3(0F, -15F, 0F), CarriageTriggerScript.CarriageID.None, 200F);
 
-		TracksScript tracks = Child(world2D, "tracks", new Vector3(0F, 20F, 0F)).AddComponent<TracksScript>();
+		TracksScript tracks = Child(world2D, "tracks", new Vector3(0F, 12F, 0F)).AddComponent<TracksScript>();
 		tracks.Tracks = new Transform[3];
 		tracks.TrackEnds = new Transform[3];
 		for (int i = 0; i < 3; i++)
 		{
-			tracks.Tracks[i] = Child(tracks.gameObject, "track" + i, new Vector3(-60F, 20F - 5F * i, 0F)).transform;
-			tracks.TrackEnds[i] = Child(tracks.gameObject, "trackEnd" + i, new Vector3(13.66667F * (i - 1), 20F - 5F * i, 0F)).transform;
+			tracks.Tracks[i] = Child(tracks.gameObject, "track" + i, new Vector3(-30F, 12F - 2F * i, 0F)).transform;
+			tracks.TrackEnds[i] = Child(tracks.gameObject, "trackEnd" + i, new Vector3(13.66667F * (i - 1), 12F - 2F * i, 0F)).transform;
 		}
 		tracks.TrashPrefabs = new GameObject[5];
 		for (int i = 0; i < tracks.TrashPrefabs.Length; i++)

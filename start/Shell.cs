@@ -62,6 +62,10 @@ public class Shell
 				return "";
 			case "drag":
 				return words.Length < 4 ? "drag NAME X Y" : Drag(words[1], new Vector3(Number(words, 2), Number(words, 3), 0F));
+			case "point":
+				Input.mousePosition = Camera.main.WorldToScreenPoint(new Vector3(Number(words, 1), Number(words, 2), 0F));
+				Frames(30);
+				return "";
 			case "walk":
 				return Walk(new Vector3(Number(words, 1), Number(words, 2), 0F));
 			case "items":
@@ -95,7 +99,7 @@ public class Shell
 				Quit = true;
 				return "";
 		}
-		return "commands: click NAME, drag NAME X Y, walk X Y, verb ITEM VERB [WITH], items, inventory, key NAME, skip, save N, loadgame N, load LOCATION [EPISODE], gui [LABEL], frames N, scene, quit";
+		return "commands: click NAME, drag NAME X Y, point X Y, walk X Y, verb ITEM VERB [WITH], items, inventory, key NAME, skip, save N, loadgame N, load LOCATION [EPISODE], gui [LABEL], frames N, scene, quit";
 	}
 
 	// The controls of the last OnGUI pass, one a line; with a label, presses that control on the
@@ -288,6 +292,13 @@ public class Shell
 			Transform ticks = lens.Photos.photoTicks.FindChild(lens.CurrentPhoto.ToString());
 			sb.AppendLine("photo " + lens.CurrentPhoto + " open, details found:" + string.Concat(Enumerable.Range(0, ticks.childCount)
 				.Where(j => ticks.GetChild(j).gameObject.activeInHierarchy).Select(j => " " + j)));
+		}
+		SortowniaScript sorting = UnityEngine.Object.FindObjectOfType<SortowniaScript>();
+		if (sorting != null)
+		{
+			// The score's frame 0 shows the first level.
+			sb.AppendLine(string.Format(CultureInfo.InvariantCulture, "sorting {0}, level {1}, chances {2}, train at {3:0.#}", sorting.GetGameState,
+				sorting.score.CurrentFrame + 1, sorting.chancesNumber, CarriageScript.Instance.transform.position.x));
 		}
 		if (CutsceneManager.Instance != null && CutsceneManager.Instance.PlayingCutscene != null)
 		{

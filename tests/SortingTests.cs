@@ -14,6 +14,9 @@ public class SortingTests : System.IDisposable
 	{
 		Shell shell = Play.StartIn("Sortownia", "Episode2");
 		shell.Run("frames 200");
+		// A touch closes the help and the menu slides in with its Start button.
+		shell.Run("click MainMenu");
+		shell.Run("frames 60");
 		shell.Run("click Start");
 		Assert.Equal(SortowniaScript.State.Play, SortowniaScript.Instance.GetGameState);
 		// Only the dropped pieces fall, none from the tracks.
@@ -61,5 +64,19 @@ public class SortingTests : System.IDisposable
 
 		Assert.Equal(SortowniaScript.State.End, SortowniaScript.Instance.GetGameState);
 		Assert.Equal(1, AdventureManager.Instance.SortowniaLevel);
+	}
+
+	[Fact]
+	public void TheTrainRollsTowardsThePointersSide()
+	{
+		Shell shell = StartPlaying();
+		float start = CarriageScript.Instance.transform.position.x;
+
+		shell.Run("point -30 0");
+		float left = CarriageScript.Instance.transform.position.x;
+		shell.Run("point 30 0");
+
+		Assert.True(left < start);
+		Assert.True(CarriageScript.Instance.transform.position.x > left);
 	}
 }
