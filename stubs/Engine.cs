@@ -3,6 +3,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Text.Json;
+using System.Text.Json.Serialization;
 
 namespace UnityEngine
 {
@@ -216,8 +219,9 @@ namespace UnityEngine
 			if (file != null && typeof(ScriptableObject).IsAssignableFrom(type))
 			{
 				// A scriptable asset is kept as a JSON file of its public fields.
-				System.Text.Json.JsonSerializerOptions options = new System.Text.Json.JsonSerializerOptions { IncludeFields = true };
-				Object asset = (Object)System.Text.Json.JsonSerializer.Deserialize(File.ReadAllText(file), type, options);
+				JsonSerializerOptions options = new JsonSerializerOptions { IncludeFields = true };
+				options.Converters.Add(new SerializedFields());
+				Object asset = (Object)JsonSerializer.Deserialize(File.ReadAllText(file), type, options);
 				asset.name = Path.GetFileNameWithoutExtension(file);
 				return asset;
 			}
@@ -234,6 +238,44 @@ namespace UnityEngine
 		public static Object[] FindObjectsOfTypeAll(Type type)
 		{
 			return Host.Objects.SelectMany(g => g.components).Where(c => type.IsInstanceOfType(c)).ToArray();
+		}
+	}
+
+	// As the engine does for a serialized object, a type with no parameterless constructor is created
+	// without running one, and its public serialized fields are then set from the JSON.
+	internal class SerializedFields : JsonConverterFactory
+	{
+		public override bool CanConvert(Type type)
+		{
+			return type.IsClass && !type.IsAbstract && !type.IsArray && type != typeof(string) && type.GetConstructor(Type.EmptyTypes) == null;
+		}
+
+		public override JsonConverter CreateConverter(Type type, JsonSerializerOptions options)
+		{
+			return (JsonConverter)Activator.CreateInstance(typeof(Converter<>).MakeGenericType(type));
+		}
+
+		private class Converter<T> : JsonConverter<T>
+		{
+			public override T Read(ref Utf8JsonReader reader, Type type, JsonSerializerOptions options)
+			{
+				JsonElement json = JsonDocument.ParseValue(ref reader).RootElement;
+				object value = System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(type);
+				foreach (FieldInfo field in type.GetFields(BindingFlags.Public | BindingFlags.Instance))
+				{
+					JsonElement fieldJson;
+					if (!field.IsNotSerialized && json.TryGetProperty(field.Name, out fieldJson))
+					{
+						field.SetValue(value, JsonSerializer.Deserialize(fieldJson, field.FieldType, options));
+					}
+				}
+				return (T)value;
+			}
+
+			public override void Write(Utf8JsonWriter writer, T value, JsonSerializerOptions options)
+			{
+				throw new NotSupportedException();
+			}
 		}
 	}
 

@@ -1,4 +1,6 @@
+using System;
 using System.Globalization;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -55,5 +57,28 @@ public class PhotosTests
 
 		FindDetails(shell, 0, 5);
 		Assert.True(AdventureManager.Instance.TriggerEnabled(AdventureTrigger.Verb_ROAlfredoFernandoTalk4));
+	}
+
+	[Fact]
+	public void HintModeShowsTheHintOfXaviersTaskOnceItIsInProgress()
+	{
+		Environment.SetEnvironmentVariable("UNITY_RESOURCES", Path.Combine(AppContext.BaseDirectory, "HintResources"));
+		TextWriter console = Console.Out;
+		StringWriter log = new StringWriter();
+		try
+		{
+			Shell shell = Play.StartIn("Lupa", "Episode5");
+			FindDetails(shell, 1, 0, 1);
+			FindDetails(shell, 3, 0, 1);
+			Console.SetOut(log);
+			shell.Run("click hint");
+		}
+		finally
+		{
+			Console.SetOut(console);
+			Environment.SetEnvironmentVariable("UNITY_RESOURCES", null);
+		}
+
+		Assert.Contains("[Subtitles] Ask Xavier about the photos.", log.ToString());
 	}
 }
