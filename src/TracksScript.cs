@@ -55,6 +55,7 @@ public class TracksScript : MonoBehaviour
 		}
 		trash.Clear();
 		trashTrack.Clear();
+		SortowniaScript.Instance.SwitchStateToNotStarded();
 	}
 
 	private void SpawnTrash()

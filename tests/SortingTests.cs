@@ -52,7 +52,7 @@ public class SortingTests : System.IDisposable
 	}
 
 	[Fact]
-	public void FifteenSortedPiecesWinTheLevel()
+	public void FifteenSortedPiecesWinTheLevelAndStartPlaysTheNext()
 	{
 		Shell shell = StartPlaying();
 
@@ -61,9 +61,13 @@ public class SortingTests : System.IDisposable
 			Drop(CarriageTriggerScript.CarriageID.Iron, 2);
 		}
 		shell.Run("frames 10");
-
-		Assert.Equal(SortowniaScript.State.End, SortowniaScript.Instance.GetGameState);
 		Assert.Equal(1, AdventureManager.Instance.SortowniaLevel);
+
+		shell.Run("click MainMenu");
+		shell.Run("frames 30");
+		shell.Run("click Start");
+		Assert.Equal(SortowniaScript.State.Play, SortowniaScript.Instance.GetGameState);
+		Assert.Equal(3, SortowniaScript.Instance.chancesNumber);
 	}
 
 	[Fact]
