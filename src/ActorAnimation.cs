@@ -59,7 +59,7 @@ public class ActorAnimation : Cutscene
     }
 
     public ActorAnimation(int id, float length, CutsceneFlags flags, params AnimationClipInfo[] clips)
-        : this(id, length, 0, -1, flags, clips)
+        : this(id, length, 0, -1, 0, flags, -1, clips)
     {
         
     }
