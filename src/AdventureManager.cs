@@ -477,9 +477,8 @@ public class AdventureManager : MonoBehaviour
 		}
 		set
 		{
-			// Changes are accepted only in Sortownia. In AllocateAdventureManager and
-			// ClearAdvnetureManager, this means setting the value to 1 has no effect unless the
-			// location is Sortownia.
+			// Changes are accepted only in Sortownia. In AllocateAdventureManager, this means
+			// setting the value to 1 has no effect unless the location is Sortownia.
 			if (CurrentLocation != Location.Sortownia)
 				return;
 			sortowniaLevel = value;
@@ -573,7 +572,7 @@ public class AdventureManager : MonoBehaviour
 		isMapAvailable = false;
 		IsMapVisible = false;
 		EnableWalkers = false;
-		SortowniaLevel = 1;
+		sortowniaLevel = 1;
 		CurrentState = ManagerState.Initialized;
 		
 		CurrentEpisode = Episode.Episode1;
@@ -1676,6 +1675,9 @@ public class AdventureManager : MonoBehaviour
 			insideLoop = false;	
 			Focused = null;
 			
+            // Restores timeScale and unlocks the scene, so a paused game does not carry a zero
+            // timeScale into the next level.
+            Resume();
 			CurrentScene = null;
 			CurrentHero = null;
 			CurrentWalker = null;
@@ -1694,9 +1696,6 @@ public class AdventureManager : MonoBehaviour
 			SubtitlesManager.LeaveLocation();
 			TutorialView.LeaveLocation();
 			leaveTime = Time.time;
-            // Restores timeScale and unlocks the scene, so a paused game does not carry a zero
-            // timeScale into the next level.
-            Resume();
 			// The cleared static makes the next Instance access find this object again through
 			// FindObjectOfType. The object survives the level load because of DontDestroyOnLoad.
 			instance = null;
@@ -1991,8 +1990,11 @@ public class AdventureManager : MonoBehaviour
 		writer.Write(mLeweOkoFrame);
 		writer.Write(mPraweOkoFrame);
 		
-		UIWasVisible = !(GameUI.UIState == GameUIState.Hiding || GameUI.UIState == GameUIState.Hidden);
-		UIStart = GameUI.StartItem;
+		if (GameUI != null)
+		{
+			UIWasVisible = !(GameUI.UIState == GameUIState.Hiding || GameUI.UIState == GameUIState.Hidden);
+			UIStart = GameUI.StartItem;
+		}
 		writer.Write(UIWasVisible);
 		writer.Write(UIStart);
 	}
