@@ -525,7 +525,7 @@ public class AdventureNPC : BaseAdventureItem
 			IsConnected = (walker >= 0);
 		}
 		// A zero lookAt means keep the current facing.
-		if (!lookAt.Equals(Vector3.zero))
+		if (!lookAt.Equals(Vector3.zero) && Searcher != null)
 		{
 			Searcher.SetRotateNow(lookAt);
 		}
