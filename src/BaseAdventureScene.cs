@@ -517,9 +517,13 @@ public class BaseAdventureScene : MonoBehaviour
 	
 	protected void HandleLog(string logString, string stackTrace, LogType type)
 	{
-		// Ring buffer of LogLength entries: logEnd advances first, so slot logStart is never
-		// written and at most LogLength - 1 messages are kept. When the write index catches up
+		// Ring buffer of LogLength entries: the entry is written at logEnd, then logEnd advances,
+		// so at most LogLength - 1 messages are kept. When the write index catches up
 		// with logStart, the oldest entry is dropped by advancing logStart as well.
+		logging[logEnd].LogString = logString;
+		logging[logEnd].StackTrace = stackTrace;
+		logging[logEnd].Type = type;
+		
 		logEnd++;
 		if(logEnd == LogLength)
 			logEnd = 0;
@@ -530,10 +534,6 @@ public class BaseAdventureScene : MonoBehaviour
 			if(logStart == LogLength)
 				logStart = 0;
 		}
-		
-		logging[logEnd].LogString = logString;
-		logging[logEnd].StackTrace = stackTrace;
-		logging[logEnd].Type = type;
 	}
 	
 	public virtual void OnCheatsGUI()
@@ -1233,7 +1233,7 @@ public class BaseAdventureScene : MonoBehaviour
 			RefreshSaveGames();
 		}
 		
-		if(Input.GetKeyDown(KeyCode.F5))
+		if(Input.GetKeyDown(KeyCode.F12))
 		{
 			ManagerScript.SaveGame(5);
 			RefreshSaveGames();

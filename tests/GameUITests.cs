@@ -148,12 +148,21 @@ public class GameUITests
 	[Fact]
 	public void TheDebugConsolesSceneLoaderTakesTheGameToAnotherLocation()
 	{
-		Shell shell = Play.StartIn("Rynek", "Episode2");
+		Shell shell = Play.Start();
 		AdventureManager.IsDeveloper = true;
 		try
 		{
+			shell.Run("load Rynek Episode2");
 			shell.Run("key BackQuote");
 			Assert.Contains("button Save 1 ( F2 )", shell.Run("gui"));
+
+			// F5 saves slot 4 alone, and the console's log shows the newest message.
+			shell.Run("key F5");
+			Assert.True(PlayerPrefs.HasKey("slot4"));
+			Assert.False(PlayerPrefs.HasKey("slot5"));
+			shell.Run("gui console");
+			shell.Run("key U");
+			Assert.EndsWith("label ------- CARRIED ITEMS -------- 0", shell.Run("gui").TrimEnd());
 			shell.Run("gui scenes");
 			shell.Run("gui Farma");
 			shell.Run("frames 60");
