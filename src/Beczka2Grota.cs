@@ -123,6 +123,7 @@ public class Beczka2Grota : AdventureItem
     {
         beczka = null;
         beczkaSlon = null;
+        beczkaSlonBloker = null;
 
         // Runs for any location left, since no location check is made here.
         DetachObject();
