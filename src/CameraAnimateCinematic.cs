@@ -14,9 +14,6 @@ public class CameraAnimateCinematic : Cutscene
 
         speed = showSpeed;
         destinationError = 0.2f;
-
-        // upCurtain is never assigned in the shown code, so it must be set before this point.
-        mat = upCurtain.renderer.sharedMaterial;
     }
 
     public override void Start()
@@ -44,6 +41,8 @@ public class CameraAnimateCinematic : Cutscene
             alpha = targetAlpha;
         }
 
+        // upCurtain is never assigned in the shown code, so it must be set before this point.
+        mat = upCurtain.renderer.sharedMaterial;
         color = mat.color;
 
         upPosition = upCurtain.transform.localPosition;
@@ -74,10 +73,10 @@ public class CameraAnimateCinematic : Cutscene
 
         // Moves a fixed fraction of the remaining gap each frame, so the bars ease in and would
         // never fully arrive without the distance threshold.
-        upCurtain.transform.localPosition = UnityEngine.Vector3.Lerp(upCurtain.transform.localPosition, upPosition, UnityEngine.Time.deltaTime * 3);
-        downCurtain.transform.localPosition = UnityEngine.Vector3.Lerp(downCurtain.transform.localPosition, downPosition, UnityEngine.Time.deltaTime * 3);
+        upCurtain.transform.localPosition = UnityEngine.Vector3.Lerp(upCurtain.transform.localPosition, upPosition, UnityEngine.Time.deltaTime * speed);
+        downCurtain.transform.localPosition = UnityEngine.Vector3.Lerp(downCurtain.transform.localPosition, downPosition, UnityEngine.Time.deltaTime * speed);
 
-        alpha = UnityEngine.Mathf.Lerp(alpha, targetAlpha, UnityEngine.Time.deltaTime * 3);
+        alpha = UnityEngine.Mathf.Lerp(alpha, targetAlpha, UnityEngine.Time.deltaTime * speed);
         color.a = alpha;
         mat.color = color;
 
