@@ -80,6 +80,7 @@ public class ChomikPiwnica2 : AdventureItem {
         ManagerScript.CurrentScene.Animations[Piwnica2Consts.Animations.chomikSecond].Hide();
         break;
       case AdventureState.ItemFinished:
+        ManagerScript.CurrentScene.Animations[Piwnica2Consts.Animations.chomikFirst].Hide();
         ManagerScript.CurrentScene.Animations[Piwnica2Consts.Animations.chomikSecond].Show();
         break;
     }
