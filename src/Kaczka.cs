@@ -93,9 +93,10 @@ public class Kaczka : AdventureItem
     private void InitItem()
     {
         // A duck still in ItemSpawned jumps straight to KaczkaZaplastrowana when the Plaster item
-        // is already finished, which skips ItemTaken and the frame change in KaczkaZaklejona.
+        // is already finished, which skips ItemTaken, so the frame change of KaczkaZaklejona is made here.
         if (CurrentState == AdventureState.ItemSpawned && AdventureManager.Instance.CheckItemState(AdventureItemType.Plaster, AdventureState.ItemFinished))
         {
+            UIFrames[0] = 59;
             CurrentState = AdventureState.KaczkaZaplastrowana;
         }
 
