@@ -80,7 +80,7 @@ public class LinaPrawaPiwnica2 : AdventureItem
     private void InitItem()
     {
         // Only ItemSpawned and ItemReady register the collider and attach the item. In
-        // ItemFinished nothing is set up at all.
+        // ItemFinished only the animation frame is set.
         switch (CurrentState)
         {
             case AdventureState.ItemSpawned:
@@ -93,6 +93,7 @@ public class LinaPrawaPiwnica2 : AdventureItem
                 ManagerScript.CurrentScene.Animations[Piwnica2Consts.Animations.linaPrawa].SetFrame(1);
                 break;
             case AdventureState.ItemFinished:
+                ManagerScript.CurrentScene.Animations[Piwnica2Consts.Animations.linaPrawa].SetFrame(1);
                 break;
         }
     }
