@@ -263,11 +263,11 @@ public class MackiRuchome : AdventureItem
     }
     
     /// <summary>
-    /// Overrides the base test so markers are made only for active slot objects whose layer value
-    /// has no 4096 bit.
+    /// Overrides the base test so markers are made only for active slot objects whose layer is
+    /// not in the 4096 mask, that is not layer 12.
     /// </summary>
     override public bool IsHintObjectVisible(ObserverCollider collider)
     {
-        return collider.gameObject.active && (collider.gameObject.layer & 4096) == 0;
+        return collider.gameObject.active && ((1 << collider.gameObject.layer) & 4096) == 0;
     }
 }
