@@ -315,7 +315,7 @@ public class MainMenuScript : MonoBehaviour
         // Snapping to Continue first, then Main, leaves the camera on Main.
         SetCameraPosition(Boards.Continue, true);
         SetCameraPosition(Boards.Main, true);
-        SwitchLanguage(SystemLanguage.English, true);
+        SwitchLanguage(currentLanguage, true);
 
         
         SwitchAlwaysRunFlag(GameConfig.AlwaysRun, true);
@@ -690,8 +690,8 @@ public class MainMenuScript : MonoBehaviour
                     case ContinueButtons.Save4:
                     case ContinueButtons.Save5:
                     case ContinueButtons.Save6:
-                        // Save1 to Save6 map to slot indices 1 to 6, so slot 0, the quick save, is
-                        // only reachable through Resume.
+                        // Save1 to Save6 map to slot indices 0 to 5, so Save1 loads the quick save,
+                        // the slot that Resume loads too.
                         LoadSaveGame((((int)continuebutton) - (int)ContinueButtons.Save1));
                         break;
                 }
@@ -1540,10 +1540,10 @@ public class MainMenuScript : MonoBehaviour
         }
         else
         {
-            // Only runs the rollback branch when both the saved confirmed width and height differ
-            // from the current screen size. If either one matches, the resolution is recorded
+            // Only runs the rollback branch when the saved confirmed width or height differs
+            // from the current screen size. If both match, the resolution is recorded
             // without touching the screen.
-            if (PlayerPrefs.GetInt("WidthC") != Screen.width && PlayerPrefs.GetInt("HeightC") != Screen.height)
+            if (PlayerPrefs.GetInt("WidthC") != Screen.width || PlayerPrefs.GetInt("HeightC") != Screen.height)
             {
                 this.currentResolution = resolution;
                 // lastres is set to 1 only by a "No" press or by the popup countdown expiring.
@@ -2338,7 +2338,7 @@ public class MainMenuScript : MonoBehaviour
                     new Animate.ScaleToLocalX((index + 1) * 10 + 1, this.mainTexts[index], 0F, this.mainTextInDuration, this.mainTextInEase),
                     new Animate.ScaleToLocalY((index + 1) * 10 + 2, this.mainTexts[index], 0F, this.mainTextInDuration, this.mainTextInEase)
                 ),
-                new Animate.SetFrameKeyFrame((index + 1) * 10 + 3, this.mainTexts[index], this.currentLanguage == SystemLanguage.Polish ? 0 : 1),
+                new Animate.SetFrameKeyFrame((index + 1) * 10 + 3, this.mainTexts[index], this.mainTexts[index].name == "Continue" ? (this.currentLanguage == SystemLanguage.Polish ? 1 : 3) : (this.currentLanguage == SystemLanguage.Polish ? 0 : 1)),
                 new Animate.SimultaneousKeyFrame((index + 1) * 10 + 4,
                     new Animate.ScaleToLocalX((index + 1) * 10 + 5, this.mainTexts[index], 1F, this.mainTextOutDuration, this.mainTextOutEase),
                     new Animate.ScaleToLocalY((index + 1) * 10 + 6, this.mainTexts[index], 1F, this.mainTextOutDuration, this.mainTextOutEase)

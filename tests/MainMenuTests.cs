@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -108,6 +109,10 @@ public class MainMenuTests
 
 		Assert.Equal(SystemLanguage.Polish, GameConfig.Language);
 		Assert.Contains("HintPopup/Info: Wlaczyc podpowiedzi?", shell.Run("scene"));
+
+		// The choice holds after a restart.
+		new Shell();
+		Assert.Equal(SystemLanguage.Polish, GameConfig.Language);
 	}
 
 	[Fact]
@@ -130,6 +135,10 @@ public class MainMenuTests
 	public void ANewResolutionIsKeptOnYesAndUndoneOnNo()
 	{
 		Shell shell = Play.Start();
+		// A screen that has 1280x768 besides the start's display modes.
+		Screen.resolutions = Screen.resolutions.Concat(new Resolution[] { new Resolution { width = 1280, height = 768 } }).ToArray();
+		shell.Run("load MainMenu");
+		shell.Run("click EnglishLanguage");
 		shell.Run("click Options");
 		int width = Screen.width;
 		shell.Run("click Resolution2");
@@ -148,5 +157,11 @@ public class MainMenuTests
 
 		Assert.Equal(1280, Screen.width);
 		Assert.Equal(1280, PlayerPrefs.GetInt("WidthC"));
+
+		// A resolution of the same width is undone on No as well.
+		shell.Run("click Resolution5");
+		Assert.Equal(768, Screen.height);
+		shell.Run("click No");
+		Assert.Equal(720, Screen.height);
 	}
 }
