@@ -31,6 +31,7 @@ public class MapUI : MonoBehaviour {
 
     private int saveLayerMask;
     private int savePathMask;
+    private bool mapShown;
 
     private BaseAdventureScene SceneScript;
     protected Dictionary<ObserverCollider, Animate.SequenceKeyFrame> buttonsSeq;
@@ -150,7 +151,7 @@ public class MapUI : MonoBehaviour {
 
     /// <summary>
     /// Turns off the scene camera and scene input while the map covers the screen. The masks are
-    /// saved here, so closing before the map is shown restores the older saved values.
+    /// saved here, so closing before the map is shown leaves the masks untouched.
     /// </summary>
     private void OnMapShown(int id, object param) {
         SceneScript.Cam2D.camera.enabled = false;
@@ -160,6 +161,7 @@ public class MapUI : MonoBehaviour {
         savePathMask = DragObserver.Instance.PathMask.value;
         DragObserver.Instance.LayerMask = 0;
         DragObserver.Instance.PathMask = 0;
+        mapShown = true;
 
         Vector3 v = MapBkg.localPosition;
         v.z--;
@@ -273,15 +275,20 @@ public class MapUI : MonoBehaviour {
         SceneScript.Cam2D.camera.enabled = true;
         SceneScript.Cam2D.enabled = true;
         SceneScript.UICam.clearFlags = CameraClearFlags.Nothing;
-        DragObserver.Instance.LayerMask = saveLayerMask;
-        DragObserver.Instance.PathMask = savePathMask;
+        if (mapShown) {
+            DragObserver.Instance.LayerMask = saveLayerMask;
+            DragObserver.Instance.PathMask = savePathMask;
+        }
 
         DetachButtons();
 
-        // Each close moves the background one unit along z, like OnMapShown does.
-        Vector3 v = MapBkg.localPosition;
-        v.z--;
-        MapBkg.localPosition = v;
+        // Each close moves the background back one unit along z, undoing OnMapShown.
+        if (mapShown) {
+            Vector3 v = MapBkg.localPosition;
+            v.z++;
+            MapBkg.localPosition = v;
+        }
+        mapShown = false;
 
         Animate.Instance.StartKeyFrame(closeSeq);
         SoundSystem.Instance.StopEvent(SoundSystemEvents.TasksSpeech.Tasks.snd_wybor_ikony_2);
@@ -306,8 +313,9 @@ public class MapUI : MonoBehaviour {
         DetachButtons();
 
         Vector3 v = MapBkg.localPosition;
-        v.z--;
+        v.z++;
         MapBkg.localPosition = v;
+        mapShown = false;
 
         Animate.Instance.StartKeyFrame(closeSeq);
 
