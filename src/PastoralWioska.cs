@@ -63,10 +63,10 @@ public class PastoralWioska : AdventureItem
 	
 	private void InitItem()
 	{
-		// Every state except ItemTaken registers the collider, so the crosier is clickable in
-		// ItemNotSpawnedYet, where Use0 answers, and in ItemFinished. ItemTaken hides the
+		// Every state except ItemTaken and ItemFinished registers the collider, so the crosier is
+		// clickable in ItemNotSpawnedYet, where Use0 answers. ItemTaken and ItemFinished hide the
 		// collider's object instead.
-		if(CurrentState != AdventureState.ItemTaken)
+		if(CurrentState != AdventureState.ItemTaken && CurrentState != AdventureState.ItemFinished)
 		{
      		AddGraphicsObjects(new ObserverCollider[]{ManagerScript.CurrentScene.Colliders[WioskaConsts.Colliders.pastoral]});
             AttachObject();
