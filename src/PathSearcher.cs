@@ -163,7 +163,7 @@ public class PathSearcher : MonoBehaviour {
 		NPCAnimation = transform.GetChildCount() == 0 ? null : transform.GetChild(0).gameObject.animation;
 		
 		int count = 1;
-		if (NPCAnimation["run"] != null) {
+		if (NPCAnimation != null && NPCAnimation["run"] != null) {
 			count = 2;
 		}
 		Moves = new AnimationMove[count];
@@ -266,10 +266,15 @@ public class PathSearcher : MonoBehaviour {
 	
 	public void CancelPathWalk() {
 		ClearLookAt ();
+		bool wasWalking = IsWalking;
+		CurrentState = CharacterState.Idle;
 		MoveType = MovingType.Stop;
 		WalkPath.Clear();
 		MoveDirection = transform.TransformDirection(Vector3.forward);
 		SetGoalPosition(transform.position);
+		if (wasWalking) {
+			OnWalkCanceled();
+		}
 	}
 	
 	public Vector3 GetCurrentTargetPosition {
@@ -794,7 +799,7 @@ public class PathSearcher : MonoBehaviour {
 	void StateMoving() {
 		bool finishWaypoint = false;
 		
-		Vector3 speed = GetMoveVector(MoveDirection) + new Vector3(0, VerticalSpeed, 0);
+		Vector3 speed = GetMoveVector(MoveDirection) + new Vector3(0, VerticalSpeed * Time.deltaTime, 0);
 		MoveDirection.y = 0;
 		
 		Vector3 newPos = transform.position + speed;
@@ -1031,7 +1036,7 @@ public class PathSearcher : MonoBehaviour {
 	}
 	
 	public void RotateToNow(Vector3 lookAt) {
-		Vector3 locdir = (transform.position - lookAt).normalized;
+		Vector3 locdir = (lookAt - transform.position).normalized;
 		AdjustMoveDirection(locdir);
 		transform.rotation = MoveXZRotation;
 	}
