@@ -893,6 +893,8 @@ public class PhotosScript : MonoBehaviour
 			// the selected photo.
 			raycastHit = Physics.RaycastAll(ray, 100, 1 << 15);
 			
+			Array.Sort(raycastHit, delegate(RaycastHit a, RaycastHit b) { return a.distance.CompareTo(b.distance); });
+			
 			if(raycastHit.Length > 0) SetSelectedPhoto(raycastHit[0].collider.gameObject);
 		}
 	}
