@@ -122,12 +122,14 @@ public class ROZarowka3Pom : AdventureItem
                 ManagerScript.CurrentScene.Colliders[RuchOporuConsts.Colliders.Zarowka3Pom].gameObject.SetActiveRecursively(false);
                 ManagerScript.CurrentScene.SceneObjects[RuchOporuConsts.Objects.LBlaskZarowki3Pom].renderer.enabled = false;
                 ManagerScript.CurrentScene.SceneObjects[RuchOporuConsts.Objects.RBlaskZarowki3Pom].renderer.enabled = false;
+                ManagerScript.CurrentScene.SceneObjects[RuchOporuConsts.Objects.swiatlo_3Pom].gameObject.SetActiveRecursively(false);
                 break;
 
             case AdventureState.ItemFinished:
                 ManagerScript.CurrentScene.Colliders[RuchOporuConsts.Colliders.Zarowka3Pom].gameObject.SetActiveRecursively(false);
                 ManagerScript.CurrentScene.SceneObjects[RuchOporuConsts.Objects.LBlaskZarowki3Pom].renderer.enabled = false;
                 ManagerScript.CurrentScene.SceneObjects[RuchOporuConsts.Objects.RBlaskZarowki3Pom].renderer.enabled = false;
+                ManagerScript.CurrentScene.SceneObjects[RuchOporuConsts.Objects.swiatlo_3Pom].gameObject.SetActiveRecursively(false);
                 // Repeats the ItemFinished enter effect so it holds after re-entering the
                 // location.
                 ManagerScript.CurrentScene.Colliders[RuchOporuConsts.Colliders.Biurko].renderer.enabled = true;
