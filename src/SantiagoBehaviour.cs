@@ -49,7 +49,7 @@ public class SantiagoBehaviour : MonoBehaviour
 		get { return mute; }
 		set
 		{
-			if (value == false)
+			if (value == true)
 			{
 				SoundSystem.Instance.StopEvent( SoundSystemEvents.FarmaSpeech.Farma.santiago_spi );
 				SoundSystem.Instance.StopEvent( SoundSystemEvents.FarmaSpeech.Farma.santiago_budzi_sie );
