@@ -116,7 +116,7 @@ public class Sedes1Zsyp : AdventureItem
 
     private void InitItemGrota()
     {
-        sedes1Slon = ManagerScript.CurrentScene.SceneObjects[GrotaWezaConsts.Objects.sedes2Slon].gameObject;
+        sedes1Slon = ManagerScript.CurrentScene.SceneObjects[GrotaWezaConsts.Objects.sedes1Slon].gameObject;
 
 
         // The cave object is left alone only in ItemUsed and deactivated in the other listed
