@@ -116,7 +116,7 @@ public class Sedes2Zsyp : AdventureItem
 
     private void InitItemGrota()
     {
-        sedes2Slon = ManagerScript.CurrentScene.SceneObjects[GrotaWezaConsts.Objects.sedes1Slon].gameObject;
+        sedes2Slon = ManagerScript.CurrentScene.SceneObjects[GrotaWezaConsts.Objects.sedes2Slon].gameObject;
 
 
         // Apart from ItemUsed, each listed state deactivates the cave object; ItemNotSpawnedYet
