@@ -102,10 +102,10 @@ public class SladyStop : AdventureItem
 
 	public override bool IsHintObjectVisible (ObserverCollider collider)
 	{
-		// A hint shows only when the object is active and its layer value has the 4096 bit clear.
+		// A hint shows only when the object is active and its layer is outside the 4096 layer mask.
 		// Objects hidden with SetActiveRecursively(false) therefore get no hint.
 		return collider.gameObject.active && 
-				(collider.gameObject.layer & 4096) == 0;
+				((1 << collider.gameObject.layer) & 4096) == 0;
 	}
 
 	#endregion
