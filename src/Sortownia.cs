@@ -112,10 +112,10 @@ public class Sortownia : AdventureItem
 
 	public override bool IsHintObjectVisible (ObserverCollider collider)
 	{
-		// Same hint rule as the other items: the object must be active and its layer value must
-		// have the 4096 bit clear.
+		// Same hint rule as the other items: the object must be active and its layer must not be
+		// the one the 4096 mask bit denotes.
 		return collider.gameObject.active && 
-				(collider.gameObject.layer & 4096) == 0;
+				((1 << collider.gameObject.layer) & 4096) == 0;
 	}
 	#endregion
 }
