@@ -3,7 +3,7 @@
  * scene animations, Tunel and Maszyna. The start of episode 2 gives ItemState1. The start of
  * episode 3 gives ItemState2, whether from ItemState1 or from ItemNotSpawnedYet. Verb_SprejUse
  * moves ItemState2 to ItemState3. SetupItems applies the visuals when the location is entered, and
- * again when ItemState2 is entered while this location is current. Use plays epizod3_krzyz_talk_1
+ * again when ItemState2 or ItemState3 is entered while this location is current. Use plays epizod3_krzyz_talk_1
  * in the first two states and KretesNoCanDo in ItemState3; UseWith plays KretesNoCanDo in all
  * three.
  */
@@ -75,6 +75,7 @@ public class TunelPSB : AdventureItem
     }
 
     [State(AdventureState.ItemState2, StateMode.Enter)]
+    [State(AdventureState.ItemState3, StateMode.Enter)]
     public void ItemState3(StateEventArgs args)
     {
         // The state change can fire while another location is current. Scene animations are
