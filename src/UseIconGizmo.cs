@@ -26,6 +26,12 @@ public class UseIconGizmo : MonoBehaviour
 		duration = 1.0f;
 	}
 
+	void OnDestroy()
+	{
+		if(mat != null)
+			Destroy(mat);
+	}
+
 	void SetValue()
 	{
 		curColor.a = 1.0f - val;
