@@ -33,8 +33,8 @@ public class Zawor : AdventureItem
     public bool kapie;
 
     /// <summary>
-    /// Starting open/closed flags for the ten valves. CreateZaworyStates uses them as defaults, and
-    /// InitItem uses them to rotate and recolour the valves whose entry is true. Being static, the
+    /// Starting open/closed flags for the ten valves. CreateZaworyStates uses them as defaults for
+    /// the valve states. Being static, the
     /// array is shared by every instance.
     /// </summary>
     public static bool[] ZaworStatesEntry = new bool[] {false, true, true, true, false, false, false, true, false, true };
@@ -477,9 +477,9 @@ public class Zawor : AdventureItem
 
                 
                 
-                // Valves whose default entry is true are turned 90 degrees about Z and given the
-                // zawor_zamkniety material, regardless of their current Opened flag.
-                if (ZaworStatesEntry[i] == true)
+                // Valves whose current Opened flag is true are turned 90 degrees about Z and given
+                // the zawor_zamkniety material.
+                if (zawory[i].Opened == true)
                 {
                     ManagerScript.CurrentScene.Colliders[i].transform.localEulerAngles = new Vector3(0, 0, 90);
                     ManagerScript.CurrentScene.Colliders[i].transform.renderer.material = zaworyMaterial[WysypiskoConsts.Materials.zawor_zamkniety];
