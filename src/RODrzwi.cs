@@ -223,7 +223,7 @@ public class RODrzwi : AdventureItem
             // door's own CutsceneId plays once the matching PassageN allows it.
             if (ManagerScript.CurrentHero.CurrentWalker == ManagerScript.CurrentScene.Walkers[door.WalkSurfaceId])
             {
-                if (args.Source == (((RuchOporuScript)ManagerScript.CurrentScene).Colliders[0]))
+                if (args.Source == ManagerScript.CurrentScene.Colliders[0])
                 {
                     if (Passage0())
                     {
@@ -232,12 +232,12 @@ public class RODrzwi : AdventureItem
                     }
                 }
                 // From its own side Colliders[1] has no guard and always plays its cutscene.
-                if (args.Source == (((RuchOporuScript)ManagerScript.CurrentScene).Colliders[1]))
+                if (args.Source == ManagerScript.CurrentScene.Colliders[1])
                 {
                     CutsceneScript.PlayCutsceneOnce(door.CutsceneId);
                     return;
                 }
-                if (args.Source == (((RuchOporuScript)ManagerScript.CurrentScene).Colliders[2]))
+                if (args.Source == ManagerScript.CurrentScene.Colliders[2])
                 {
                     if (Passage2())
                     {
@@ -245,7 +245,7 @@ public class RODrzwi : AdventureItem
                         return;
                     }
                 }
-                if (args.Source == (((RuchOporuScript)ManagerScript.CurrentScene).Colliders[3]))
+                if (args.Source == ManagerScript.CurrentScene.Colliders[3])
                 {
                     if (Passage3())
                     {
@@ -253,7 +253,7 @@ public class RODrzwi : AdventureItem
                         return;
                     }
                 }
-                if (args.Source == (((RuchOporuScript)ManagerScript.CurrentScene).Colliders[4]))
+                if (args.Source == ManagerScript.CurrentScene.Colliders[4])
                 {
                     if (Passage4())
                     {
@@ -261,7 +261,7 @@ public class RODrzwi : AdventureItem
                         return;
                     }
                 }
-                if (args.Source == (((RuchOporuScript)ManagerScript.CurrentScene).Colliders[5]))
+                if (args.Source == ManagerScript.CurrentScene.Colliders[5])
                 {
                     if (Passage5())
                     {
@@ -269,7 +269,7 @@ public class RODrzwi : AdventureItem
                         return;
                     }
                 }
-                if (args.Source == (((RuchOporuScript)ManagerScript.CurrentScene).Colliders[6]))
+                if (args.Source == ManagerScript.CurrentScene.Colliders[6])
                 {
                     if (Passage6())
                     {
@@ -277,7 +277,7 @@ public class RODrzwi : AdventureItem
                         return;
                     }
                 }
-                if (args.Source == (((RuchOporuScript)ManagerScript.CurrentScene).Colliders[7]))
+                if (args.Source == ManagerScript.CurrentScene.Colliders[7])
                 {
                     if (Passage7())
                     {
@@ -295,7 +295,7 @@ public class RODrzwi : AdventureItem
                 // Colliders[1] uses Passage0.
                 if (pathId == RuchOporuConsts.Paths.Pomieszczenie_1)
                 {
-                    if (args.Source == (((RuchOporuScript)ManagerScript.CurrentScene).Colliders[1]))
+                    if (args.Source == ManagerScript.CurrentScene.Colliders[1])
                     {
                         if (Passage0())
                         {
@@ -307,14 +307,14 @@ public class RODrzwi : AdventureItem
 
                 if (pathId == RuchOporuConsts.Paths.Pomieszczenie_2)
                 {
-                    if (args.Source == (((RuchOporuScript)ManagerScript.CurrentScene).Colliders[0]))
+                    if (args.Source == ManagerScript.CurrentScene.Colliders[0])
                     {
                         // From Pomieszczenie_2, Colliders[0] has no guard.
                         CutsceneScript.PlayCutsceneOnce(door.CutsceneId + 1);
                         return;
                     }
 
-                    if (args.Source == (((RuchOporuScript)ManagerScript.CurrentScene).Colliders[3]))
+                    if (args.Source == ManagerScript.CurrentScene.Colliders[3])
                     {
                         if (Passage2())
                         {
@@ -326,7 +326,7 @@ public class RODrzwi : AdventureItem
 
                 if (pathId == RuchOporuConsts.Paths.Pomieszczenie_3)
                 {
-                    if (args.Source == (((RuchOporuScript)ManagerScript.CurrentScene).Colliders[2]))
+                    if (args.Source == ManagerScript.CurrentScene.Colliders[2])
                     {
                         if (Passage3())
                         {
@@ -334,7 +334,7 @@ public class RODrzwi : AdventureItem
                             return;
                         }
                     }
-                    if (args.Source == (((RuchOporuScript)ManagerScript.CurrentScene).Colliders[5]))
+                    if (args.Source == ManagerScript.CurrentScene.Colliders[5])
                     {
                         if (Passage4())
                         {
@@ -346,7 +346,7 @@ public class RODrzwi : AdventureItem
 
                 if (pathId == RuchOporuConsts.Paths.Pomieszczenie_4)
                 {
-                    if (args.Source == (((RuchOporuScript)ManagerScript.CurrentScene).Colliders[4]))
+                    if (args.Source == ManagerScript.CurrentScene.Colliders[4])
                     {
                         if (Passage5())
                         {
@@ -354,7 +354,7 @@ public class RODrzwi : AdventureItem
                             return;
                         }
                     }
-                    if (args.Source == (((RuchOporuScript)ManagerScript.CurrentScene).Colliders[7]))
+                    if (args.Source == ManagerScript.CurrentScene.Colliders[7])
                     {
                         if (Passage6())
                         {
@@ -366,7 +366,7 @@ public class RODrzwi : AdventureItem
 
                 if (pathId == RuchOporuConsts.Paths.Pomieszczenie_5)
                 {
-                    if (args.Source == (((RuchOporuScript)ManagerScript.CurrentScene).Colliders[6]))
+                    if (args.Source == ManagerScript.CurrentScene.Colliders[6])
                     {
                         if (Passage7())
                         {
@@ -408,8 +408,8 @@ public class RODrzwi : AdventureItem
             // CollidersDoorStart, one per Doors entry. For example, a start of 10 with 8 doors
             // copies Colliders[10] through [17]. Array.Copy throws if the block runs past the end
             // of the array.
-            ObserverCollider[] result = new ObserverCollider[((RuchOporuScript)ManagerScript.CurrentScene).Doors.Length];
-            Array.Copy(ManagerScript.CurrentScene.Colliders, ((RuchOporuScript)ManagerScript.CurrentScene).CollidersDoorStart, result, 0, ((RuchOporuScript)ManagerScript.CurrentScene).Doors.Length);
+            ObserverCollider[] result = new ObserverCollider[ManagerScript.CurrentScene.Doors.Length];
+            Array.Copy(ManagerScript.CurrentScene.Colliders, ManagerScript.CurrentScene.CollidersDoorStart, result, 0, ManagerScript.CurrentScene.Doors.Length);
 
             AddGraphicsObjects(result);
 
@@ -417,7 +417,7 @@ public class RODrzwi : AdventureItem
             // loaded now.
             doors = new Dictionary<ObserverCollider, DoorDescription>();
 
-            foreach (DoorDescription door in ((RuchOporuScript)ManagerScript.CurrentScene).Doors)
+            foreach (DoorDescription door in ManagerScript.CurrentScene.Doors)
             {
                 doors.Add(door.DoorCollider, door);
             }
