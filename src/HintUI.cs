@@ -288,7 +288,8 @@ public class HintUI : MonoBehaviour {
     Vector3 vecUp = new Vector3(0, 16, 0);
 
     private void Update() {
-        // Real time between frames, so edge scrolling works while Time.deltaTime is scaled.
+        // Real time between frames scaled by timeScale, as for the pop-up, so a paused game also stops
+        // edge scrolling.
         float deltaTime = (Time.realtimeSinceStartup - lastTime) * Time.timeScale;
 
         Vector3 mousePos = ManagerScript.CurrentScene.UICam.ScreenToViewportPoint(Input.mousePosition);
