@@ -941,7 +941,6 @@ public class MainMenuScript : MonoBehaviour
     private bool SwitchAlwaysRunFlag(bool flag, bool force)
     {
 
-        bool force_ = true;
         if (!force)
         {
             if (this.currentBoard != Boards.Options)
@@ -959,16 +958,15 @@ public class MainMenuScript : MonoBehaviour
         }
         else
         {
-            if (force == force_)
+            if (force)
             {
-                bool flag_ = flag;
-                if (!flag_)
+                if (!flag)
                 {
                     this.optionsButtons[(int)OptionsButtons.AlwaysRun].transform.GetChild(0).localScale = new Vector3(0F, 0F, 1F);
                 }
                 else
                 {
-                    if (flag_ == force_)
+                    if (flag)
                     {
                         this.optionsButtons[(int)OptionsButtons.AlwaysRun].transform.GetChild(0).localScale = Vector3.one;
                     }
@@ -981,7 +979,6 @@ public class MainMenuScript : MonoBehaviour
     }
     private bool SwitchShowSubtitleFlag(bool flag, bool force)
     {
-        bool force_ = true;
         if (!force)
         {
             if (this.currentBoard != Boards.Options)
@@ -999,16 +996,15 @@ public class MainMenuScript : MonoBehaviour
         }
         else
         {
-            if (force == force_)
+            if (force)
             {
-                bool flag_ = flag;
-                if (!flag_)
+                if (!flag)
                 {
                     this.optionsButtons[(int)OptionsButtons.ShowSubtitles].transform.GetChild(0).localScale = new Vector3(0F, 0F, 1F);
                 }
                 else
                 {
-                    if (flag_ == force_)
+                    if (flag)
                     {
                         this.optionsButtons[(int)OptionsButtons.ShowSubtitles].transform.GetChild(0).localScale = Vector3.one;
                     }
@@ -1021,7 +1017,6 @@ public class MainMenuScript : MonoBehaviour
     }
     private bool SwitchShowHintsFlag(bool flag, bool force)
     {
-        bool force_ = true;
         if (!force)
         {
             if (this.currentBoard != Boards.Options)
@@ -1039,16 +1034,15 @@ public class MainMenuScript : MonoBehaviour
         }
         else
         {
-            if (force == force_)
+            if (force)
             {
-                bool flag_ = flag;
-                if (!flag_)
+                if (!flag)
                 {
                     this.optionsButtons[(int)OptionsButtons.ShowHints].transform.GetChild(0).localScale = new Vector3(0F, 0F, 1F);
                 }
                 else
                 {
-                    if (flag_ == force_)
+                    if (flag)
                     {
                         this.optionsButtons[(int)OptionsButtons.ShowHints].transform.GetChild(0).localScale = Vector3.one;
                     }
@@ -1162,7 +1156,6 @@ public class MainMenuScript : MonoBehaviour
     /// </summary>
     private bool SwitchDisableSoundsFlag(bool flag, bool force)
     {
-        bool force_ = true;
         if (!force)
         {
             if (this.currentBoard != Boards.Options)
@@ -1176,15 +1169,14 @@ public class MainMenuScript : MonoBehaviour
             else
             {
                 this.disableSoundsFlag = flag;
-                bool flag_ = flag;
-                if (!flag_)
+                if (!flag)
                 {
                     this.StartCoroutine(this.MusicVolumeCoroutine(0F));
                     this.StartCoroutine(this.SfxSpeechVolumeCoroutine(0F));
                 }
                 else
                 {
-                    if (flag_ == force_)
+                    if (flag)
                     {
                         // Turning sound back on restores the last non-zero drag levels rather than
                         // the current eased values.
@@ -1196,10 +1188,9 @@ public class MainMenuScript : MonoBehaviour
         }
         else
         {
-            if (force == force_)
+            if (force)
             {
-                bool flag_ = flag;
-                if (!flag_)
+                if (!flag)
                 {
                     this.optionsButtons[(int)OptionsButtons.SoundsOnOff].transform.GetChild(0).localScale = Vector3.one;
                     this.StartCoroutine(this.MusicVolumeCoroutine(0F));
@@ -1207,7 +1198,7 @@ public class MainMenuScript : MonoBehaviour
                 }
                 else
                 {
-                    if (flag_ == force_)
+                    if (flag)
                     {
                         this.optionsButtons[(int)OptionsButtons.SoundsOnOff].transform.GetChild(0).localScale = new Vector3(0F, 0F, 1F);
                         this.StartCoroutine(this.MusicVolumeCoroutine(this.currentMusicVolume));
@@ -1281,7 +1272,6 @@ public class MainMenuScript : MonoBehaviour
     }
     private IEnumerator MusicVolumeCoroutine()
     {
-        const bool flag = true;
         if (this.currentBoard != Boards.Options)
         {
             yield break;
@@ -1323,8 +1313,7 @@ public class MainMenuScript : MonoBehaviour
 			soundSystemScript.SetMusicVolume(currentMusicVolume);
 
             
-            bool flag_ = this.disableSoundsFlag;
-            if (!flag_)
+            if (!this.disableSoundsFlag)
             {
                 // With sound off, any music level at or above 0.01 turns sound back on.
                 if (this.currentMusicVolume >= this.soundsOffValue)
@@ -1336,7 +1325,7 @@ public class MainMenuScript : MonoBehaviour
             }
             else
             {
-                if (flag_ == flag)
+                if (this.disableSoundsFlag)
                 {
                     // Sound is flagged off only when both music and speech fall below 0.01.
                     // Setting allowToSwitchSoundOption lets AnimSoundOnOffButtonOut pass its
@@ -1383,7 +1372,6 @@ public class MainMenuScript : MonoBehaviour
     }
     private IEnumerator SfxSpeechVolumeCoroutine()
     {
-        const bool flag = true;
         if (this.currentBoard != Boards.Options)
         {
             yield break;
@@ -1416,8 +1404,7 @@ public class MainMenuScript : MonoBehaviour
                 lastSoundClip = SoundSystemEvents.TasksSpeech.Tasks.kr_dod63a + UnityEngine.Random.Range(0, 8);
                 soundSystemScript.PlayEventOnce(lastSoundClip);
             }
-            bool flag_ = this.disableSoundsFlag;
-            if (!flag_)
+            if (!this.disableSoundsFlag)
             {
                 if (this.currentSfxVolume >= this.soundsOffValue)
                 {
@@ -1428,7 +1415,7 @@ public class MainMenuScript : MonoBehaviour
             }
             else
             {
-                if (flag_ == flag)
+                if (this.disableSoundsFlag)
                 {
                     if (this.currentMusicVolume < this.soundsOffValue && this.currentSfxVolume < this.soundsOffValue)
                     {
@@ -2245,7 +2232,6 @@ public class MainMenuScript : MonoBehaviour
 
     private bool SwitchLanguage(SystemLanguage expectedLanguage, bool force)
     {
-        bool force_ = true;
         if (!force)
         {
             if (this.currentBoard != Boards.Main)
@@ -2301,7 +2287,7 @@ public class MainMenuScript : MonoBehaviour
         }
         else
         {
-            if (force == force_)
+            if (force)
             {
                 for (index = 0; index < this.mainTexts.Length; index++)
                 {
@@ -2402,7 +2388,6 @@ public class MainMenuScript : MonoBehaviour
 
     private void SetCameraPosition(Boards destinationBoard, bool force)
     {
-        bool force_ = true;
         if (!this.cameraMoveDestinationsDict.ContainsKey(destinationBoard))
         {
             return;
@@ -2414,7 +2399,7 @@ public class MainMenuScript : MonoBehaviour
         }
         else
         {
-            if (force == force_)
+            if (force)
             {
                 this.menuCamera.transform.position = this.cameraMoveDestinationsDict[destinationBoard];
             }
