@@ -912,12 +912,11 @@ public class SortowniaScript : BaseAdventureScene
 				endLevelElapsedSndTime = Time.realtimeSinceStartup - endLevelStartSndTime;
 				yield return 0;
 			}
-			bool flag = success;
-			if (!flag)
+			if (!success)
 			{
 				this.PlayFailLevelSound();
 			}
-			else if (flag)
+			else if (success)
 			{
 				this.PlaySuccessLevelSound();
 			}
