@@ -12,9 +12,8 @@ using UnityEngine;
 public class AlfredoWy : AlfredoBase
 {
 	/// <summary>
-	/// Set by BylemWSortowni and cleared by KasaOdebrana, and read only by Talk8. Write passes
-	/// straight to the base and the reader constructor reads nothing extra, so after a load it
-	/// starts as false.
+	/// Set by BylemWSortowni and cleared by KasaOdebrana, and read only by Talk8. Saved after the
+	/// base's fields, so a load brings it back.
 	/// </summary>
 	private bool bylemWSortowni;
 
@@ -31,18 +30,20 @@ public class AlfredoWy : AlfredoBase
 	}
 
 	/// <summary>
-	/// Restores only what the base class saved. It must stay in step with Write: any field added to
-	/// one needs the matching read or write in the other, in the same order.
+	/// Restores what the base class saved, then the flag. It must stay in step with Write: any
+	/// field added to one needs the matching read or write in the other, in the same order.
 	/// </summary>
 	public AlfredoWy(GameBinaryReader reader)
 		: base(reader)
 	{
+		bylemWSortowni = reader.ReadBoolean();
 	}
 
 	public override void Write (GameBinaryWriter writer)
 	{
 		//Tell the super class to write
 		base.Write(writer);
+		writer.Write(bylemWSortowni);
 	}
 	#endregion
 
