@@ -1,8 +1,8 @@
 /*
  * Defines a siren item that StartEpisode2 spawns and StartEpisode3 finishes. While it is spawned,
  * both Use and UseWith play only the generic KretesNoCanDo cutscene. Entering the location caches
- * the collider's game object and deactivates it with its children in every state; nothing is
- * registered or attached. Leaving runs the usual detach and clean.
+ * the collider's game object and, while the siren is spawned, registers and attaches it; in every
+ * other state it deactivates it with its children. Leaving runs the usual detach and clean.
  */
 using UnityEngine;
 
@@ -65,15 +65,24 @@ public class SyrenaWysypisko : AdventureItem
 
 	private void InitItem()
 	{
-		// The object is deactivated regardless of CurrentState, including ItemSpawned.
 		this.syrena = ManagerScript.CurrentScene.Colliders[WysypiskoConsts.Colliders.syrena].gameObject;
-		this.syrena.SetActiveRecursively(false);
+		// Only a spawned siren gets its collider attached, so its Use and UseWith can be reached.
+		// In every other state it is deactivated.
+		if (CurrentState == AdventureState.ItemSpawned)
+		{
+			this.AddGraphicsObjects(new ObserverCollider[] { ManagerScript.CurrentScene.Colliders[WysypiskoConsts.Colliders.syrena] });
+			this.AttachObject();
+		}
+		else
+		{
+			this.syrena.SetActiveRecursively(false);
+		}
 	}
 
 	[Verb(AdventureVerb.LeaveLocation, AdventureState.Any)]
 	public void LeaveLocation(Location location)
 	{
-		// Called in every state even though InitItem registered nothing.
+		// Called in every state, also where InitItem attached nothing.
 		DetachObject();
 		CleanObject();
 	}

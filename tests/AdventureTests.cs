@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -65,30 +63,5 @@ public class AdventureTests
 		Assert.Contains("Save2/Message: " + AdventureManager.Instance.Messages.Messages[61], shell.Run("scene"));
 		shell.Run("click Save2");
 		Assert.Contains("scene MainMenu", shell.Run("scene"));
-	}
-
-	[Fact]
-	public void AlfredosSortingFlagOutlastsASaveAndLoad()
-	{
-		Shell shell = Play.StartIn("Wysypisko", "Episode2");
-		AlfredoWy alfredo = (AlfredoWy)AdventureManager.Instance.FindItem(AdventureItemType.AlfredoWy);
-		alfredo.CurrentState = AdventureState.NPCTalk6Finished;
-		alfredo.BylemWSortowni();
-		shell.Run("save 1");
-		shell.Run("loadgame 1");
-
-		// The scene has no cutscenes, so the manager names the one asked for as not found.
-		TextWriter console = Console.Out;
-		StringWriter log = new StringWriter();
-		Console.SetOut(log);
-		try
-		{
-			shell.Run("verb AlfredoWy Use");
-		}
-		finally
-		{
-			Console.SetOut(console);
-		}
-		Assert.Contains("cutscene " + WysypiskoConsts.Cutscenes.alfredo_talk_8 + " not found", log.ToString());
 	}
 }

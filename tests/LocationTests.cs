@@ -26,6 +26,28 @@ public class LocationTests
 	}
 
 	[Fact]
+	public void AlfredoRemembersTheSortingVisitThroughASave()
+	{
+		Shell shell = Play.StartIn("Wysypisko", "Episode2");
+		AlfredoWy alfredo = (AlfredoWy)AdventureManager.Instance.FindItem(AdventureItemType.AlfredoWy);
+		alfredo.CurrentState = AdventureState.NPCTalk6Finished;
+		alfredo.BylemWSortowni();
+		shell.Run("save 1");
+		shell.Run("loadgame 1");
+
+		// The scene has no cutscenes, so the manager names the one asked for as not found.
+		Assert.Contains("cutscene " + WysypiskoConsts.Cutscenes.alfredo_talk_8 + " not found", Play.Log(shell, "verb AlfredoWy Use"));
+	}
+
+	[Fact]
+	public void TheSpawnedSirenAtTheDumpCanBeUsed()
+	{
+		Shell shell = Play.StartIn("Wysypisko", "Episode2");
+
+		Assert.Contains("cutscene " + GlobalCutscenes.KretesNoCanDo + " not found", Play.Log(shell, "click syrena"));
+	}
+
+	[Fact]
 	public void LucindaIsDoneWhenTheNextEpisodeStarts()
 	{
 		Play.StartIn("Wysypisko", "Episode2");

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using UnityEngine;
 
 // Starts the program as its start does, with no saves, options or time scale left from earlier
@@ -37,6 +39,23 @@ public static class Play
 		shell.Run("click notebook");
 		shell.Run("click notebook");
 		SkipCutscene(shell);
+	}
+
+	// What the game logs while the command runs.
+	public static string Log(Shell shell, string command)
+	{
+		TextWriter console = Console.Out;
+		StringWriter log = new StringWriter();
+		Console.SetOut(log);
+		try
+		{
+			shell.Run(command);
+		}
+		finally
+		{
+			Console.SetOut(console);
+		}
+		return log.ToString();
 	}
 
 	private static void SkipCutscene(Shell shell)
