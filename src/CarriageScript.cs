@@ -91,9 +91,9 @@ public class CarriageScript : MonoBehaviour
 	
 	private void SetThis()
 	{
-        // The count must lie in 0..childCount; an out-of-range value leaves the previous setup
-        // unchanged. A count of 0 passes this check but then indexes inclinationValues at -1.
-        if (numberOfCarriages < 0 || numberOfCarriages > this.transform.childCount)
+        // The count must lie in 1..childCount; an out-of-range value leaves the previous setup
+        // unchanged.
+        if (numberOfCarriages < 1 || numberOfCarriages > this.transform.childCount)
         {
             return;
         }
