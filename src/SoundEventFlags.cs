@@ -6,7 +6,7 @@ using UnityEngine;
 public enum SoundEventFlags
 {
 	/// <summary>
-	/// Each value is a bit to combine; the values skip 2048.
+	/// Each value is a bit to combine.
 	/// </summary>
 	Default = 1,
 	Sequence = 2,
@@ -15,10 +15,7 @@ public enum SoundEventFlags
 	Loop = 16,
 	NonPausable = 32,
 	Preloaded = 64,
-	/// <summary>
-	/// Sileneced equals NonPausable plus Preloaded, so testing it matches both bits.
-	/// </summary>
-	Sileneced = 96,
+	Sileneced = 2048,
 	TurnedDown = 128,
 	StopOnLower = 256,
 	SilenceOnLower = 512,
