@@ -9,6 +9,7 @@ public delegate void AnimateInvokeHandler(int id, object param);
 /// rotate a transform to an end value over a duration with an Ease curve. FloatDelegates holds
 /// the curves in the order of the Ease enum; a curve takes (time, start, change, duration).
 /// </summary>
+[AddComponentMenu("Animation2D/Animate")]
 public class Animate : MonoBehaviour
 {
 	public interface IAnimateKeyFrame

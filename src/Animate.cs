@@ -1,6 +1,5 @@
 using UnityEngine;
 
-[AddComponentMenu("Animation2D/Animate")]
 public delegate float EaseFloat(float time, float valueStart, float valueEnd, float duration);
 /// <summary>
 /// Vector3 counterpart of EaseFloat with the same argument order.

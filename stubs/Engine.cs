@@ -323,7 +323,7 @@ namespace UnityEngine
 		Afrikaans, English, Polish
 	}
 
-	[AttributeUsage(AttributeTargets.All)]
+	[AttributeUsage(AttributeTargets.Class)]
 	public sealed class AddComponentMenu : Attribute
 	{
 		public AddComponentMenu(string menuName) { }
