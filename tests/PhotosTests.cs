@@ -63,22 +63,19 @@ public class PhotosTests
 	public void HintModeShowsTheHintOfXaviersTaskOnceItIsInProgress()
 	{
 		Environment.SetEnvironmentVariable("UNITY_RESOURCES", Path.Combine(AppContext.BaseDirectory, "HintResources"));
-		TextWriter console = Console.Out;
-		StringWriter log = new StringWriter();
+		string log;
 		try
 		{
 			Shell shell = Play.StartIn("Lupa", "Episode5");
 			FindDetails(shell, 1, 0, 1);
 			FindDetails(shell, 3, 0, 1);
-			Console.SetOut(log);
-			shell.Run("click hint");
+			log = Play.Log(shell, "click hint");
 		}
 		finally
 		{
-			Console.SetOut(console);
 			Environment.SetEnvironmentVariable("UNITY_RESOURCES", null);
 		}
 
-		Assert.Contains("[Subtitles] Ask Xavier about the photos.", log.ToString());
+		Assert.Contains("[Subtitles] Ask Xavier about the photos.", log);
 	}
 }
